@@ -1,0 +1,53 @@
+using FlatRedBall.Input;
+using FlatRedBall.Instructions;
+using FlatRedBall.Localization;
+using FlatRedBall.Math.Geometry;
+using FlatRedBall.Scripting;
+using NewBaron.Actions.LevelActions;
+using NewBaron.DataTypes;
+using NewBaron.Entities.CreepProjectiles;
+using NewBaron.Entities.Creeps;
+using NewBaron.Entities.GameScreen.Abilities;
+using NewBaron.Entities.GameScreen.BuildingPlacement;
+using NewBaron.Entities.GameScreen.Buildings;
+using NewBaron.Entities.GameScreen.GoalTypes;
+using NewBaron.Entities.GeneralGui;
+using NewBaron.GlobalData;
+using NewBaron.ProfileData;
+using NewBaron.ScreenScripting;
+using NewBaron.Screens;
+using NewBaron.StaticClasses;
+using NewBaron.Utilities;
+namespace NewBaron.Data.CreepTestScripts
+{
+    /// <summary>
+    /// Test scenario: a red slug fights a red MoaiGuy, then both are killed and respawned at 9
+    /// seconds.
+    /// </summary>
+    class UnitSlugRed : GameScreenScriptEngine
+    {
+        public override void Initialize()
+        {
+            If.AtTime(0);
+
+            Do.GameScreen.PlayerBuildingStartX = -10;
+            Do.GameScreen.EnemyBuildingStartX = 10;
+
+            Do.SpawnPlayerCreep("SlugRed", "slug");
+            Do.SpawnEnemyCreep("MoaiGuyRed", "baddie");
+
+
+            // Everything after this runs at 9 seconds, until the next If call.
+            If.AtTime(9);
+
+            Do.KillCreep("slug");
+            Do.KillCreep("baddie");
+
+            // Test the case where the player creep is removed before the enemy
+            // and a new creep is spawned during the removal
+            Do.SpawnPlayerCreep("SlugRed", "slug");
+            Do.SpawnEnemyCreep("MoaiGuyGreen", "baddie");
+
+        }
+    }
+}

@@ -1,0 +1,214 @@
+using System.Collections.Generic;
+using FlatRedBall;
+using FlatRedBall.Math.Geometry;
+using FlatRedBall.Localization;
+using FlatRedBall.Scripting;
+#if FRB_MDX
+#else
+using Microsoft.Xna.Framework;
+#endif
+using NewBaron.Entities;
+using NewBaron.Factories;
+using NewBaron.ManagedCollections;
+using NewBaron.DataTypes;
+using NewBaron.Actions;
+
+namespace NewBaron.Data.Levels
+{
+	internal class LateGameLevel1RGK : NewBaron.ScreenScripting.GameScreenScriptEngine
+	{
+		public override void Initialize()
+		{
+            const string enemyWeakTower = "enemyWeakTower";
+            const string enemyMediumTower = "enemyMediumTower";
+            const string enemyStrongTower = "enemyStrongTower";
+
+            const double phase1Seconds = 150;
+            const double phase2Seconds = 150;
+
+            const string phase1Timer = "phase1Timer";
+            const string phase2Timer = "phase2Timer";
+
+            List<IScriptDecision> decisions = new List<IScriptDecision>();
+            List<IScriptDecision> decisions2 = new List<IScriptDecision>();
+
+
+            #region Base Central at position 0
+            If.AtTime(0);
+            Do.GameScreen.PlayerBuildingStartX = 0;
+            Do.CreatePlayerBuilding(BuildingInfo.BuildingOrder[0]);
+            Do.FinishPlayerBuildingConstruction(BuildingInfo.BuildingOrder[0]);
+            #endregion
+
+            #region Enemy Weak Tower
+            Do.GameScreen.EnemyBuildingStartX = 130;
+            Do.CreateEnemyBuilding("WeakTower", enemyWeakTower);
+            Do.FinishEnemyBuildingConstruction("WeakTower");
+            #endregion
+            
+            #region Enemy medium tower
+            Do.GameScreen.EnemyBuildingStartX = 190;
+            Do.CreateEnemyBuilding("MediumTower", enemyMediumTower);
+            Do.FinishEnemyBuildingConstruction("MediumTower");
+            #endregion
+
+            #region Enemy strong tower
+            Do.GameScreen.EnemyBuildingStartX = 240;
+            Do.CreateEnemyBuilding("StrongTower", enemyStrongTower);
+            Do.FinishEnemyBuildingConstruction("StrongTower");
+            #endregion
+
+            Do.Camera.MoveTo(0,0);
+            Do.Camera.SetBounds(-3, 241);
+            Do.AwardMoney(150);
+            
+            Do.Time.Delay(phase1Timer, phase1Seconds);
+            
+            var frequentSpawner1 = new LevelActions.ContinuousSpawnPeriod();
+            frequentSpawner1.Name = "phase1FrequentSpawner";
+            frequentSpawner1.AddCreepType("ClawstrichRed", 1);
+            frequentSpawner1.AddCreepType("BombGuyRed", 6);
+            frequentSpawner1.AddCreepType("WoodenGuyRed", 8);
+            frequentSpawner1.Duration = double.PositiveInfinity;
+            frequentSpawner1.SpawnFrequency = 22;
+
+            var slowSpawner1 = new LevelActions.ContinuousSpawnPeriod();
+            slowSpawner1.AddCreepType("MoaiGuyRed", 1);
+            slowSpawner1.Name = "phase1SlowSpawner";
+            slowSpawner1.Duration = double.PositiveInfinity;
+            slowSpawner1.SpawnFrequency = 35;
+
+            Do.AddContinuousSpawnPeriod(slowSpawner1);
+
+            If.AtTime(5);
+            Do.SpawnEnemyCreep("MoaiGuyRed");
+            If.AtTime(15);
+            Do.AddContinuousSpawnPeriod(frequentSpawner1);
+            Do.SpawnEnemyCreep("WoodenGuyRed");
+            If.AtTime(70);
+            Do.SpawnEnemyCreep("WoodenGuyRed");
+            Do.SpawnEnemyCreep("SlugRed");
+            If.EnemyBuildingIsDead(enemyWeakTower);
+
+            Do.SpawnEnemyCreep("ClawstrichGreen");
+            Do.SpawnEnemyCreep("CrocGreen");
+            Do.SpawnEnemyCreep("BombGuyGreen");
+            Do.SpawnEnemyCreep("MoaiGuyGreen");
+            Do.SpawnEnemyCreep("WoodenGuyGreen");
+
+            const string phase2CreepSurge1 = "phase2CreepSurge1";
+            const string phase2CreepSurge2 = "phase2CreepSurge2";
+
+            If.OrGroup();
+            If.EnemyBuildingIsDead(enemyWeakTower);
+            If.Time.DelayExpired(phase1Timer);
+            If.EndGroup();
+
+            Do.RemoveContinuousSpawnPeriod(frequentSpawner1);
+            Do.RemoveContinuousSpawnPeriod(slowSpawner1);
+
+            Do.Time.Delay(phase2CreepSurge1, 30);
+            Do.Time.Delay(phase2CreepSurge2, 45);
+            Do.Time.Delay(phase2Timer, phase2Seconds);
+
+            If.Time.DelayExpired(phase2CreepSurge1);
+            Do.SpawnEnemyCreep("BombGuyGreen");
+            Do.SpawnEnemyCreep("MoaiGuyGreen");
+            Do.SpawnEnemyCreep("WoodenGuyGreen");
+            If.Time.DelayExpired(phase2CreepSurge2);
+            Do.SpawnEnemyCreep("BombGuyGreen");
+            Do.SpawnEnemyCreep("BombGuyGreen");
+            Do.SpawnEnemyCreep("BearGreen");
+
+            var frequentSpawner2 = new LevelActions.ContinuousSpawnPeriod();
+            frequentSpawner2.Name = "phase2FrequentSpawner";
+            frequentSpawner2.AddCreepType("SlugGreen");
+            frequentSpawner2.AddCreepType("ClawstrichGreen", 3);
+            frequentSpawner2.AddCreepType("WoodenGuyGreen", 3);
+
+            frequentSpawner2.Duration = double.PositiveInfinity;
+            frequentSpawner2.SpawnFrequency = 15;
+            Do.AddContinuousSpawnPeriod(frequentSpawner2);
+
+            var slowSpawner2 = new LevelActions.ContinuousSpawnPeriod();
+            slowSpawner2.Name = "phase2SlowSpawner";
+            slowSpawner2.AddCreepType("CrocGreen", 3);
+            slowSpawner2.AddCreepType("MoaiGuyGreen", 3);
+            slowSpawner2.Duration = double.PositiveInfinity;
+            slowSpawner2.SpawnFrequency = 25;
+            Do.AddContinuousSpawnPeriod(slowSpawner2);
+
+            #region Enemy medium tower destroyed
+            If.EnemyBuildingIsDead(enemyMediumTower);
+            // heavy creeps
+            Do.SpawnEnemyCreep("BearBlack");
+            Do.SpawnEnemyCreep("PorcupineBlack");
+            Do.SpawnEnemyCreep("BombGuyBlack");
+            Do.SpawnEnemyCreep("BombGuyRed");
+            Do.SpawnEnemyCreep("WoodenGuyBlack");
+            Do.SpawnEnemyCreep("WoodenGuyBlack");
+            #endregion
+
+            const string phase3CreepSurge1 = "phase3CreepSurge1";
+            const string phase3CreepSurge2 = "phase3CreepSurge2";
+
+            If.OrGroup();
+            If.EnemyBuildingIsDead(enemyMediumTower);
+            If.Time.DelayExpired(phase2Timer);
+            If.EndGroup();
+
+            Do.RemoveContinuousSpawnPeriod(frequentSpawner2);
+            Do.RemoveContinuousSpawnPeriod(slowSpawner2);
+
+
+            var frequentSpawner3 = new LevelActions.ContinuousSpawnPeriod();
+            frequentSpawner3.Name = "phase3FrequentSpawner";
+            frequentSpawner3.AddCreepType("PorcupineBlack");
+            frequentSpawner3.AddCreepType("SlugBlack", 3);
+            frequentSpawner3.AddCreepType("WoodenGuyBlack", 3);
+
+            frequentSpawner3.Name = "phase2FrequentSpawner";
+            frequentSpawner3.Duration = double.PositiveInfinity;
+            frequentSpawner3.SpawnFrequency = 12;
+            Do.AddContinuousSpawnPeriod(frequentSpawner3);
+            
+            var slowSpawner3 = new LevelActions.ContinuousSpawnPeriod();
+            slowSpawner3.Name = "phase3SlowSpawner";
+            slowSpawner3.AddCreepType("MoaiGuyBlack", 3);
+            slowSpawner3.AddCreepType("BearBlack", 2);
+            slowSpawner3.Duration = double.PositiveInfinity;
+            slowSpawner3.SpawnFrequency = 20;
+            Do.AddContinuousSpawnPeriod(slowSpawner3);
+
+            If.Time.DelayExpired(phase3CreepSurge1);
+            Do.SpawnEnemyCreep("BombGuyBlack");
+            Do.SpawnEnemyCreep("WoodenGuyBlack");
+            Do.SpawnEnemyCreep("BearBlack");
+
+            If.Time.DelayExpired(phase3CreepSurge2);
+            Do.SpawnEnemyCreep("BombGuyBlack");
+            Do.SpawnEnemyCreep("WoodenGuyBlack");
+            Do.SpawnEnemyCreep("BearBlack");
+
+
+
+            If.AtTime(1400);
+
+            #region super nasty mix
+            var frequentSpawner4 = new LevelActions.ContinuousSpawnPeriod();
+            frequentSpawner4.AddCreepType("MoaiGuyRed");
+            frequentSpawner4.AddCreepType("WoodenGuyRed", 5);
+            frequentSpawner4.AddCreepType("BombGuyRed", 5);
+            frequentSpawner4.AddCreepType("CrocRed", 2);
+            frequentSpawner4.Duration = double.PositiveInfinity;
+            frequentSpawner4.SpawnFrequency = 5;
+            Do.AddContinuousSpawnPeriod(frequentSpawner4);
+            #endregion
+
+            If.EnemyBuildingIsDead("StrongTower");
+            Do.EndLevelWin();
+		}
+
+        
+	}
+}

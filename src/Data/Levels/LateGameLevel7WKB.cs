@@ -1,0 +1,232 @@
+using NewBaron.ScreenScripting;
+using FlatRedBall.Graphics.Animation;
+using FlatRedBall.Graphics;
+using FlatRedBall.Input;
+using FlatRedBall.Instructions;
+using FlatRedBall.ScreenManagers;
+using FlatRedBall;
+using FlatRedBall.Scripting;
+using FlatRedBall.Sounds;
+using System.Collections.Generic;
+using NewBaron.Actions.LevelActions;
+using NewBaron.DataTypes;
+namespace NewBaron.Data.Levels
+{
+    /// <summary>
+    /// Level 7 script, the same structure as level 6 but with black and blue creeps and longer
+    /// phase timers. Each If groups the Do calls that follow it.
+    /// </summary>
+    internal class LateGameLevel7WKB : NewBaron.ScreenScripting.GameScreenScriptEngine
+    {
+        public override void Initialize()
+        {
+            var endLevelString = "enemyWeakTower";
+            var phase2String = "enemyMediumTower";
+            var phase3String = "enemyStrongTower";
+            // Both phase timers are 150, so without tower kills phase 2 begins at 150 and phase 3
+            // at 300.
+            var phase1TimerLength = 150.0;
+            var phase2TimerLength = 150.0;
+            #region Local Variables
+            var phase1TimerString = "phase1Timer";
+            var phase2TimerString = "phase2Timer";
+
+            List<IScriptDecision> setBaronSaysWaveTimerComplete = new List<IScriptDecision>();
+            List<IScriptDecision> halveBaronSaysTime = new List<IScriptDecision>();
+            #endregion
+            #region Decisions
+
+            #region Level Starts
+
+            If.AtTime(0);
+            // Start X is read at each Create call. Set it before each building.
+            Do.GameScreen.PlayerBuildingStartX = 0;
+            Do.CreatePlayerBuilding(BuildingInfo.BuildingOrder[0]);
+            Do.FinishPlayerBuildingConstruction(BuildingInfo.BuildingOrder[0]);
+            Do.GameScreen.EnemyBuildingStartX = 130;
+            Do.CreateEnemyBuilding("WeakTower", endLevelString);
+            Do.FinishEnemyBuildingConstruction("WeakTower");
+            Do.GameScreen.EnemyBuildingStartX = 190;
+            Do.CreateEnemyBuilding("MediumTower", phase2String);
+            Do.FinishEnemyBuildingConstruction("MediumTower");
+            Do.GameScreen.EnemyBuildingStartX = 240;
+            Do.CreateEnemyBuilding("StrongTower", phase3String);
+            Do.FinishEnemyBuildingConstruction("StrongTower");
+            Do.Camera.MoveTo(0, 0);
+            // Bounds of -3 to 241 cover every tower from the player base at 0 to the strong tower
+            // at 240.
+            Do.Camera.SetBounds(-3, 241);
+            Do.AwardMoney(150);
+            // Phase 1 ends on this delay or the weak tower's death, whichever is first.
+            Do.Time.Delay(phase1TimerString, phase1TimerLength);
+            #region Creep Spawners
+
+            //Setup Frequent Spawn
+            ContinuousSpawnPeriod frequentSpawner = new ContinuousSpawnPeriod();
+            frequentSpawner.Name = "phase1FrequentSpawner";
+            frequentSpawner.AddCreepType("ClawstrichWhite", 1);
+            frequentSpawner.AddCreepType("BombGuyWhite", 6);
+            frequentSpawner.AddCreepType("WoodenGuyWhite", 8);
+            frequentSpawner.Duration = double.PositiveInfinity;
+            frequentSpawner.SpawnFrequency = 22.0;
+
+            //Setup Slow Spawn
+            ContinuousSpawnPeriod slowSpawner = new ContinuousSpawnPeriod();
+            slowSpawner.AddCreepType("MoaiGuyWhite", 1);
+            slowSpawner.Name = "phase1SlowSpawner";
+            slowSpawner.Duration = double.PositiveInfinity;
+            slowSpawner.SpawnFrequency = 35.0;
+            // Only the slow spawner runs from 0. The frequent spawner joins at 15.
+            Do.AddContinuousSpawnPeriod(slowSpawner);
+
+            If.AtTime(5);
+            Do.SpawnEnemyCreep("MoaiGuyWhite");
+            // Actions up to the next If run at 15.
+            If.AtTime(15);
+
+            //Start Spawn Frequent
+            Do.AddContinuousSpawnPeriod(frequentSpawner);
+
+            Do.SpawnEnemyCreep("WoodenGuyWhite");
+            If.AtTime(70);
+            Do.SpawnEnemyCreep("WoodenGuyWhite");
+            Do.SpawnEnemyCreep("SlugWhite");
+            #endregion
+
+            // Black burst fires only on the weak tower's destruction, not on timeout.
+            If.EnemyBuildingIsDead(endLevelString);
+            Do.SpawnEnemyCreep("ClawstrichBlack");
+            Do.SpawnEnemyCreep("CrocBlack");
+            Do.SpawnEnemyCreep("BombGuyBlack");
+            Do.SpawnEnemyCreep("MoaiGuyBlack");
+            Do.SpawnEnemyCreep("WoodenGuyBlack");
+
+
+            var phase2CreepTimer1 = "phase2CreepSurge1";
+            var phase2CreepTimer2 = "phase2CreepSurge2";
+
+            // Either condition ends phase 1.
+            If.OrGroup();
+            If.EnemyBuildingIsDead(endLevelString);
+            If.Time.DelayExpired(phase1TimerString);
+            If.EndGroup();
+
+            // Clear phase 1 spawners before phase 2 ones start.
+            Do.RemoveContinuousSpawnPeriod(frequentSpawner);
+            Do.RemoveContinuousSpawnPeriod(slowSpawner);
+
+            // Surges land 30 and 45 after phase 2 begins. Both come well inside the 150 phase 2
+            // timer.
+            Do.Time.Delay(phase2CreepTimer1, 30);
+            Do.Time.Delay(phase2CreepTimer2, 45);
+            Do.Time.Delay(phase2TimerString, phase2TimerLength);
+
+            If.Time.DelayExpired(phase2CreepTimer1);
+            Do.SpawnEnemyCreep("BombGuyBlack");
+            Do.SpawnEnemyCreep("MoaiGuyBlack");
+            Do.SpawnEnemyCreep("WoodenGuyBlack");
+
+            If.Time.DelayExpired(phase2CreepTimer2);
+            Do.SpawnEnemyCreep("BombGuyBlack");
+            Do.SpawnEnemyCreep("BombGuyBlack");
+
+            // Part of the second surge, since no If intervenes.
+            Do.SpawnEnemyCreep("BearBlack");
+
+            //Start Spawners
+            ContinuousSpawnPeriod frequentSpawnerPhase2 = new ContinuousSpawnPeriod();
+            frequentSpawnerPhase2.Name = "phase2FrequentSpawner";
+            frequentSpawnerPhase2.AddCreepType("SlugBlack", 1);
+            frequentSpawnerPhase2.AddCreepType("ClawstrichBlack", 3);
+            frequentSpawnerPhase2.AddCreepType("WoodenGuyBlack", 3);
+            frequentSpawnerPhase2.Duration = double.PositiveInfinity;
+            frequentSpawnerPhase2.SpawnFrequency = 15.0;
+
+            Do.AddContinuousSpawnPeriod(frequentSpawnerPhase2);
+
+            //Setup Slow Spawn
+            ContinuousSpawnPeriod slowSpawnerPhase2 = new ContinuousSpawnPeriod();
+            slowSpawnerPhase2.Name = "phase2SlowSpawner";
+            slowSpawnerPhase2.AddCreepType("CrocBlack", 3);
+            slowSpawnerPhase2.AddCreepType("MoaiGuyBlack", 3);
+            slowSpawnerPhase2.Duration = double.PositiveInfinity;
+            slowSpawnerPhase2.SpawnFrequency = 25.0;
+
+            Do.AddContinuousSpawnPeriod(slowSpawnerPhase2);
+
+            //Start Phase 3 Logic
+            
+            If.EnemyBuildingIsDead(phase2String);
+
+            Do.SpawnEnemyCreep("BearBlue");
+            Do.SpawnEnemyCreep("PorcupineBlue");
+            Do.SpawnEnemyCreep("BombGuyBlue");
+            Do.SpawnEnemyCreep("WoodenGuyBlue");
+            Do.SpawnEnemyCreep("WoodenGuyBlue");
+
+            var phase3CreepTimer1 = "phase3CreepSurge1";
+            var phase3CreepTimer2 = "phase3CreepSurge2";
+
+            // A medium tower kill or 150 seconds of phase 2 moves to phase 3.
+            If.OrGroup();
+            If.EnemyBuildingIsDead(phase2String);
+            If.Time.DelayExpired(phase2TimerString);
+            If.EndGroup();
+
+            // Remove phase 2 spawners first so that only phase 3 spawners run.
+            Do.RemoveContinuousSpawnPeriod(frequentSpawnerPhase2);
+            Do.RemoveContinuousSpawnPeriod(slowSpawnerPhase2);
+
+            //Setup Frequent Spawn
+            ContinuousSpawnPeriod frequentSpawnerPhase3 = new ContinuousSpawnPeriod();
+            frequentSpawnerPhase3.Name = "phase3FrequentSpawner";
+            frequentSpawnerPhase3.AddCreepType("PorcupineBlue", 1);
+            frequentSpawnerPhase3.AddCreepType("SlugBlue", 3);
+            frequentSpawnerPhase3.AddCreepType("WoodenGuyBlue", 3);
+            frequentSpawnerPhase3.Name = "phase2FrequentSpawner";
+            frequentSpawnerPhase3.Duration = double.PositiveInfinity;
+            frequentSpawnerPhase3.SpawnFrequency = 12.0;
+
+            Do.AddContinuousSpawnPeriod(frequentSpawnerPhase3);
+
+            //Setup Slower Spawn
+            ContinuousSpawnPeriod slowSpawnerPhase3 = new ContinuousSpawnPeriod();
+            slowSpawnerPhase3.Name = "phase3SlowSpawner";
+            slowSpawnerPhase3.AddCreepType("MoaiGuyBlue", 3);
+            slowSpawnerPhase3.AddCreepType("BearBlue", 2);
+            slowSpawnerPhase3.Duration = double.PositiveInfinity;
+            slowSpawnerPhase3.SpawnFrequency = 20.0;
+
+            Do.AddContinuousSpawnPeriod(slowSpawnerPhase3);
+
+            If.Time.DelayExpired(phase3CreepTimer1);
+            Do.SpawnEnemyCreep("BombGuyBlue");
+            Do.SpawnEnemyCreep("WoodenGuyBlue");
+            Do.SpawnEnemyCreep("BearBlue");
+
+            If.Time.DelayExpired(phase3CreepTimer2);
+            Do.SpawnEnemyCreep("BombGuyBlue");
+            Do.SpawnEnemyCreep("WoodenGuyBlue");
+            Do.SpawnEnemyCreep("BearBlue");
+
+            // Absolute time 1400. The red spawner stacks on top of any active phase spawners.
+            If.AtTime(1400);
+
+            ContinuousSpawnPeriod frequentSpawnerPhase4 = new ContinuousSpawnPeriod();
+            frequentSpawnerPhase4.AddCreepType("MoaiGuyRed", 1);
+            frequentSpawnerPhase4.AddCreepType("WoodenGuyRed", 5);
+            frequentSpawnerPhase4.AddCreepType("BombGuyRed", 5);
+            frequentSpawnerPhase4.AddCreepType("CrocRed", 2);
+            frequentSpawnerPhase4.Duration = double.PositiveInfinity;
+            frequentSpawnerPhase4.SpawnFrequency = 5.0;
+            Do.AddContinuousSpawnPeriod(frequentSpawnerPhase4);
+
+            If.EnemyBuildingIsDead("StrongTower");
+            // Destroying the strong tower is the only way this script wins.
+            Do.EndLevelWin();
+
+            #endregion
+            #endregion
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using NewBaron.Actions;
+using NewBaron.DataTypes;
+using NewBaron.DataTypes.Characters;
+using NewBaron.Entities.GeneralGui;
+using NewBaron.Input.Gestures;
+using NewBaron.ScreenScripting;
+
+namespace NewBaron.Data.Levels
+{
+	/// <summary>
+	/// This variant's waves come from CSV only, with no scripted win condition or dialog.
+	/// </summary>
+	class Level1_7Gold : GameScreenScriptEngine
+	{
+		public Level1_7Gold() : base() { }
+
+        public override void Initialize()
+        {
+            base.Initialize();
+
+
+            SetTimedSpawnsFromCsv();
+        }
+    }
+}

@@ -1,0 +1,31 @@
+#region using Statements
+
+using FlatRedBall.AI.Pathfinding;
+using FlatRedBall.Math;
+
+
+using NewBaron.Entities.Creeps;
+using NewBaron.Entities.GeneralGui.Texts;
+using NewBaron.Screens;
+using NewBaron.DataTypes;
+
+using NewBaron.Entities.Creeps.CreepStates;
+using NewBaron.ScreenScripting;
+
+#endregion
+
+namespace NewBaron.Data.Levels
+{
+    /// <summary>
+    /// Gold variant of 2-5: only timed spawns.
+    /// </summary>
+    class Level2_5Gold : GameScreenScriptEngine
+    {
+        public override void Initialize()
+        {
+            base.Initialize();
+
+            SetTimedSpawnsFromCsv();
+        }
+    }
+}

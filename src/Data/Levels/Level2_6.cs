@@ -1,0 +1,35 @@
+#region using Statements
+
+using FlatRedBall.AI.Pathfinding;
+using FlatRedBall.Math;
+
+
+using NewBaron.Entities.Creeps;
+using NewBaron.Entities.GeneralGui.Texts;
+using NewBaron.Screens;
+using NewBaron.DataTypes;
+
+using NewBaron.Entities.Creeps.CreepStates;
+using NewBaron.ScreenScripting;
+using NewBaron.Entities.GeneralGui;
+
+#endregion
+
+namespace NewBaron.Data.Levels
+{
+    /// <summary>
+    /// Level 2-6 rules: timed spawns, with building slot 2 locked.
+    /// </summary>
+    class Level2_6 : GameScreenScriptEngine
+    {
+        public override void Initialize()
+        {
+            base.Initialize();
+
+            SetTimedSpawnsFromCsv();
+
+            If.True();
+            Do.BuildMenu.DisableBuildingFrameInstance(2);
+        }
+    }
+}

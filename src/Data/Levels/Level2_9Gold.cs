@@ -1,0 +1,20 @@
+using FlatRedBall;
+using NewBaron.Entities.CreepCharacter;
+using NewBaron.Graphics.Bars;
+using NewBaron.Worlds;
+
+namespace NewBaron.Data.Levels
+{
+    /// <summary>
+    /// Gold variant of 2-9: only the CSV spawns.
+    /// </summary>
+    class Level2_9Gold : ScreenScripting.GameScreenScriptEngine
+    {
+        public override void Initialize()
+        {
+            base.Initialize();
+            SetTimedSpawnsFromCsv();
+
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using NewBaron.ScreenScripting;
+using NewBaron.Entities.Ability;
+using NewBaron.Entities.Ally;
+using NewBaron.Entities.Boss;
+using Microsoft.Xna.Framework.Graphics;
+using NewBaron.Entities.Unit;
+using NewBaron.Levels;
+using Microsoft.Xna.Framework;
+using NewBaron.Screens;
+using NewBaron.ScreenScripting.Carriers;
+using NewBaron.ScreenScripting.Properties;
+using NewBaron.ScreenScripting.Time;
+using NewBaron.ScreenScripting.Audio;
+using NewBaron.ScreenScripting.Cameras;
+using NewBaron.Entities;
+using NewBaron.ScreenScripting.BuildMenu;
+using FlatRedBall;
+using FlatRedBall.Localization;
+
+namespace NewBaron.Data.Levels
+{
+    /// <summary>
+    /// Battle 8. The extra enemy comes after the table spawns with about a 0.3 chance at time 15.
+    /// </summary>
+    class Level3_8
+        : GameScreenScriptEngine
+    {
+        public override void Initialize()
+        {
+            base.Initialize();
+            SetTimedSpawnsFromCsv();
+
+            double elecornChance = 0.3;
+            bool spawnElecorn = FlatRedBallServices.Random.NextDouble() <= elecornChance;
+            if (spawnElecorn)
+            {
+                If.AtTime(15);
+                Do.SpawnEnemyCreep("Elecorn");
+            }
+        }
+
+        /// <summary>
+        /// Build menu setup. Initialize does not call it.
+        /// </summary>
+        public void TestSetup()
+        {
+            Do.BuildMenu.AddUnitToBuilding("WoodenGuyRed");
+            Do.BuildMenu.AddUnitToBuilding("WoodenGuyGreen");
+
+            Do.BuildMenu.AddUnitToBuilding("MoaiGuyRed");
+            Do.BuildMenu.AddAbilityToBuilding("LandMine");
+            Do.BuildMenu.AddUnitToBuilding("SlugGreen");
+
+            Do.BuildMenu.AddUnitToBuilding("ClawstrichRed");
+            Do.BuildMenu.AddAbilityToBuilding("Plant");
+            Do.BuildMenu.AddUnitToBuilding("BearRed");
+            Do.BuildMenu.AddUnitToBuilding("FurBallWhite");
+        }
+
+        public void Wave1()
+        {
+        }
+
+        public void Wave2()
+        {
+        }
+
+        public void Wave3()
+        {
+        }
+
+        public void Wave4()
+        {
+        }
+
+        public void Wave5()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace NewBaron.Data
+{
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    class ScriptBase
+    {
+
+    }
+}

@@ -1,0 +1,11 @@
+namespace NewBaron.DataTypes
+{
+    /// <summary>
+    /// Melee is first, so it is the default value.
+    /// </summary>
+    public enum AttackType
+    {
+        Melee,
+        Missile
+    }
+}

@@ -1,0 +1,6 @@
+using NewBaron.DataTypes.ContentTypes;
+using NewBaron.Entities.GameScreen;
+
+namespace NewBaron.DataTypes
+{
+}

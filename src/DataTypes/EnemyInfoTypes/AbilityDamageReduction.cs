@@ -1,0 +1,34 @@
+using FlatRedBall.Content.AI;
+using FlatRedBall.Content.AI.SteeringBehaviors;
+using FlatRedBall.Input;
+using FlatRedBall.Localization;
+using FlatRedBall.Math.Geometry;
+using Microsoft.Xna.Framework;
+using NewBaron.Entities.GameScreen;
+using NewBaron.Entities.GameScreen.Hud;
+using NewBaron.GlobalData.GameData;
+using NewBaron.GlobalData.Profiles;
+using NewBaron.Screens;
+
+namespace NewBaron.DataTypes.EnemyInfoTypes
+{
+    /// <summary>
+    /// Cuts only damage with no source unit; unit attacks pass through unchanged.
+    /// </summary>
+    public class AbilityDamageReduction : CreepAbility
+    {
+        public float PercentToReduce;
+
+        public override void OnTakeDamage(CreepBase owner, CreepBase source, float amount)
+        {
+            if (owner != null && source == null) //null condition for source is used for building attacks that aren't from creeps.
+            {
+                // Refunds the whole hit at 100%, else the share that is kept; the line follows the
+                // formula as written.
+                var amountHealed = PercentToReduce == 1 ? amount : amount * (1 - this.PercentToReduce);
+
+                owner.CurrentHealth += amountHealed;
+            }
+        }
+    }
+}

@@ -1,0 +1,74 @@
+using BarbarianKingdoms.Entities.GameScreen.Hud;
+using FlatRedBall;
+using FlatRedBall.Content.AI;
+using FlatRedBall.Content.AI.SteeringBehaviors;
+using FlatRedBall.Input;
+using FlatRedBall.Localization;
+using FlatRedBall.Math.Geometry;
+using Microsoft.Xna.Framework;
+using NewBaron.DataTypes.EnemyInfoTypes.View;
+using NewBaron.Entities.GameScreen;
+using NewBaron.Entities.GameScreen.Hud;
+using NewBaron.GlobalData.GameData;
+using NewBaron.GlobalData.Profiles;
+using NewBaron.Screens;
+using NewBaron.Screens.GameScreenStuff;
+
+namespace NewBaron.DataTypes.EnemyInfoTypes
+{
+    /// <summary>
+    /// Over-time heal or damage whose Amount is per second; its own timer always decides when it
+    /// ends, whatever the source.
+    /// </summary>
+    public class BuildingHealthDot : CreepAbility
+    {
+        #region Fields
+
+        public float Amount;
+
+        /// <summary>
+        /// Number of seconds that the DOT lasts before it goes away.
+        /// Set to float.PositiveInfinity to keep healing forever.
+        /// </summary>
+        public float SecondsLasting;
+
+        public CreepTargetType TargetType;
+
+        public bool Stacks;
+
+        #endregion
+
+        #region Methods
+
+        public override bool GetIsFinished(double timeAlive)
+        {
+            return timeAlive > SecondsLasting;
+        }
+
+        public override void OnAttack(CreepBase attacker, BuildingBase victim, float baseDamage, ref float modification)
+        {
+            // Only when Stacks is true is the same instance added to the building on every attack.
+            var shouldApplyToTarget = Stacks;
+
+            if(shouldApplyToTarget)
+            {
+                victim.AddAbilityToThis(this);
+            }
+        }
+
+        public override void OnTimedApplyToTarget(CreepBase whoToApplyTo)
+        {
+            // Amount is scaled by frame length, so -6 over a 0.25 second frame deals 1.5.
+            if (Amount > 0)
+            {
+                whoToApplyTo.ReceiveHealing(Amount * FlatRedBall.TimeManager.SecondDifference);
+            }
+            else
+            {
+                whoToApplyTo.TakeDamage(-Amount * FlatRedBall.TimeManager.SecondDifference, AbilitySource);
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,37 @@
+namespace NewBaron.DataTypes.EnemyInfoTypes
+{
+    /// <summary>
+    /// Spawns only when the owner's side has this building upgraded to four rooms, or when the unit
+    /// involved faces left.
+    /// </summary>
+    public class SpawnsUnitsIfBuildingIsComplete : SpawnsUnits
+    {
+        public string BuildingType;
+
+        private bool GetHasUpgradedBuilding(Entities.GameScreen.CreepBase owner)
+        {
+            Entities.GameScreen.BuildingBase barracks = owner.GameScreen.GetPlayerOwnedBuildingInstance(BuildingType);
+            bool hasUpgradedBuilding = barracks != null && barracks.NumberOfRooms == 4;
+            return hasUpgradedBuilding;
+        }
+
+        public override void OnKill(Entities.GameScreen.CreepBase abilityOwner, Entities.GameScreen.CreepBase victim)
+        {
+            // The left-facing victim passes regardless of the building, so only the other side is
+            // held back by the upgrade.
+            if(GetHasUpgradedBuilding(abilityOwner) || victim.Direction == Entities.GameScreen.Direction.Left)
+            {
+                base.OnKill(abilityOwner, victim);
+            }
+        }
+
+        public override void OnOwnerDeath(Entities.GameScreen.CreepBase abilityOwner)
+        {
+            // Same gate as OnKill, but tested against the dying owner's own direction.
+            if (GetHasUpgradedBuilding(abilityOwner) || abilityOwner.Direction == Entities.GameScreen.Direction.Left)
+            {
+                base.OnOwnerDeath(abilityOwner);
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace NewBaron.DataTypes
+{
+    using Microsoft.Xna.Framework;
+    using NewBaron.DataTypes;
+
+    public class LevelDefinition
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace NewBaron.Entities.GameScreen
+{
+    public enum ConstructionState
+    {
+        /// <summary>
+        /// States are ordered from initial construction to Complete.
+        /// </summary>
+        UnderInitialConstruction,
+        ExpandingRoom,
+        Complete
+    }
+}

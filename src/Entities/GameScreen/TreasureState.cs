@@ -1,0 +1,22 @@
+using FlatRedBall.Math;
+using FlatRedBall.Content.AnimationChain;
+using FlatRedBall.Math.Splines;
+using FlatRedBall.Math.Geometry;
+using FlatRedBall.TileCollisions;
+using FlatRedBall.Graphics.Animation;
+using Microsoft.Xna.Framework.Graphics;
+using NewBaron.Entities.GeneralGui.BuildMenu;
+using FlatRedBall.Instructions;
+using FlatRedBall.Math.Paths;
+
+namespace NewBaron.Entities.GameScreen
+{
+/// <summary>
+/// There are only two states; Closed is first and so is the default value.
+/// </summary>
+public enum TreasureState
+{
+	Closed,
+	Open
+}
+}

@@ -1,0 +1,11 @@
+namespace NewBaron.Entities.GeneralGui.BuildMenu
+{
+    /// <summary>
+    /// Available is first, so Automatic is the default value.
+    /// </summary>
+    public enum AutomaticOrManual
+    {
+        Automatic,
+        Manual
+    }
+}

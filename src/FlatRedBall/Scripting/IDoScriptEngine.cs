@@ -1,0 +1,11 @@
+namespace FlatRedBall.Scripting
+{
+    /// <summary>
+    /// Begin and End bracket one block of script.
+    /// </summary>
+    public interface IDoScriptEngine
+    {
+        void Begin();
+        void End();
+    }
+}

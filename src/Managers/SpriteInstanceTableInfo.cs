@@ -1,0 +1,5 @@
+using NewBaron.Performance;
+
+namespace NewBaron.Managers
+{
+}
