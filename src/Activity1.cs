@@ -6,13 +6,11 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.Content.PM;
 using Android.Net;
 
-using FlatRedBall.Content.AnimationChain;
 using Xamarin.InAppBilling;
 using NewBaron;
 

@@ -1,13 +1,8 @@
-using FlatRedBall.TileEntities;
 using Microsoft.Xna.Framework.Graphics;
-using FlatRedBall.TileCollisions;
 using FlatRedBall;
 using FlatRedBall.Math.Geometry;
-using NewBaron.DataTypes.LevelElementTypes;
-using NewBaron.DataTypes.ContentTypes;
 using FlatRedBall.TileGraphics;
 using NewBaron.Entities;
-using FlatRedBall.Content.AnimationChain;
 using FlatRedBall.Graphics.Animation;
 using FlatRedBall.Math;
 using Microsoft.Xna.Framework;

@@ -2,7 +2,6 @@ using FlatRedBall;
 using FlatRedBall.Graphics;
 using FlatRedBall.Math;
 using FlatRedBall.Math.Geometry;
-using NewBaron.ProfileData;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,15 +9,8 @@ using System.Linq;
 using NewBaron.Entities.GameScreen;
 using NewBaron.Screens;
 using NewBaron.Actions.LevelActions;
-using NewBaron.Entities.Creeps;
-using NewBaron.Entities.GameScreen.BuildingPlacement;
-using NewBaron.Entities.GameScreen.Buildings;
-using NewBaron.Entities.GameScreen.Abilities;
-using NewBaron.Entities.GameScreen.GoalTypes;
 using NewBaron.Entities.GeneralGui;
-using NewBaron.Utilities;
 using NewBaron.DataTypes;
-using NewBaron.StaticClasses;
 
 namespace NewBaron.Data
 {

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using FlatRedBall.IO;
-using FlatRedBall.Content.AnimationChain;
 using FlatRedBall.Graphics;
-using FlatRedBall.Graphics.Model;
 using FlatRedBall.Graphics.Animation;
 
 namespace NewBaron.DataTypes

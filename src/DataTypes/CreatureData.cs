@@ -1,4 +1,3 @@
-using NewBaron.DataTypes.ContentTypes;
 using NewBaron.Entities.GameScreen;
 
 namespace NewBaron.DataTypes

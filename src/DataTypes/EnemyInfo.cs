@@ -1,7 +1,6 @@
 namespace NewBaron.DataTypes
 {
     using System.Collections.Generic;
-    using FlatRedBall.Performance.Measurement;
     using Microsoft.Xna.Framework;
     using NewBaron.DataTypes.EnemyInfoTypes;
     using NewBaron.Entities.GameScreen;

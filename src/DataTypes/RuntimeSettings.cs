@@ -4,12 +4,10 @@ using FlatRedBall;
 using FlatRedBall.Audio;
 using FlatRedBall.Input;
 using FlatRedBall.IO;
-using FlatRedBall.Performance.Measurement;
 using FlatRedBall.Screens;
 using FlatRedBall.Instructions;
 using FlatRedBall.Math;
 using FlatRedBall.Math.Geometry;
-using FlatRedBall.PlatformServices;
 using FlatRedBall.Localization;
 
 namespace NewBaron.DataTypes

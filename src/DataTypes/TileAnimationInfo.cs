@@ -1,6 +1,5 @@
 namespace NewBaron.DataTypes
 {
-    using FlatRedBall.Content.AnimationChain;
     using System.Collections.Generic;
 
     public class TileAnimationInfo

@@ -1,6 +1,4 @@
-using FlatRedBall.Content.AnimationChain;
 using FlatRedBall.Instructions.Reflection;
-using ZalrorixContent;
 using System.Collections.Generic;
 
 namespace NewBaron.DataTypes

@@ -2,15 +2,11 @@ using FlatRedBall;
 using FlatRedBall.Instructions;
 using FlatRedBall.Audio;
 using FlatRedBall.Graphics.Animation;
-using FlatRedBall.Graphics.Model;
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Graphics;
 using FlatRedBall.Input;
 using FlatRedBall.IO.Csv;
 using FlatRedBall.IO;
-using FlatRedBall.Math.Collision;
-using FlatRedBall.Math.Paths;
-using FlatRedBall.Math.Splines;
 using FlatRedBall.Screens;
 using FlatRedBall.Math.Geometry;
 using FlatRedBall.Debugging;
@@ -24,22 +20,13 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Input;
 
-using FrbDay4Practice;
 
-using FlatRedBall.AI;
-using FlatRedBall.AI.FormulaActions;
 using FlatRedBall.AI.Pathfinding;
 using NewBaron.AI;
 using NewBaron.AI.CreepBaseDecisions;
 using NewBaron.Entities.GameScreen;
-using NewBaron.AI.CreepBaseGoals;
-using NewBaron.AI.Actions;
-using NewBaron.AI.GoapMidasActions;
-using NewBaron.AI.MidasMovementGoals;
-using NewBaron.AI.MidasAttackGoals;
 
 namespace NewBaron.Factories
 {

@@ -2,15 +2,11 @@ using FlatRedBall;
 using FlatRedBall.Instructions;
 using FlatRedBall.Audio;
 using FlatRedBall.Graphics.Animation;
-using FlatRedBall.Graphics.Model;
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Graphics;
 using FlatRedBall.Input;
 using FlatRedBall.IO.Csv;
 using FlatRedBall.IO;
-using FlatRedBall.Math.Collision;
-using FlatRedBall.Math.Paths;
-using FlatRedBall.Math.Splines;
 using FlatRedBall.Screens;
 using NewBaron.Entities.Title;
 using System;
@@ -18,10 +14,8 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Input;
 
-using FrbDay4Practice;
 
 
 

@@ -6,7 +6,6 @@ using FlatRedBall;
 using FlatRedBall.Math.Geometry;
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Instructions;
-using FlatRedBall.Math.Splines;
 using NewBaron.Performance;
 #endregion
 

@@ -7,9 +7,6 @@ using FlatRedBall;
 using NewBaron.Actions.CreepBaseActions;
 using NewBaron.Entities.GameScreen;
 using NewBaron.Entities.GeneralGui;
-using NewBaron.Screens.OptionScreenCode;
-using NewBaron.Screens.ProfileManagement;
-using NewBaron.Screens.ProfileManagement.ProfileActions;
 using FlatRedBall.Scripting;
 using System.Collections.Generic;
 using NewBaron.Entities.GameScreen.Hud;
@@ -21,7 +18,6 @@ using FlatRedBall.Graphics.Animation;
 using Math = System.Math;
 
 using Microsoft.Xna.Framework.Graphics;
-using NewBaron.DataTypes.Editor;
 using NewBaron.Screens;
 using NewBaron.DataTypes;
 using NewBaron.Actions.LevelActions;

@@ -1,5 +1,4 @@
 using NewBaron.Actions.LevelActions;
-using FlatRedBall.Math.Splines;
 using FlatRedBall.Instructions;
 using FlatRedBall.Math.Geometry;
 using FlatRedBall.IO;

@@ -5,7 +5,6 @@ using FlatRedBall.Graphics.Particle;
 using NewBaron.Entities.GameScreen.Hud;
 using NewBaron.Screens;
 using NewBaron.Actions.LevelActions;
-using NewBaron.Entities.Particles;
 
 namespace NewBaron.ScreenScripting
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FlatRedBall.Scripting;
 using Microsoft.Xna.Framework;
-using NewBaron.Entities.GameScreen.EndLevelPanel;
 using NewBaron.Screens;
 using FlatRedBall.Math.Geometry;
 using NewBaron.DataTypes;

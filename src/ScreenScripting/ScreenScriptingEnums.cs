@@ -1,4 +1,3 @@
-using FlatRedBall.Graphics.Text;
 
 namespace NewBaron.ScreenScripting
 {

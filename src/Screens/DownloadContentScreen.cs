@@ -11,7 +11,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
 using FlatRedBall.Instructions;
-using FlatRedBall.Utilities;
 using FlatRedBall.Graphics;
 using FlatRedBall.AI.Pathfinding;
 using FlatRedBall.Localization;
@@ -19,8 +18,6 @@ using FlatRedBall.Localization;
 using Cursor = FlatRedBall.Gui.Cursor;
 using GuiManager = FlatRedBall.Gui.GuiManager;
 
-using FlatRedBall.Graphics.Model;
-using FlatRedBall.Spatial;
 using FlatRedBall.Gui;
 using FlatRedBall.IO;
 

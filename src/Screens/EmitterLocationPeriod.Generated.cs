@@ -1,17 +1,13 @@
 using FlatRedBall;
-using FlatRedBall.Content.AI.Pathfinding;
 using FlatRedBall.Graphics;
 using FlatRedBall.Graphics.Animation;
 using FlatRedBall.Graphics.Particle;
-using FlatRedBall.Graphics.Model;
 using FlatRedBall.Screens;
 using FlatRedBall.Math.Geometry;
-using FlatRedBall.Utilities;
 using FlatRedBall.Instructions;
 using FlatRedBall.Math;
 using FlatRedBall.Input;
 
-using NewBaron.ExtensionMethods;
 using BitmapFont = FlatRedBall.Graphics.BitmapFont;
 
 #if FRB_MDX

@@ -14,15 +14,11 @@ using NewBaron.Entities.GeneralGui.Texts;
 using NewBaron.Entities.GeneralGui.BuildMenu;
 using NewBaron.Entities.Title;
 using NewBaron.DataTypes;
-using NewBaron.LevelEditor;
 using FlatRedBall.Gui;
 using FlatRedBall.Math;
-using FlatRedBall.Copier;
 using FlatRedBall.Glue.StateInterpolation;
-using FlatRedBall.Glue.StateInterpolation.ForStateInterpolation;
 using FlatRedBall.Graphics;
 using FlatRedBall.Screens;
-using FlatRedBall.TileCollisions;
 using FlatRedBall.TileGraphics;
 using NewBaron.Screens.ScreenInterfaces;
 
@@ -30,84 +26,6 @@ namespace NewBaron.Screens
 {
 	public partial class GameScreen : Screen, ITimedLogicScreen, IGameScreen, IDialogBoxContainer, ITutorialArrowContainer
 	{
-        #region Fields
-
-        /// <summary>
-        /// Each level map is held in a static field so that it survives screen instances; the
-        /// paired string records which content manager name the cached map was last tied to.
-        /// </summary>
-        static FlatRedBall.TileGraphics.LayeredTileMap mDesert04;
-        static string mLastContentManagerForDesert04;
-
-        static FlatRedBall.TileGraphics.LayeredTileMap mDesert05;
-        static string mLastContentManagerForDesert05;
-
-        static FlatRedBall.TileGraphics.LayeredTileMap mWaterfall02;
-        static string mLastContentManagerForWaterfall02;
-
-        static FlatRedBall.TileGraphics.LayeredTileMap mMountain01;
-        static string mLastContentManagerForMountain01;
-
-        static FlatRedBall.TileGraphics.LayeredTileMap mShip03;
-        static string mLastContentManagerForShip03;
-
-        static FlatRedBall.TileGraphics.LayeredTileMap mShip02;
-        static string mLastContentManagerForShip02;
-
-        static FlatRedBall.TileGraphics.LayeredTileMap mCave05;
-        static string mLastContentManagerForCave05;
-
-        static FlatRedBall.TileGraphics.LayeredTileMap mDesert01;
-        static string mLastContentManagerForDesert01;
-
-        static FlatRedBall.TileGraphics.LayeredTileMap mCrypt01;
-        static string mLastContentManagerForCrypt01;
-
-        static FlatRedBall.TileGraphics.LayeredTileMap mCrypt02;
-        static string mLastContentManagerForCrypt02;
-
-        static FlatRedBall.TileGraphics.LayeredTileMap mCredits;
-        static string mLastContentManagerForCredits;
-
-
-        FlatRedBall.Graphics.Layer mHudLayer;
-        NewBaron.Entities.GameScreen.Hud.PlayerStatHud mPlayerStatHudInstance;
-        NewBaron.Entities.GameScreen.Hud.IconButtonStrip mUnitAndAbilityIconStrip;
-        FlatRedBall.Math.PositionedObjectList<NewBaron.Entities.GameScreen.CreepBase> mCreepList;
-        FlatRedBall.Math.PositionedObjectList<NewBaron.Entities.GameScreen.BuildingBase> mBuildingList;
-        FlatRedBall.Math.PositionedObjectList<NewBaron.Entities.GameScreen.PoisonCloud> mPoisonCloudList;
-        FlatRedBall.Math.PositionedObjectList<NewBaron.Entities.GameScreen.HomingProjectile> mProjectileList;
-        NewBaron.Entities.GeneralGui.GenericButton mPauseButton;
-        NewBaron.Entities.GeneralGui.BuildMenu.BuildMenuEntity mBuildMenuInstance;
-        NewBaron.Entities.GeneralGui.BuildButton1 mBuildButton;
-        NewBaron.Entities.GeneralGui.DialogBox mDialogBoxInstance;
-        NewBaron.Entities.GameScreen.Hud.TutorialArrow mTutorialArrowInstance;
-        NewBaron.Entities.GameScreen.Hud.TutorialArrow mTutorialArrowInstance3;
-        NewBaron.Entities.GameScreen.Hud.TutorialArrow mTutorialArrowInstance2;
-        NewBaron.Entities.GameScreen.Hud.TutorialArrow mYouCanBuildArrowInstance;
-        NewBaron.Entities.GameScreen.Hud.MiniMap.MiniMap mMiniMapInstance;
-        NewBaron.Entities.GameScreen.FogOfWar mFogOfWarInstance;
-        FlatRedBall.Math.PositionedObjectList<NewBaron.Entities.GameScreen.Hud.IconWithNumber> mIconWithNumberList;
-        NewBaron.Entities.GameScreen.EndLevelEntity mEndLevelEntityInstance;
-        FlatRedBall.Math.PositionedObjectList<NewBaron.Entities.GameScreen.Hud.ObjectiveStatus> mObjectiveStatusList;
-        NewBaron.Entities.GameScreen.Hud.ObjectiveStatus mObjectiveStatusInstance;
-        NewBaron.Entities.GameScreen.Hud.ObjectiveStatus mObjectiveStatusInstance2;
-        NewBaron.Entities.GameScreen.Hud.ObjectiveStatus mObjectiveStatusInstance3;
-        NewBaron.Entities.GameScreen.CameraController mCameraControllerInstance;
-        NewBaron.Entities.GameScreen.TransitionEntity mTransitionEntityInstance;
-        NewBaron.Entities.GeneralGui.ScrollButton mSkipButton;
-        NewBaron.Entities.GeneralGui.Texts.TextJupiterCrash mDemoObject;
-        NewBaron.Entities.Title.CreditsEntity mCreditsEntityInstance;
-
-        /// <summary>
-        /// Starting X positions for each side's buildings; both stay 0 until something assigns
-        /// them, so a level that never sets them places buildings at the origin.
-        /// </summary>
-        float mPlayerBuildingStartX = 0f;
-
-        float mEnemyBuildingStartX = 0f;
-
-        #endregion
 
         #region Tile Maps
 

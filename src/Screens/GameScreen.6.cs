@@ -11,29 +11,19 @@ using FlatRedBall.AI.Pathfinding;
 using FlatRedBall.Graphics;
 using FlatRedBall.Graphics.Animation;
 using FlatRedBall.Graphics.Particle;
-using FlatRedBall.Graphics.Model;
 using FlatRedBall.Screens;
 using NewBaron.Screens;
 using NewBaron.Screens.ScreenInterfaces;
 using NewBaron.Entities.GeneralGui.BuildMenu;
 using NewBaron.Entities.GeneralGui.Texts;
-using NewBaron.Entities.GameScreen.Locks;
 using NewBaron.Entities.GeneralGui;
 using NewBaron.Entities.Title;
-using NewBaron.Entities.Maps;
 using NewBaron.Entities.GameScreen.Hud;
-using NewBaron.Entities.GameScreen.Attacks;
-using NewBaron.Entities.GameScreen.ParticleEffects;
 using NewBaron.Entities.GameScreen.Hud.MiniMap;
-using FlatRedBall.Sounds;
 using FlatRedBall.Localization;
 
-using CommonFormatterLibrary;
-using InputLibrary;
 
 using FlatRedBall.Math;
-using FlatRedBall.Math.Splines;
-using FlatRedBall.Utilities;
 using BitmapFont = FlatRedBall.Graphics.BitmapFont;
 
 #if FRB_MDX
@@ -48,7 +38,6 @@ using Matrix = Microsoft.Xna.Framework.Matrix;
 
 #endif
 
-using EditorObjects.IoC;
 using NewBaron;
 
 using FlatRedBall.Math.Geometry;

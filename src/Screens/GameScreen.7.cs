@@ -4,30 +4,21 @@
 using FlatRedBall;
 using FlatRedBall.Instructions;
 using FlatRedBall.Graphics;
-using FlatRedBall.Sprites;
 using FlatRedBall.Math.Geometry;
 using FlatRedBall.Screens;
 using FlatRedBall.Localization;
 
 using NewBaron.Entities;
 using NewBaron.Entities.GeneralGui;
-using NewBaron.GameCode.StatEffectService;
-using NewBaron.GameCode.StatEffectService.Effects;
-using NewBaron.Screens.GameScreenStates;
-using NewBaron.Services;
 using NewBaron.DataTypes;
-using NewBaron.GameCode;
 using NewBaron.Entities.GeneralGui.BuildMenu;
 using NewBaron.Entities.GameScreen;
 using NewBaron.Entities.GeneralGui.Texts;
-using NewBaron.Entities.GameScreen.BuildMenu;
 using NewBaron.Screens.ScreenInterfaces;
 using NewBaron.Entities.GameScreen.Hud;
 // Generated Usings
-using FlatRedBall.TileEntities;
 using FlatRedBall.Math;
 using FlatRedBall.Audio;
-using FlatRedBall.Math.Splines;
 #endregion
 
 namespace NewBaron.Screens

@@ -2,6 +2,26 @@ namespace NewBaron.Screens
 {
     public partial class GameScreen : FlatRedBall.Screens.Screen, NewBaron.Screens.ScreenInterfaces.ITimedLogicScreen, IGameScreen, NewBaron.Screens.ScreenInterfaces.IDialogBoxContainer, NewBaron.Screens.ScreenInterfaces.ITutorialArrowContainer
     {
+        #region Enums
+
+        public enum VariableState
+        {
+            Uninitialized,
+            Unknown,
+            SelectTargetDisplayOn,
+            SelectTargetDisplayOff
+        }
+
+        public enum PauseCategory
+        {
+            Uninitialized,
+            Unknown,
+            PausedState,
+            UnpausedState
+        }
+
+        #endregion
+
         #region Fields
 
         System.Collections.Generic.List<NewBaron.Abilities.RuntimeAbility> mCurrentAbilities = new System.Collections.Generic.List<NewBaron.Abilities.RuntimeAbility>();

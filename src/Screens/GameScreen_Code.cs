@@ -25,20 +25,13 @@ using Microsoft.Xna.Framework.Graphics;
 using FlatRedBall.Math.Geometry;
 using NewBaron.DataTypes;
 using NewBaron.Entities;
-using FlatRedBall.Math.Splines;
 using NewBaron.Entities.GameScreen;
-using NewBaron.Entities.WorldMapScreen;
 using NewBaron.Entities.GeneralGui;
-using FlatRedBall.Input.InAppPurchase;
 using Microsoft.Xna.Framework.Media;
 using FlatRedBall.Gui;
 using NewBaron.Screens.ScreenInterfaces;
-using NewBaron.Messages;
 using FlatRedBall.TileGraphics;
-using FlatRedBall.Graphics.Model;
-using FlatRedBall.Performance.Profiling;
 using FlatRedBall.Debugging;
-using FlatRedBall.TileCollisions.Scene;
 #endregion
 
 
@@ -47,7 +40,6 @@ using FlatRedBall.TileCollisions.Scene;
 // Generated Usings
 
 #if ANDROID || IOS
-using Gum.DataTypes;
 #endif
 
 namespace NewBaron.Screens

@@ -4,10 +4,8 @@ using FlatRedBall.Screens;
 using FlatRedBall.Instructions;
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Math.Geometry;
-using FlatRedBall.Performance.Measurement;
 using NewBaron.Entities.GameScreen;
 using FlatRedBall.Math;
-using NewBaron.Entities.CodeOnlyEntities;
 
 namespace NewBaron.Screens
 {

@@ -9,7 +9,6 @@ using FlatRedBall.Instructions;
 using FlatRedBall.AI.Pathfinding;
 using FlatRedBall.Screens;
 using NewBaron.AggregateData;
-using FlatRedBall.Math.Splines;
 using FlatRedBall.Math.Geometry;
 
 namespace NewBaron.Screens

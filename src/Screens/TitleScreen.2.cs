@@ -20,28 +20,6 @@ namespace NewBaron.Screens
 {
 	public partial class TitleScreen : Screen
 	{
-	    #region Enums
-
-	    public enum IntroFade
-	    {
-	        Uninitialized = 0,
-	        FadedOut,
-	        FadedIn,
-	        Unknown = -2147483648,
-	    }
-
-		public enum VariableState
-		{
-			Uninitialized = 0,
-			MainMenuState,
-			ProfileSelectState,
-			OptionsMenuState,
-			CreditsState,
-			FadeOutRight,
-			Unknown = -2147483648,
-		}
-
-	    #endregion
 
 		public VariableState CurrentState
 		{

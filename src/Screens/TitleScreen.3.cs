@@ -11,9 +11,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
 using FlatRedBall.Content.Scene;
 using FlatRedBall.IO;
-using FlatRedBall.Math.Collision;
 using FlatRedBall.Math.Geometry;
-using FlatRedBall.Performance.Measurement;
 using FlatRedBall.Localization;
 using FlatRedBall.AI.Pathfinding;
 namespace NewBaron.Screens

@@ -51,51 +51,6 @@ namespace NewBaron.Screens
         /// </summary>
         private static VariableState mLoadingState = VariableState.Uninitialized;
 
-        void CustomInitialize()
-		{
-
-
-		}
-
-		/// <summary>
-		/// Each key press among A, S, D, F and G adds one orb of a fixed colour to the current
-		/// profile. It runs every frame, and KeyPushed fires once per press, not while the key is
-		/// held.
-		/// </summary>
-		void CustomActivity(bool firstTimeCalled)
-		{
-            if (FlatRedBall.Input.InputManager.Keyboard.KeyPushed(Keys.A))
-            {
-                GlobalData.ProfileManager.AddResource(new NewBaron.Data.ResourceConstruct("Purple Orb", 1, 1));
-            }
-
-            if (FlatRedBall.Input.InputManager.Keyboard.KeyPushed(Keys.S))
-            {
-                GlobalData.ProfileManager.AddResource(new NewBaron.Data.ResourceConstruct("Blue Orb", 1, 1));
-            }
-            if (FlatRedBall.Input.InputManager.Keyboard.KeyPushed(Keys.D))
-            {
-                GlobalData.ProfileManager.AddResource(new NewBaron.Data.ResourceConstruct("Green Orb", 1, 1));
-            }
-            if (FlatRedBall.Input.InputManager.Keyboard.KeyPushed(Keys.F))
-            {
-                GlobalData.ProfileManager.AddResource(new NewBaron.Data.ResourceConstruct("Yellow Orb", 1, 1));
-            }
-            if (FlatRedBall.Input.InputManager.Keyboard.KeyPushed(Keys.G))
-            {
-                GlobalData.ProfileManager.AddResource(new NewBaron.Data.ResourceConstruct("Red Orb", 1, 1));
-            }
-      
-        }
-
-		void CustomDestroy()
-		{
-		}
-
-		static void CustomLoadStaticContent (string contentManagerName)
-		{
-
-		}
 
         /// <summary>
         /// Blends two menu layouts. Positions and the dimming alpha are mixed linearly by

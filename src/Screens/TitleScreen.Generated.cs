@@ -3,7 +3,6 @@ using System;
 using FlatRedBall;
 using FlatRedBall.Math;
 using FlatRedBall.Math.Geometry;
-using FlatRedBall.Math.Splines;
 using NewBaron.Entities.Title;
 using NewBaron.Entities.Environments;
 using FlatRedBall.Localization;
@@ -17,7 +16,6 @@ using NewBaron.Entities.GeneralGui;
 using NewBaron.Entities.GeneralGui.Texts;
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.ManagedSpriteGroups;
-using FlatRedBall.Utilities;
 #endregion
 
 namespace NewBaron.Screens

@@ -8,7 +8,6 @@ using System.Linq;
 using Color = Microsoft.Xna.Framework.Color;
 using Microsoft.Xna.Framework.Media;
 using NewBaron.Data;
-using NewBaron.Entities.Environments.Underwater;
 using NewBaron.Entities.GeneralGui.Texts;
 using NewBaron.RemoteServices;
 using System.Net;

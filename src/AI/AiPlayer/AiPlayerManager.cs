@@ -1,8 +1,5 @@
-using FlatRedBall.Content;
-using Newtonsoft.Json;
 using NewBaron.AI;
 using NewBaron.AI.AiPlayer;
-using NewBaron.AI.BuildingDecisions;
 using NewBaron.AI.CreepBaseDecisions;
 using NewBaron.Data;
 using NewBaron.DataTypes;

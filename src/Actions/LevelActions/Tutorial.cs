@@ -4,8 +4,6 @@ using FlatRedBall.Scripting;
 using FlatRedBall.Screens;
 using NewBaron.Data;
 using NewBaron.DataTypes;
-using NewBaron.Entities.GameScreen.Hud.BuildMenuElements;
-using NewBaron.Entities.Uis.BuildMenuElements;
 using NewBaron.Screens;
 using NewBaron.Screens.ScreenInterfaces;
 

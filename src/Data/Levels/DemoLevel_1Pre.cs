@@ -1,5 +1,4 @@
 using NewBaron.Entities.GeneralGui.Texts;
-using NewBaron.Graphics.Animation;
 using NewBaron.Screens;
 using NewBaron.ScreenScripting;
 using NewBaron.Actions;

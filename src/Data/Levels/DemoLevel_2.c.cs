@@ -6,7 +6,6 @@ using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Localization;
 using FlatRedBall.Instructions;
 using FlatRedBall.AI.Pathfinding;
-using FlatRedBall.Content.Math.Geometry;
 
 namespace NewBaron.Data.Levels
 {

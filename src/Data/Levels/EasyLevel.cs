@@ -6,7 +6,6 @@ using FlatRedBall.Localization;
 #endif
 using NewBaron.Entities;
 using NewBaron.Factories;
-using NewBaron.ManagedCollections;
 using NewBaron.DataTypes;
 
 namespace NewBaron.Data.Levels

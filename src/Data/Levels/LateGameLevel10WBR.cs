@@ -9,7 +9,6 @@ using Microsoft.Xna.Framework;
 #endif
 using NewBaron.Entities;
 using NewBaron.Factories;
-using NewBaron.ManagedCollections;
 using NewBaron.DataTypes;
 using NewBaron.Actions;
 

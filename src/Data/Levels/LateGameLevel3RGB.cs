@@ -4,7 +4,6 @@ using NewBaron.Factories;
 using NewBaron.ScreenScripting;
 using NewBaron.DataTypes;
 
-using NewBaron.Actions.ShopActions;
 using NewBaron.Actions.LevelActions;
 using FlatRedBall.Scripting;
 

@@ -9,7 +9,6 @@ using NewBaron.Screens;
 using NewBaron.ScreenScripting;
 using NewBaron.Entities;
 using FlatRedBall.Graphics;
-using NewBaron.Entities.BuildingPreview;
 
 
 namespace NewBaron.Data.Levels

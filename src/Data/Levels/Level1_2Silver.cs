@@ -1,12 +1,9 @@
-using NewBaron.Entities.Buildings;
-using NewBaron.Entities.Creeps;
 using NewBaron.ScreenScripting;
 
 using FlatRedBall;
 using FlatRedBall.Instructions;
 using FlatRedBall.Input;
 using FlatRedBall.Screens;
-using NewBaron.DataTypes.Profiles;
 using NewBaron.Entities;
 using NewBaron.DataTypes;
 

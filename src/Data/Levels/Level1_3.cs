@@ -2,7 +2,6 @@ using FlatRedBall.Audio;
 using NewBaron.Actions.LevelActions;
 using NewBaron.DataTypes;
 using NewBaron.Entities.GeneralGui.Texts;
-using NewBaron.GlobalActions;
 using NewBaron.Screens;
 using NewBaron.ScreenScripting;
 

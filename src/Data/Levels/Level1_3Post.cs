@@ -1,16 +1,12 @@
-using NewBaron.Entities.Buildings;
-using NewBaron.Entities.Creeps;
 using NewBaron.ScreenScripting;
 
 using FlatRedBall;
 using FlatRedBall.Instructions;
 using FlatRedBall.Input;
 using FlatRedBall.Screens;
-using NewBaron.DataTypes.Profiles;
 using NewBaron.Entities;
 using NewBaron.Entities.GeneralGui.Texts;
 
-using NewBaron.Entities.Cinematics;
 using NewBaron.Screens;
 
 namespace NewBaron.Data.Levels

@@ -1,6 +1,5 @@
 using NewBaron.ScreenScripting;
 using NewBaron.DataTypes;
-using NewBaron.FormattingScripts;
 using NewBaron.Entities.GeneralGui.Texts;
 
 namespace NewBaron.Data.Levels

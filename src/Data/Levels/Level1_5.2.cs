@@ -1,12 +1,10 @@
 using NewBaron.ScreenScripting;
 using NewBaron.Screens;
-using NewBaron.Utilities;
 using StateInterpolationPlugin;
 using NewBaron.DataTypes;
 using Microsoft.Xna.Framework;
 using FlatRedBall.Math;
 using NewBaron.Entities.GeneralGui.Texts;
-using NewBaron.Entities.Buildings;
 using FlatRedBall.Input;
 using NewBaron.Data;
 

@@ -1,7 +1,6 @@
 using System;
 using NewBaron.ScreenScripting;
 using NewBaron.Screens;
-using NewBaron.Utilities;
 using StateInterpolationPlugin;
 using NewBaron.DataTypes;
 using Microsoft.Xna.Framework;
@@ -9,7 +8,6 @@ using FlatRedBall;
 using FlatRedBall.Math;
 using NewBaron.Actions;
 using NewBaron.Entities.GeneralGui.Texts;
-using NewBaron.Entities.Buildings;
 using FlatRedBall.Input;
 using NewBaron.Data;
 

@@ -1,6 +1,5 @@
 using NewBaron.ScreenScripting;
 using NewBaron.Screens;
-using NewBaron.Utilities;
 using StateInterpolationPlugin;
 using NewBaron.DataTypes;
 using Microsoft.Xna.Framework;

@@ -1,8 +1,6 @@
 using NewBaron.Actions;
 using NewBaron.DataTypes;
-using NewBaron.DataTypes.Characters;
 using NewBaron.Entities.GeneralGui.Texts;
-using NewBaron.Input.Gestures;
 using NewBaron.ScreenScripting;
 using Microsoft.Xna.Framework;
 

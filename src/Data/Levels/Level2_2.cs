@@ -4,7 +4,6 @@ using FlatRedBall;
 using FlatRedBall.Math;
 using NewBaron.Screens;
 using FlatRedBall.Input;
-using NewBaron.Entities.Buildings;
 using NewBaron.ScreenScripting;
 using NewBaron.Entities;
 

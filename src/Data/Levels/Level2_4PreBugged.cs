@@ -4,10 +4,8 @@ using FlatRedBall.AI.Pathfinding;
 using FlatRedBall.Math;
 
 
-using NewBaron.Entities.Creeps;
 using NewBaron.Entities.GeneralGui.Texts;
 using NewBaron.Screens;
-using NewBaron.Entities.Creeps.CreepStates;
 using NewBaron.ScreenScripting;
 using NewBaron.Entities.GeneralGui;
 

@@ -5,9 +5,7 @@ using FlatRedBall.Math;
 
 
 using NewBaron.Entities.GeneralGui.Texts;
-using NewBaron.Entities.Creeps;
 using NewBaron.Screens;
-using NewBaron.Entities.Creeps.CreepStates;
 using NewBaron.ScreenScripting;
 
 #endregion

@@ -4,12 +4,10 @@ using FlatRedBall.AI.Pathfinding;
 using FlatRedBall.Math;
 
 
-using NewBaron.Entities.Creeps;
 using NewBaron.Entities.GeneralGui.Texts;
 using NewBaron.Screens;
 using NewBaron.DataTypes;
 
-using NewBaron.Entities.Creeps.CreepStates;
 using NewBaron.ScreenScripting;
 
 #endregion

@@ -1,5 +1,4 @@
 using FlatRedBall;
-using NewBaron.Entities.CreepCharacter;
 using NewBaron.ScreenScripting;
 
 namespace NewBaron.Data.Levels

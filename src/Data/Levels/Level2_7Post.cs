@@ -1,11 +1,8 @@
 using FlatRedBall;
 using FlatRedBall.Math;
-using NewBaron.Entities.ActivityArea;
 using NewBaron.Localization;
-using NewBaron.Performance.QuadTree;
 using NewBaron.ScreenScripting;
 using NewBaron.Screens;
-using NewBaron.Worlds;
 
 namespace NewBaron.Data.Levels
 {

@@ -1,7 +1,6 @@
 using FlatRedBall.Math.Geometry;
 using NewBaron.Entities;
 using NewBaron.ScreenScripting;
-using NewBaron.Worlds;
 
 namespace NewBaron.Data.Levels
 {

@@ -1,7 +1,4 @@
 using FlatRedBall;
-using NewBaron.Entities.CreepCharacter;
-using NewBaron.Graphics.Bars;
-using NewBaron.Worlds;
 
 namespace NewBaron.Data.Levels
 {

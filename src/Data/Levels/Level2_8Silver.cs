@@ -1,7 +1,5 @@
 using FlatRedBall;
-using NewBaron.Entities.CreepCharacter;
 using NewBaron.Screens;
-using NewBaron.Worlds;
 
 namespace NewBaron.Data.Levels
 {

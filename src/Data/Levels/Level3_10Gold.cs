@@ -1,16 +1,11 @@
 using FlatRedBall;
 using FlatRedBall.Input;
-using FlatRedBall.TileEntities;
 using Microsoft.Xna.Framework;
-using BaseEntities = NewBaron.Entities.ScreenBaseEntities;
 
 using NewBaron.DataTypes;
 using NewBaron.Entities;
-using NewBaron.Entities.ScreenBaseEntities;
 using NewBaron.ScreenScripting;
-using NewBaron.Entities.GeneralGui.Menus;
 using NewBaron.Entities.GeneralGui;
-using NewBaron.Entities.Creeps;
 using NewBaron.Screens;
 using NewBaron;
 

@@ -1,10 +1,7 @@
 using FlatRedBall;
 using FlatRedBall.Input;
-using FlatRedBall.TileEntities;
 using Microsoft.Xna.Framework;
-using BaseEntities = NewBaron.Entities.ScreenBaseEntities;
 using NewBaron.DataTypes;
-using NewBaron.Entities.ScreenBaseEntities;
 using NewBaron.Entities.GeneralGui;
 using NewBaron.Screens;
 using NewBaron.ScreenScripting;

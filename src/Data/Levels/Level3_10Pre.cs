@@ -1,6 +1,5 @@
 using FlatRedBall;
 using NewBaron.Localization;
-using NewBaron.Performance.Optimization;
 using NewBaron.ScreenScripting;
 using NewBaron.Screens;
 

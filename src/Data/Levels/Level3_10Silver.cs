@@ -2,7 +2,6 @@
 using FlatRedBall.Gui;
 using FlatRedBall.Localization;
 using NewBaron.DataTypes;
-using NewBaron.Castles;
 using NewBaron.Screens;
 
 namespace NewBaron.Data.Levels

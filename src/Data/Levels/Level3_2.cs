@@ -12,7 +12,6 @@ namespace NewBaron.Data.Levels
     using FlatRedBall.Gui;
     using FlatRedBall.Localization;
     using Microsoft.Xna.Framework;
-    using NewBaron.Data.Scripting;
     using NewBaron.ScreenScripting;
 
     /// <summary>
@@ -159,14 +158,11 @@ namespace NewBaron.Data.Levels
 	using FlatRedBall.Gui;
 	using FlatRedBall.Localization;
 	using Microsoft.Xna.Framework;
-	using NewBaron.Data.Scripting;
 	using FlatRedBall.Glue.StateInterpolation;
 	using NewBaron.Entities.GeneralGui;
 	using NewBaron.ScreenScripting;
 	using NewBaron.Screens;
-using NewBaron.PlayableCreeps;
 using Microsoft.Xna.Framework.Audio;
-using NewBaron.TE;
 
     /// <summary>
     /// Post-level cinematic for 3-2: alternating lines between Nora, Baron and Smartlee, with the

@@ -1,6 +1,4 @@
 using NewBaron.Actions.LevelActions;
-using NewBaron.Content;
-using NewBaron.Contexts;
 using NewBaron.DataTypes;
 using NewBaron.Screens;
 using NewBaron.ScreenScripting;

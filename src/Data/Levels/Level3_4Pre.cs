@@ -1,7 +1,4 @@
 using NewBaron.Actions.LevelActions;
-using NewBaron.Content;
-using NewBaron.Content.Units;
-using NewBaron.Contexts;
 using NewBaron.DataTypes;
 using NewBaron.Screens;
 using NewBaron.ScreenScripting;

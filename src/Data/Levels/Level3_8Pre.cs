@@ -1,38 +1,16 @@
 using NewBaron.ScreenScripting;
-using NewBaron.Entities.Ability;
-using NewBaron.Entities.Ally;
-using NewBaron.Entities.Boss;
 using Microsoft.Xna.Framework.Graphics;
-using NewBaron.Entities.Unit;
-using NewBaron.Levels;
 using Microsoft.Xna.Framework;
 using NewBaron.Screens;
-using NewBaron.ScreenScripting.Carriers;
-using NewBaron.ScreenScripting.Properties;
-using NewBaron.ScreenScripting.Time;
-using NewBaron.ScreenScripting.Audio;
-using NewBaron.ScreenScripting.Cameras;
 using NewBaron.Entities;
-using NewBaron.ScreenScripting.BuildMenu;
 using FlatRedBall.Localization;
 
 
 using NewBaron.ScreenScripting;
-using NewBaron.Entities.Ability;
-using NewBaron.Entities.Ally;
-using NewBaron.Entities.Boss;
 using Microsoft.Xna.Framework.Graphics;
-using NewBaron.Entities.Unit;
-using NewBaron.Levels;
 using Microsoft.Xna.Framework;
 using NewBaron.Screens;
-using NewBaron.ScreenScripting.Carriers;
-using NewBaron.ScreenScripting.Properties;
-using NewBaron.ScreenScripting.Time;
-using NewBaron.ScreenScripting.Audio;
-using NewBaron.ScreenScripting.Cameras;
 using NewBaron.Entities;
-using NewBaron.ScreenScripting.BuildMenu;
 using FlatRedBall.Localization;
 
 namespace NewBaron.Data.Levels

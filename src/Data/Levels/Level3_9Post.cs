@@ -1,13 +1,9 @@
 using NewBaron.ScreenScripting;
-using NewBaron.ScreenScripting.Enums;
-using NewBaron.Entities.Creeps;
 using NewBaron.DataTypes;
 using Microsoft.Xna.Framework;
 using NewBaron.Screens;
-using NewBaron.Scripting;
 using NewBaron.Entities.GeneralGui;
 using NewBaron.Entities.GeneralGui.Texts;
-using NewBaron.Entities.Buildings;
 using NewBaron.Actions;
 
 namespace NewBaron.Data.Levels

@@ -1,14 +1,10 @@
 using NewBaron.ScreenScripting;
-using NewBaron.ScreenScripting.Enums;
-using NewBaron.Entities.Creeps;
 using NewBaron.DataTypes;
 using Microsoft.Xna.Framework;
 using NewBaron.Screens;
-using NewBaron.Scripting;
 using NewBaron.Entities.GeneralGui;
 using FlatRedBall;
 using NewBaron.Entities.GeneralGui.Texts;
-using NewBaron.Entities.Buildings;
 using NewBaron.Actions;
 
 namespace NewBaron.Data.Levels

@@ -1,13 +1,10 @@
 using FlatRedBall.Scripting;
 using NewBaron.DataTypes;
 using NewBaron.Localization;
-using NewBaron.DataTypes.Economy;
 using NewBaron.Actions.LevelActions;
 using NewBaron.ScreenScripting;
-using NewBaron.Content;
 using NewBaron.Screens;
 using Microsoft.Xna.Framework;
-using NewBaron.Input;
 using NewBaron.Entities.GeneralGui.Texts;
 
 namespace NewBaron.Data.Levels

@@ -1,31 +1,17 @@
 using FlatRedBall.Scripting;
 using NewBaron.DataTypes;
 using NewBaron.Localization;
-using NewBaron.DataTypes.Economy;
 using NewBaron.Actions.LevelActions;
 using NewBaron.ScreenScripting;
-using NewBaron.Content;
 using NewBaron.Screens;
 using Microsoft.Xna.Framework;
 using NewBaron.Entities.GeneralGui.Texts;
-using NewBaron.Entities.Hud;
-using NewBaron.Entities.Information;
-using NewBaron.Entities.BuildingEntities;
-using NewBaron.Entities.UnitEntities;
 using NewBaron.Entities;
-using NewBaron.Entities.CreepTypes;
-using NewBaron.Entities.UnitEntities.Creeps;
 using FlatRedBall.Math.Geometry;
 using FlatRedBall.Math;
 using FlatRedBall.Graphics.Animation;
-using NewBaron.PositionedObjects;
-using NewBaron.Entities.UnitEntities.Behaviors;
-using NewBaron.Entities.UnitEntities.Yetis;
 using FlatRedBall.Graphics.Particle;
-using NewBaron.Entities.AiModule;
-using NewBaron.Entities.PlatformForCreeps;
 using FlatRedBall;
-using NewBaron.Entities.Projectiles;
 
 namespace NewBaron.Data.Levels
 {

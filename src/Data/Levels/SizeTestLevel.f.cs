@@ -1,6 +1,5 @@
 using FlatRedBall;
 using FlatRedBall.Instructions;
-using FlatRedBall.Entities;
 using NewBaron.Entities;
 using NewBaron.DataTypes.Spawning;
 

@@ -1,6 +1,5 @@
 using FlatRedBall;
 using FlatRedBall.Instructions;
-using FlatRedBall.Entities;
 using FlatRedBall.TileGraphics;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -1,12 +1,10 @@
 using FlatRedBall;
 using FlatRedBall.Instructions;
-using FlatRedBall.Entities;
 using FlatRedBall.TileGraphics;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using NewBaron.Entities;
 using NewBaron.Screens;
-using NewBaron.Entities.Creeps;
 
 
 namespace NewBaron.Data.Levels

@@ -1,8 +1,6 @@
 using System;
 using FlatRedBall;
 using FlatRedBall.Instructions;
-using FlatRedBall.Entities;
-using NewBaron.Controllers;
 using FlatRedBall.TileGraphics;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -1,17 +1,13 @@
 using FlatRedBall.Screens;
 using NewBaron.ScreenScripting;
-using NewBaron.Entities.GeneralGui.Menus;
 using NewBaron.DataTypes;
 using NewBaron.Screens;
 using NewBaron.Actions;
-using NewBaron.ScreenScripting.ConditionalElements;
 using NewBaron.Entities.GeneralGui.Texts;
-using FlatRedBall.Utilities;
 using FlatRedBall;
 using FlatRedBall.Graphics;
 using FlatRedBall.Input;
 using FlatRedBall.Math;
-using FlatRedBall.Graphics.Model;
 using FlatRedBall.Graphics.Animation;
 using FlatRedBall.Instructions;
 using FlatRedBall.Debugging;

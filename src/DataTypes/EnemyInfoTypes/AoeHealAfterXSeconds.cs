@@ -1,6 +1,5 @@
 using NewBaron.Entities.GameScreen;
 using FlatRedBall.Graphics.Animation;
-using NewBaron.EnemyInfos;
 using FlatRedBall.Math;
 using FlatRedBall;
 using FlatRedBall.Instructions;

@@ -5,15 +5,11 @@ using System.Linq;
 using NewBaron.Entities.GameScreen;
 using NewBaron.Abilities;
 
-using Gum.DataTypes;
 using System.Xml.Serialization;
-using NewBaron.Entities.Title.BasketballMinigame;
 using FlatRedBall.Audio;
-using FlatRedBall.Content.AnimationChain;
 using FlatRedBall.Graphics;
 using FlatRedBall.Math;
 using FlatRedBall.Screens;
-using FlatRedBall.Sprites;
 
 using NewBaron.Entities.Title;
 

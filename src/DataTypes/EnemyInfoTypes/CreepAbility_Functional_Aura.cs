@@ -1,12 +1,8 @@
 using FlatRedBall.Audio;
 using System.Collections.Generic;
 using NewBaron.Entities.GameScreen;
-using FlatRedBall.Content.AnimationChain;
 using FlatRedBall.Graphics;
 using FlatRedBall.Screens;
-using NewBaron.Entities.Title.BasketballMinigame;
-using FlatRedBall.Sprites;
-using Gum.DataTypes;
 
 using FlatRedBall.Math;
 

@@ -1,5 +1,3 @@
-using FlatRedBall.Content.AI;
-using FlatRedBall.Content.AI.SteeringBehaviors;
 using FlatRedBall.Input;
 using FlatRedBall.Localization;
 using FlatRedBall.Math.Geometry;
@@ -7,10 +5,7 @@ using Microsoft.Xna.Framework;
 using NewBaron.DataTypes.EnemyInfoTypes;
 using NewBaron.Entities.GameScreen;
 using NewBaron.Entities.GameScreen.Hud;
-using NewBaron.GlobalData.GameData;
-using NewBaron.GlobalData.Profiles;
 using NewBaron.Screens;
-using NewBaron.Screens.GameScreenStuff;
 using FlatRedBall;
 using FlatRedBall.Screens;
 

@@ -1,13 +1,9 @@
-using FlatRedBall.Content.AI;
-using FlatRedBall.Content.AI.SteeringBehaviors;
 using FlatRedBall.Input;
 using FlatRedBall.Localization;
 using FlatRedBall.Math.Geometry;
 using Microsoft.Xna.Framework;
 using NewBaron.Entities.GameScreen;
 using NewBaron.Entities.GameScreen.Hud;
-using NewBaron.GlobalData.GameData;
-using NewBaron.GlobalData.Profiles;
 using NewBaron.Screens;
 using FlatRedBall.Screens;
 

@@ -1,18 +1,11 @@
-using BarbarianKingdoms.Entities.GameScreen.Hud;
 using FlatRedBall;
-using FlatRedBall.Content.AI;
-using FlatRedBall.Content.AI.SteeringBehaviors;
 using FlatRedBall.Input;
 using FlatRedBall.Localization;
 using FlatRedBall.Math.Geometry;
 using Microsoft.Xna.Framework;
-using NewBaron.DataTypes.EnemyInfoTypes.View;
 using NewBaron.Entities.GameScreen;
 using NewBaron.Entities.GameScreen.Hud;
-using NewBaron.GlobalData.GameData;
-using NewBaron.GlobalData.Profiles;
 using NewBaron.Screens;
-using NewBaron.Screens.GameScreenStuff;
 
 namespace NewBaron.DataTypes.EnemyInfoTypes
 {

@@ -4,7 +4,6 @@ using Blend = Microsoft.Xna.Framework.Graphics.Blend;
 using Color = Microsoft.Xna.Framework.Color;
 using FlatRedBall;
 using FlatRedBall.Screens;
-using FlatRedBall.Worlds;
 using System;
 using System.Collections.Generic;
 using FlatRedBall.Math.Geometry;
@@ -12,14 +11,11 @@ using FlatRedBall.AI.Pathfinding;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 using FlatRedBall.Instructions;
-using FlatRedBall.Utilities;
 using FlatRedBall.Graphics.Animation;
 using FlatRedBall.Graphics.Particle;
-using FlatRedBall.Math.Splines;
 using FlatRedBall.Math;
 using FlatRedBall.Input;
 using FlatRedBall.IO;
-using FlatRedBall.Content.Instructions;
 using FlatRedBall.Localization;
 namespace NewBaron.Entities.GameScreen
 {

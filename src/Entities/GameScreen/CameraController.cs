@@ -5,13 +5,9 @@ using FlatRedBall.Instructions;
 using FlatRedBall.AI.Pathfinding;
 using FlatRedBall.Graphics.Animation;
 using FlatRedBall.Graphics.Particle;
-using FlatRedBall.Graphics.Model;
 using FlatRedBall.Math;
 using FlatRedBall.Math.Geometry;
-using FlatRedBall.Math.Splines;
-using FlatRedBall.Content.Math.Geometry;
 using StateInterpolationPlugin;
-using FlatRedBall.Content.Polygon;
 using Microsoft.Xna.Framework;
 namespace NewBaron.Entities.GameScreen
 {

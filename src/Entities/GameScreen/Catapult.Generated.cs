@@ -1,7 +1,6 @@
 #if ANDROID || IOS || DESKTOP_GL || STANDARD
 #define REQUIRES_PRIMARY_THREAD_LOADING
 #endif
-using CSShmup1;
 using FlatRedBall;
 using FlatRedBall.Glue;
 using FlatRedBall.IO;

@@ -11,7 +11,8 @@ namespace NewBaron.Entities.GameScreen
     /// </summary>
     public enum DeathBehavior
     {
-        Die, Destroy
+        Die, Destroy,
+        PlayAnimation = Die, Disappear = Destroy
     }
 
     #endregion

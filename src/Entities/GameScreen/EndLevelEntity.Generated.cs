@@ -3,13 +3,10 @@ using System;
 using FlatRedBall;
 using FlatRedBall.Graphics;
 using Microsoft.Xna.Framework;
-using FlatRedBall.Performance.Measurement;
 using FlatRedBall.Math.Geometry;
-using FlatRedBall.Math.Splines;
 using PositionedObject = FlatRedBall.PositionedObject;
 using FlatRedBall.Screens;
 using Microsoft.Xna.Framework.Graphics;
-using FlatRedBall.Content.Instructions;
 using FlatRedBall.Instructions;
 using MonoGames = Microsoft.Xna.Framework;
 

@@ -4,13 +4,10 @@ using System.Collections.Generic;
 using FlatRedBall;
 using FlatRedBall.Graphics;
 using Microsoft.Xna.Framework;
-using FlatRedBall.Performance.Measurement;
 using FlatRedBall.Math.Geometry;
-using FlatRedBall.Math.Splines;
 using PositionedObject = FlatRedBall.PositionedObject;
 using FlatRedBall.Screens;
 using Microsoft.Xna.Framework.Graphics;
-using FlatRedBall.Content.Instructions;
 using FlatRedBall.Instructions;
 using MonoGames = Microsoft.Xna.Framework;
 

@@ -6,8 +6,6 @@ using FlatRedBall.Input;
 using FlatRedBall.Instructions;
 using FlatRedBall.AI.Pathfinding;
 using FlatRedBall.Gui;
-using FlatRedBall.Sounds;
-using FlatRedBall.TileCollisions;
 using FlatRedBall.Graphics.Animation;
 
 using Matrix = Microsoft.Xna.Framework.Matrix;
@@ -22,7 +20,6 @@ using NewBaron.Screens;
 using Keys = Microsoft.Xna.Framework.Input.Keys;
 
 using GuiManager = FlatRedBall.Gui.GuiManager;
-using ToolsUtilities;
 #endregion
 
 

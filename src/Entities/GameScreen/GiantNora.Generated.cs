@@ -1,5 +1,4 @@
 #region Using Statements
-using FlatRedBall.Content.AnimationChain;
 using FlatRedBall.Graphics;
 using System;
 using System.Collections.Generic;
@@ -11,10 +10,8 @@ using FlatRedBall;
 using FlatRedBall.Screens;
 using FlatRedBall.IO;
 using FlatRedBall.Instructions;
-using FlatRedBall.Utilities;
 using FlatRedBall.Gui;
 using FlatRedBall.Math;
-using FlatRedBall.Math.Splines;
 using BitmapFont = FlatRedBall.Graphics.BitmapFont;
 using Cursor = FlatRedBall.Gui.Cursor;
 using FlatRedBall.Graphics.Animation;

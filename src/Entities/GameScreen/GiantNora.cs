@@ -15,7 +15,6 @@ using NewBaron.Helpers;
 using NewBaron.Screens;
 using NewBaron.ScreenScripting;
 using Color = Microsoft.Xna.Framework.Color;
-using FlatRedBall.Glue.Controls;
 using FlatRedBall.Glue.StateInterpolation;
 using FlatRedBall.Instructions;
 using FlatRedBall.Graphics.Particle;

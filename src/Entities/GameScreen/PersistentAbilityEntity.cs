@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using FlatRedBall;
-using FlatRedBall.Attributes;
 using FlatRedBall.Instructions;
 using FlatRedBall.Graphics;
 using FlatRedBall.Graphics.Animation;
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Math.Geometry;
-using FlatRedBall.Math.Splines;
 namespace NewBaron.Entities.GameScreen
 {
 	/// <summary>

@@ -7,9 +7,7 @@ using FlatRedBall.AI.Pathfinding;
 using FlatRedBall.Graphics.Animation;
 using Microsoft.Xna.Framework.Graphics; // Texture2D
 using FlatRedBall.Graphics;
-using FlatRedBall.Graphics.Model;
 using FlatRedBall.Math;
-using FlatRedBall.Math.Splines;
 using FlatRedBall.Math.Geometry;
 using Cursor = FlatRedBall.Gui.Cursor;
 using GuiManager = FlatRedBall.Gui.GuiManager;

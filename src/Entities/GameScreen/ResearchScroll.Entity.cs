@@ -11,7 +11,6 @@ using FlatRedBall.Graphics.Animation;
 using FlatRedBall.AI.Pathfinding;
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Math.Geometry;
-using FlatRedBall.Math.Splines;
 using BitmapFont = FlatRedBall.Graphics.BitmapFont;
 using Cue = FlatRedBall.Audio.Cue;
 using Keys = Microsoft.Xna.Framework.Input.Keys;

@@ -1,13 +1,9 @@
 using FlatRedBall.Math;
-using FlatRedBall.Content.AnimationChain;
-using FlatRedBall.Math.Splines;
 using FlatRedBall.Math.Geometry;
-using FlatRedBall.TileCollisions;
 using FlatRedBall.Graphics.Animation;
 using Microsoft.Xna.Framework.Graphics;
 using NewBaron.Entities.GeneralGui.BuildMenu;
 using FlatRedBall.Instructions;
-using FlatRedBall.Math.Paths;
 
 namespace NewBaron.Entities.GameScreen
 {

@@ -1078,8 +1078,4 @@ FlatRedBall.Math.Geometry.ShapeManager.SuppressAddingOnVisibilityTrue =
             }
         }
     }
-	// Extra classes
-	public static class ChallengeModeSelectionEntityExtensionMethods
-	{
-	}
 }

@@ -1,5 +1,4 @@
 using System;
-using NewBaron.Input;
 using NewBaron.Screens;
 using FlatRedBall;
 using FlatRedBall.Instructions;

@@ -3,23 +3,16 @@ namespace NewBaron.Entities.LevelSelection
     using System;
     using System.Linq;
     using Microsoft.Xna.Framework;
-    using Glue;
     using FlatRedBall;
-    using FlatRedBall.TileCollisions;
     using FlatRedBall.Screens;
     using FlatRedBall.Instructions;
-    using FlatRedBall.Entities;
     using FlatRedBall.Graphics;
     using Microsoft.Xna.Framework.Graphics;
     using FlatRedBall.Graphics.Animation;
     using FlatRedBall.Graphics.Particle;
-    using FlatRedBall.Utilities;
-    using FlatRedBall.Graphics.Model;
     using FlatRedBall.Math;
     using FlatRedBall.Math.Geometry;
-    using FlatRedBall.Collections;
     using FlatRedBall.TileGraphics;
-    using FlatRedBall.Sounds;
 
     /// <summary>
     /// Preview of the level chosen on the selection screen. Each instance shows one tile map

@@ -10,7 +10,6 @@ using FlatRedBall.Math.Geometry;
 using FlatRedBall.Instructions;
 using FlatRedBall.Input;
 using FlatRedBall.Screens;
-using EditorObjects.IoC;
 using FlatRedBall.Graphics.Particle;
 namespace NewBaron.Entities.LevelSelection
 {

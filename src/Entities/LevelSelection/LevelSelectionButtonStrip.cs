@@ -5,24 +5,17 @@ using FlatRedBall.AI.Pathfinding;
 using FlatRedBall.Graphics.Animation;
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Graphics;
-using FlatRedBall.Graphics.Model;
 using FlatRedBall.Math;
 using FlatRedBall.Math.Geometry;
-using FlatRedBall.Math.Splines;
 using FlatRedBall.Screens;
-using FlatRedBall.Sounds;
 using FlatRedBall.Gui;
 using FlatRedBall.Localization;
-using FlatRedBall.Content.Particle;
-using FlatRedBall.Content.AnimationChain;
-using FlatRedBall.Content.Math.Geometry;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Texture2D = Microsoft.Xna.Framework.Graphics.Texture2D;
 using BlendState = Microsoft.Xna.Framework.Graphics.BlendState;
 using NewBaron.Screens;
 using NewBaron.Entities;
-using EditorObjects.IoC;
 
 
 

@@ -6,11 +6,9 @@ using FlatRedBall.AI.Pathfinding;
 using FlatRedBall.Graphics.Animation;
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Math.Geometry;
-using FlatRedBall.Math.Splines;
 using FlatRedBall.Graphics;
 using FlatRedBall.Localization;
 using FlatRedBall.Screens;
-using FlatRedBall.Sounds;
 using FlatRedBall.Math;
 using NewBaron.Entities.RoomFilling;
 namespace NewBaron.Entities.RoomFilling

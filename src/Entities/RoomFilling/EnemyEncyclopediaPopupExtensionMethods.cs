@@ -9,8 +9,6 @@ using FlatRedBall.Graphics;
 using Microsoft.Xna.Framework;
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Math;
-using NewBaron.Entities.EnemyStuff;
-using NewBaron.Entities.Player;
 using NewBaron.Entities.Misc;
 using FlatRedBall.Math.Geometry;
 

@@ -21,27 +21,7 @@ using FlatRedBall.Gui;
 
 using NewBaron.Entities.GeneralGui;
 using NewBaron.Entities.GeneralGui.Texts;
-using NewBaron.Entities.GeneralGui.Buttons;
-using NewBaron.Entities.GeneralGui.Textboxes;
-using NewBaron.Entities.GeneralGui.Rotatables;
-using NewBaron.Entities.GeneralGui.Other;
-using NewBaron.Entities.TitleScreen;
-using NewBaron.Entities.AllRoundTransition;
-using NewBaron.Entities.GeneralGui.Transition_Scene.Active;
-using NewBaron.Entities.GeneralGui.Transition_Scene.Main;
-using NewBaron.Entities.GeneralGui.Transition_Scene.Residual;
 using NewBaron.Entities;
-using NewBaron.Entities.PublicData.Characters;
-using NewBaron.Entities.PublicData.Dialog;
-using NewBaron.Entities.PublicData.Map;
-using NewBaron.Entities.PublicData.Map.Room_Filling;
-using NewBaron.Entities.PublicData.Other;
-using NewBaron.Entities.Room_Entities;
-using NewBaron.Entities.Room_Entities.Truth_Checker_Modifiers;
-using NewBaron.Entities.NPC_s;
-using NewBaron.Entities.NPC_s.Citizens;
-using NewBaron.Entities.NPC_s.Other;
-using NewBaron.Entities.User_Controlled;
 using NewBaron.Screens;
 using FlatRedBall.Screens;
 namespace NewBaron.Entities.RoomFilling

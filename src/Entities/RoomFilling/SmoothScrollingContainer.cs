@@ -5,8 +5,6 @@ using FlatRedBall.Input;
 using FlatRedBall;
 using Microsoft.Xna.Framework;
 using FlatRedBall.Gui;
-using FlatRedBall.Math.Collision;
-using FlatRedBall.Performance.Measurement;
 using FlatRedBall.Screens;
 using FlatRedBall.Input;
 using Microsoft.Xna.Framework.Input;
@@ -14,7 +12,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
 using Color = Microsoft.Xna.Framework.Color;
 using NewBaron.Screens;
-using NewBaron.Gui.LevelSelect;
 using FlatRedBall.Math;
 
 namespace NewBaron.Entities.RoomFilling

@@ -1,7 +1,6 @@
 using FlatRedBall;
 
 using FlatRedBall.Math;
-using FlatRedBall.Math.Splines;
 using FlatRedBall.Math.Geometry;
 
 

@@ -9,8 +9,6 @@ using FlatRedBall.Graphics.Animation;
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Graphics;
 using FlatRedBall.Math.Geometry;
-using FlatRedBall.Math.Splines;
-using FlatRedBall.Content.Instructions;
 using SpriteManager = FlatRedBall.SpriteManager;
 using Sprite = FlatRedBall.Sprite;
 

@@ -4,23 +4,14 @@ using FlatRedBall.Math;
 using FlatRedBall.Math.Geometry;
 using FlatRedBall.Graphics;
 using FlatRedBall.Audio;
-using FlatRedBall.Content.AI.SteeringBehaviors;
-using FlatRedBall.Content.AnimationChain;
-using FlatRedBall.Content.Particle;
-using FlatRedBall.Content.Polygon;
 using FlatRedBall.Content.Scene;
 using FlatRedBall.IO;
 using FlatRedBall.Localization;
 using FlatRedBall.Instructions;
 using FlatRedBall.Gui;
-using FlatRedBall.Utilities;
 using FlatRedBall.Input;
-using FlatRedBall.Math.Splines;
 using FlatRedBall.Screens;
 using FlatRedBall.AI.Pathfinding;
-using FlatRedBall.Math.Collision;
-using FlatRedBall.TileCollisions;
-using FlatRedBall.TileEntities;
 using Color = Microsoft.Xna.Framework.Color;
 
 using Texture2D = Microsoft.Xna.Framework.Graphics.Texture2D;
@@ -28,7 +19,6 @@ using Texture2D = Microsoft.Xna.Framework.Graphics.Texture2D;
 using BitmapFont = FlatRedBall.Graphics.BitmapFont;
 
 using NewBaron.DataTypes;
-using NewBaron.ExtensionMethods;
 using NewBaron.Factories;
 using NewBaron.Performance;
 namespace NewBaron.Entities.Title

@@ -2,16 +2,11 @@ using FlatRedBall;
 using FlatRedBall.Instructions;
 using FlatRedBall.Audio;
 using FlatRedBall.Graphics.Animation;
-using FlatRedBall.Graphics.Model;
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Graphics;
 using FlatRedBall.Input;
 using FlatRedBall.IO.Csv;
 using FlatRedBall.IO;
-using FlatRedBall.Math.Collision;
-using FlatRedBall.Math.Lines;
-using FlatRedBall.Math.Paths;
-using FlatRedBall.Math.Splines;
 using FlatRedBall.Math;
 
 using NewBaron.Entities.Title;
@@ -22,10 +17,8 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Input;
 
-using FrbDay4Practice;
 
 namespace NewBaron.Entities.Title
 {

@@ -7,38 +7,18 @@ using FlatRedBall;
 using FlatRedBall.Instructions;
 using FlatRedBall.Graphics;
 using FlatRedBall.Graphics.Animation;
-using FlatRedBall.Graphics.Model;
 using FlatRedBall.Graphics.Particle;
-using FlatRedBall.Graphics.PositionedObjectGroup;
 using FlatRedBall.Gui;
 using FlatRedBall.Input;
-using FlatRedBall.Math.Paths;
-using FlatRedBall.Math.Splines;
 using FlatRedBall.Math;
 using FlatRedBall.Math.Geometry;
-using FlatRedBall.Math.Collision;
-using FlatRedBall.Sounds;
 using FlatRedBall.Localization;
-using FlatRedBall.Utilities;
-using FlatRedBall.Graphics.Sprite;
-using FlatRedBall.Graphics.Text;
 using FlatRedBall.IO;
 using FlatRedBall.Math.Geometry;
 using Microsoft.Xna.Framework.Graphics;
-using FlatRedBall.Graphics.Camera;
 using FlatRedBall.Screens;
-using FlatRedBall.Content;
 using FlatRedBall.Content.Scene;
-using FlatRedBall.Content.AnimationChain;
-using FlatRedBall.Content.Particle;
-using FlatRedBall.Graphics.Model;
-using FlatRedBall.Math.Splines;
-using FlatRedBall.Content.Particle;
-using FlatRedBall.Content.Math.Geometry;
-using FlatRedBall.Content.Polygon;
 using FlatRedBall.Debugging;
-using FlatRedBall.Diagnostics;
-using FlatRedBall.Graphics.Texture;
 
 
 

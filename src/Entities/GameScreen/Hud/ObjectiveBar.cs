@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework;
 using FlatRedBall.Graphics;
 using FlatRedBall;
 using NewBaron.Screens;
-using NewBaron.Screens.GameScreenInfo;
 using FlatRedBall.Localization;
 using NewBaron.Entities.GeneralGui;
 using FlatRedBall.Math.Geometry;

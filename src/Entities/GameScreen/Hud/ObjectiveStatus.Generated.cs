@@ -2,15 +2,11 @@ using FlatRedBall;
 using System;
 using System.Collections.Generic;
 using FlatRedBall.Input;
-using FlatRedBall.Graphics.Model;
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Math.Geometry;
-using FlatRedBall.Math.Splines;
 using FlatRedBall.Instructions;
-using FlatRedBall.Utilities;
 using FlatRedBall.Graphics.Animation;
 using FlatRedBall.Graphics;
-using FlatRedBall.Content.Instructions;
 
 namespace NewBaron.Entities.GameScreen.Hud
 {

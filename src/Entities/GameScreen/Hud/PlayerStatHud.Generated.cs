@@ -11,7 +11,6 @@ namespace NewBaron.Entities.GameScreen.Hud
     using Microsoft.Xna.Framework.Media;
     using FlatRedBall.Graphics.Animation;
     using FlatRedBall.Audio;
-    using FlatRedBall.Graphics.Model;
     using FlatRedBall.Gui;
     using FlatRedBall.Input;
     using InputDevice = FlatRedBall.Input.InputDevice;

@@ -1,9 +1,7 @@
 using FlatRedBall;
-using FlatRedBall.Content.Particle;
 using FlatRedBall.Math;
 using FlatRedBall.Math.Geometry;
 using FlatRedBall.Graphics.Animation;
-using FlatRedBall.Performance.Measurement;
 using Microsoft.Xna.Framework.Graphics;
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Screens;

@@ -22,7 +22,6 @@ using FlatRedBall.Localization;
 using FlatRedBall.Gui;
 using System.Collections.Generic;
 using FlatRedBall.Glue.StateInterpolation;
-using FlatRedBall.Content.Polygon;
 using NewBaron.DataTypes;
 
 namespace NewBaron.Entities.GeneralGui.BuildMenu

@@ -2,22 +2,14 @@ using FlatRedBall;
 using FlatRedBall.Math;
 using FlatRedBall.Math.Geometry;
 using FlatRedBall.Graphics;
-using FlatRedBall.Graphics.Model;
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Instructions;
 using FlatRedBall.AI.Pathfinding;
 using FlatRedBall.Input;
 using FlatRedBall.Graphics.Animation;
 using NewBaron.Factories;
-using NewBaron.Entities.Towers;
-using NewBaron.GameScreens;
-using FlatRedBall.TileCollisions;
-using NewBaron.CollisionRelationships;
 using FlatRedBall.Localization;
-using NewBaron.Entities.Projectiles;
-using NewBaron.Entities.Avatars;
 using NewBaron.Entities.GeneralGui;
-using NewBaron.Entities.LevelVictoryGui;
 
 namespace NewBaron.Entities.GeneralGui.BuildMenu
 {

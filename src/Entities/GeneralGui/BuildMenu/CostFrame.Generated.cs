@@ -14,8 +14,6 @@ using Blend = Microsoft.Xna.Framework.Graphics.Blend;
 using SpriteList = FlatRedBall.Math.PositionedObjectList<FlatRedBall.Sprite>;
 using AnimationChainList = FlatRedBall.Graphics.Animation.AnimationChainList;
 using NewBaron.Entities.GeneralGui.Texts;
-using Toasts.Entities;
-using NewBaron.Entities.Menus.Conversations;
 using Frame = NewBaron.FormsControls.Controls.Containers.Frame;
 
 namespace NewBaron.Entities.GeneralGui.BuildMenu

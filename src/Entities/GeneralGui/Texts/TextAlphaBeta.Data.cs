@@ -6,8 +6,6 @@ using FlatRedBall.Instructions;
 using FlatRedBall.Screens;
 using FlatRedBall.Graphics;
 using FlatRedBall.Graphics.Animation;
-using FlatRedBall.Utilities;
-using CameraOrthographicFixedWidthPlugin;
 using StateInterpolationPlugin;
 
 using Cursor = FlatRedBall.Gui.Cursor;

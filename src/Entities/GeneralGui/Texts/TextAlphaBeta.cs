@@ -3,7 +3,6 @@ using FlatRedBall.Instructions;
 using FlatRedBall.Screens;
 using FlatRedBall.Graphics;
 using FlatRedBall.Graphics.Animation;
-using FlatRedBall.Utilities;
 
 using Cursor = FlatRedBall.Gui.Cursor;
 using GuiManager = FlatRedBall.Gui.GuiManager;

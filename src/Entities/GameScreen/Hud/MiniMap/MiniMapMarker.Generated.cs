@@ -10,16 +10,12 @@ using FlatRedBall;
 using FlatRedBall.Screens;
 using FlatRedBall.Input;
 using FlatRedBall.IO;
-using FlatRedBall.Math.Splines;
 using BitmapFont = FlatRedBall.Graphics.BitmapFont;
 using FlatRedBall.Graphics.Particle;
-using FlatRedBall.Graphics.Model;
 using FlatRedBall.Gui;
-using FlatRedBall.Sounds;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Matrix = Microsoft.Xna.Framework.Matrix;
-using FlatRedBall.Utilities;
 
 namespace NewBaron.Entities.GameScreen.Hud.MiniMap
 {

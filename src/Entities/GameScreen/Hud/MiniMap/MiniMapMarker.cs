@@ -1,4 +1,3 @@
-using NewBaron.Entities.GameScreen.WorldObjects;
 using FlatRedBall;
 using FlatRedBall.Graphics;
 
