@@ -16,7 +16,6 @@ using FlatRedBall.Screens;
 using Microsoft.Xna.Framework.Media;
 using NewBaron.Entities.GeneralGui;
 using Net = Android.Net;
-using AndroidIO = Android.IO;
 using System.Reflection;
 using IOFile = System.IO.File;
 

@@ -3,7 +3,7 @@ using NewBaron.DataTypes;
 using NewBaron.Localization;
 using NewBaron.Actions.LevelActions;
 using NewBaron.ScreenScripting;
-using System.Collections.Generic; using NewBaron.Screens;using Microsoft.Xna.Framework; using NewBaron.Input;using NewBaron.Entities.GeneralGui.Texts;
+using System.Collections.Generic; using NewBaron.Screens;using Microsoft.Xna.Framework;using NewBaron.Entities.GeneralGui.Texts;
 namespace NewBaron.Data.Levels
 {
     /// <summary>

@@ -3,7 +3,7 @@ using NewBaron.DataTypes;
 using NewBaron.Localization;
 using NewBaron.Actions.LevelActions;
 using NewBaron.ScreenScripting;
-using System.Collections.Generic; using NewBaron.Screens;using Microsoft.Xna.Framework; using NewBaron.Entities.GeneralGui.Texts; using NewBaron.Entities.Hud; using NewBaron.Entities.Information; using NewBaron.Entities.BuildingEntities; using NewBaron.Entities.UnitEntities; using NewBaron.Entities; using NewBaron.Entities.CreepTypes; using NewBaron.Entities.UnitEntities.Creeps; using FlatRedBall.Math.Geometry; using FlatRedBall.Math; using FlatRedBall.Graphics.Animation; using NewBaron.PositionedObjects; using NewBaron.Entities.UnitEntities.Behaviors; using NewBaron.Entities.UnitEntities.Yetis;using FlatRedBall.Graphics.Particle; using NewBaron.Entities.AiModule;using NewBaron.Entities.PlatformForCreeps; using FlatRedBall;using NewBaron.Entities.Projectiles;
+using System.Collections.Generic; using NewBaron.Screens;using Microsoft.Xna.Framework; using NewBaron.Entities.GeneralGui.Texts; using NewBaron.Entities; using FlatRedBall.Math.Geometry; using FlatRedBall.Math; using FlatRedBall.Graphics.Animation;using FlatRedBall.Graphics.Particle; using FlatRedBall;
 namespace NewBaron.Data.Levels
 {
     /// <summary>
