@@ -1,0 +1,63 @@
+// Stand-in for the FlatRedBall engine: this.Call(action).After(seconds) and this.Set("Member").To(value).After(seconds).
+using System;
+
+namespace FlatRedBall.Instructions
+{
+    public class DelayedCall
+    {
+        readonly IInstructable mOwner;
+        readonly Action mAction;
+
+        internal DelayedCall(IInstructable owner, Action action)
+        {
+            mOwner = owner;
+            mAction = action;
+        }
+
+        public Instruction After(double seconds)
+        {
+            var instruction = new DelegateInstruction(mAction) { TimeToExecute = TimeManager.CurrentTime + seconds };
+            mOwner.Instructions.Add(instruction);
+            return instruction;
+        }
+    }
+
+    public class DelayedSet
+    {
+        readonly IInstructable mOwner;
+        readonly string mMember;
+        object mValue;
+
+        internal DelayedSet(IInstructable owner, string member)
+        {
+            mOwner = owner;
+            mMember = member;
+        }
+
+        public DelayedSet To(object value)
+        {
+            mValue = value;
+            return this;
+        }
+
+        public Instruction After(double seconds)
+        {
+            var instruction = new Instruction<object, object>(mOwner, mMember, mValue, TimeManager.CurrentTime + seconds);
+            mOwner.Instructions.Add(instruction);
+            return instruction;
+        }
+    }
+
+    public static class InstructionExtensionMethods
+    {
+        public static DelayedCall Call(this IInstructable instructable, Action action)
+        {
+            return new DelayedCall(instructable, action);
+        }
+
+        public static DelayedSet Set(this IInstructable instructable, string member)
+        {
+            return new DelayedSet(instructable, member);
+        }
+    }
+}
