@@ -1,5 +1,6 @@
 namespace NewBaron.DataTypes
 {
+    using FlatRedBall.Content.AnimationChain;
     using System.Collections.Generic;
 
     public class TileAnimationInfo

@@ -1,3 +1,4 @@
+using FlatRedBall.Content.AnimationChain;
 using FlatRedBall.Instructions.Reflection;
 using System.Collections.Generic;
 

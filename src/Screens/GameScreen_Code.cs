@@ -1,7 +1,6 @@
 #region Using Statements
 
 using BitmapFont = FlatRedBall.Graphics.BitmapFont;
-using Cue = FlatRedBall.Audio.Cue;
 using Effect = Microsoft.Xna.Framework.Graphics.Effect;
 using Keys = Microsoft.Xna.Framework.Input.Keys;
 using Vector2 = Microsoft.Xna.Framework.Vector2;

@@ -14,7 +14,6 @@ using FlatRedBall.Screens;
 using System;
 using System.Collections.Generic;
 
-using SpriteBatch = FlatRedBall.Graphics.SpriteBatch;
 using BlendState = Microsoft.Xna.Framework.Graphics.BlendState;
 using Keys = Microsoft.Xna.Framework.Input.Keys;
 

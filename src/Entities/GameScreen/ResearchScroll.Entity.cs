@@ -12,7 +12,6 @@ using FlatRedBall.AI.Pathfinding;
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Math.Geometry;
 using BitmapFont = FlatRedBall.Graphics.BitmapFont;
-using Cue = FlatRedBall.Audio.Cue;
 using Keys = Microsoft.Xna.Framework.Input.Keys;
 using NewBaron.Entities.RoomFilling;
 using NewBaron.Entities.GeneralGui.Texts;

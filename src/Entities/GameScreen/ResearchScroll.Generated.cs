@@ -8,7 +8,6 @@ using FlatRedBall.Gui;
 using FlatRedBall.Math.Geometry;
 using FlatRedBall.Localization;
 using BitmapFont = FlatRedBall.Graphics.BitmapFont;
-using Cue = FlatRedBall.Audio.Cue;
 
 namespace NewBaron.Entities.GameScreen
 {

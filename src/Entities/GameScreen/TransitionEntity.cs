@@ -23,8 +23,6 @@ using FlatRedBall.Math;
 using FlatRedBall.Math.Geometry;
 using BitmapFont = FlatRedBall.Graphics.BitmapFont;
 using Color = Microsoft.Xna.Framework.Color;
-using Cue = FlatRedBall.Audio.Cue;
-using IAnimationChainAnimatable = FlatRedBall.Graphics.Animation.IAnimationChainAnimatable;
 using Layer = FlatRedBall.Graphics.Layer;
 using SoundEffect = Microsoft.Xna.Framework.Audio.SoundEffect;
 using Sprite = FlatRedBall.Sprite;

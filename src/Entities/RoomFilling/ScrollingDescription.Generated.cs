@@ -7,7 +7,6 @@ using BitmapFont = FlatRedBall.Graphics.BitmapFont;
 using FlatRedBall.Graphics;
 #if MONODROID
 using Vector3 = Microsoft.Xna.Framework.Vector3;
-using Keys = FlatRedBall.Input.Keys;
 #else
 using Keys = Microsoft.Xna.Framework.Input.Keys;
 #endif

@@ -1,6 +1,7 @@
-// Stand-in for the FlatRedBall engine: a bitmap font; texts measure themselves with it.
+// Stand-in for the FlatRedBall engine: a bitmap font, and drawable batches.
 namespace FlatRedBall.Graphics
 {
+    /// <summary>A font that texts are drawn with; nothing is drawn, so it holds nothing.</summary>
     public partial class BitmapFont
     {
         internal static BitmapFont CreatePlaceholder(string assetName) => new BitmapFont();

@@ -13,7 +13,6 @@ namespace NewBaron.Entities.GameScreen.Hud
     using FlatRedBall.Audio;
     using FlatRedBall.Gui;
     using FlatRedBall.Input;
-    using InputDevice = FlatRedBall.Input.InputDevice;
     using Vector3 = Microsoft.Xna.Framework.Vector3;
     using Texture2D = Microsoft.Xna.Framework.Graphics.Texture2D;
     using Keys = Microsoft.Xna.Framework.Input.Keys;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Reflection;
 // Entities can either use Games.Components or FlatRedBall.AI.Pathfinding.AStarNode
 // so we have to explicitly define the one to use
-using Component = FlatRedBall.Graphics.Animation.Component;
 using Layer = FlatRedBall.Graphics.Layer;
 using Vector3 = Microsoft.Xna.Framework.Vector3;
 using Texture2D = Microsoft.Xna.Framework.Graphics.Texture2D;
