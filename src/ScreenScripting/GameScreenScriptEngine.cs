@@ -25,7 +25,6 @@ using FlatRedBall.Screens;
 
 #endregion
 
-using NewBaronAbilities = NewBaron.DataTypes.Abilities.Ability;
 using NewBaron.DataTypes.Spawning;
 
 namespace NewBaron.ScreenScripting

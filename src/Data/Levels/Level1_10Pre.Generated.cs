@@ -1,7 +1,6 @@
 using FlatRedBall.Graphics.Particle;
 using FlatRedBall.Math.Geometry;
 
-using Cue = NewBaron.CueSystem.Cue;
 
 namespace NewBaron.Data.Levels
 {

@@ -20,7 +20,6 @@ using NewBaron;
 using NewBaron.Entities.GameScreen;
 using NewBaron.Entities;
 using NewBaron.Entities.Items;
-using static NewBaron.Entities.Items.Items;
 
 namespace NewBaron.Entities.GameScreen
 {
