@@ -510,6 +510,20 @@ namespace NewBaron.Screens
 
         #region Events
 
+		EventHandler aro;
+		EventHandler arp;
+		WindowEvent arq;
+		WindowEvent arr;
+		WindowEvent ars;
+		WindowEvent art;
+		WindowEvent aru;
+		WindowEvent arv;
+		Action arw;
+		WindowEvent arx;
+		WindowEvent ary;
+		WindowEvent arz;
+
+
 		public event EventHandler BeforeCurrentStateSet
 		{
 			add { aro += value; }

@@ -23,6 +23,15 @@ namespace NewBaron.Screens
         #endregion
 
         #region Events
+        FlatRedBall.Gui.WindowEvent asa;
+        FlatRedBall.Gui.WindowEvent asb;
+        FlatRedBall.Gui.WindowEvent asc;
+        FlatRedBall.Gui.WindowEvent asd;
+        FlatRedBall.Gui.WindowEvent ase;
+        FlatRedBall.Gui.WindowEvent asf;
+        FlatRedBall.Gui.WindowEvent asg;
+        FlatRedBall.Gui.WindowEvent ash;
+        FlatRedBall.Gui.WindowEvent asi;
         /// <summary>
         /// Each event below forwards add and remove to its backing delegate field, so subscribers
         /// are stored in that field as written.

@@ -641,145 +641,145 @@ namespace NewBaron.Screens
         /// </summary>
         void OnGenericButtonInstance2ClickNoSlideTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (GenericButtonInstance2ClickNoSlide != null)
+            if (arq != null)
             {
-                GenericButtonInstance2ClickNoSlide(callingWindow);
+                arq(callingWindow);
             }
         }
 
         void OnGenericButtonInstanceClickNoSlideTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (GenericButtonInstanceClickNoSlide != null)
+            if (arr != null)
             {
-                GenericButtonInstanceClickNoSlide(callingWindow);
+                arr(callingWindow);
             }
         }
 
         void OnGenericButtonInstance3ClickNoSlideTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (GenericButtonInstance3ClickNoSlide != null)
+            if (ars != null)
             {
-                GenericButtonInstance3ClickNoSlide(callingWindow);
+                ars(callingWindow);
             }
         }
 
         void OnOnDeleteOkClickTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (OnDeleteOkClick != null)
+            if (art != null)
             {
-                OnDeleteOkClick(callingWindow);
+                art(callingWindow);
             }
         }
 
         void OnOnDeleteCancelClickTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (OnDeleteCancelClick != null)
+            if (aru != null)
             {
-                OnDeleteCancelClick(callingWindow);
+                aru(callingWindow);
             }
         }
 
         void OnMainMenuButtonsInstanceStartButtonClickNoSlideTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (MainMenuButtonsInstanceStartButtonClickNoSlide != null)
+            if (arv != null)
             {
-                MainMenuButtonsInstanceStartButtonClickNoSlide(callingWindow);
+                arv(callingWindow);
             }
         }
 
         void OnOptionsButtonClickTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (OptionsButtonClick != null)
+            if (arx != null)
             {
-                OptionsButtonClick(callingWindow);
+                arx(callingWindow);
             }
         }
 
         void OnCreditsButtonClickTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (CreditsButtonClick != null)
+            if (ary != null)
             {
-                CreditsButtonClick(callingWindow);
+                ary(callingWindow);
             }
         }
 
         void OnProfileButtonInstanceXButtonClickNoSlideTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (ProfileButtonInstanceXButtonClickNoSlide != null)
+            if (arz != null)
             {
-                ProfileButtonInstanceXButtonClickNoSlide(callingWindow);
+                arz(callingWindow);
             }
         }
 
         void OnProfileButtonInstance2XButtonClickNoSlideTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (ProfileButtonInstance2XButtonClickNoSlide != null)
+            if (asa != null)
             {
-                ProfileButtonInstance2XButtonClickNoSlide(callingWindow);
+                asa(callingWindow);
             }
         }
 
         void OnProfileButtonInstance3XButtonClickNoSlideTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (ProfileButtonInstance3XButtonClickNoSlide != null)
+            if (asb != null)
             {
-                ProfileButtonInstance3XButtonClickNoSlide(callingWindow);
+                asb(callingWindow);
             }
         }
 
         void OnBackButtonClickTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (BackButtonClick != null)
+            if (asc != null)
             {
-                BackButtonClick(callingWindow);
+                asc(callingWindow);
             }
         }
 
         void OnOptionsOkClickTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (OptionsOkClick != null)
+            if (asd != null)
             {
-                OptionsOkClick(callingWindow);
+                asd(callingWindow);
             }
         }
 
         void OnContactUsButtonInstanceClickNoSlideTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (ContactUsButtonInstanceClickNoSlide != null)
+            if (ase != null)
             {
-                ContactUsButtonInstanceClickNoSlide(callingWindow);
+                ase(callingWindow);
             }
         }
 
         void OnDemoPopUpOkClickTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (DemoPopUpOkClick != null)
+            if (asf != null)
             {
-                DemoPopUpOkClick(callingWindow);
+                asf(callingWindow);
             }
         }
 
         void OnErrorMessagePopupOkButtonInstanceClickTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (ErrorMessagePopupOkButtonInstanceClick != null)
+            if (asg != null)
             {
-                ErrorMessagePopupOkButtonInstanceClick(callingWindow);
+                asg(callingWindow);
             }
         }
 
         void OnBoatInstanceClickTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (BoatInstanceClick != null)
+            if (ash != null)
             {
-                BoatInstanceClick(callingWindow);
+                ash(callingWindow);
             }
         }
 
         void OnDownloadContentButtonClickTunnel (FlatRedBall.Gui.IWindow callingWindow)
         {
-            if (DownloadContentButtonClick != null)
+            if (asi != null)
             {
-                DownloadContentButtonClick(callingWindow);
+                asi(callingWindow);
             }
         }
 	}
