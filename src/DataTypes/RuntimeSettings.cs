@@ -8,6 +8,7 @@ using FlatRedBall.Screens;
 using FlatRedBall.Instructions;
 using FlatRedBall.Math;
 using FlatRedBall.Math.Geometry;
+using FlatRedBall.PlatformServices;
 using FlatRedBall.Localization;
 
 namespace NewBaron.DataTypes

@@ -16,6 +16,7 @@ using NewBaron.Entities.GeneralGui;
 using FlatRedBall.Graphics;
 using FlatRedBall.Gui;
 using FlatRedBall.Audio;
+using FlatRedBall.PlatformServices;
 using FlatRedBall.Performance;
 using FlatRedBall.Localization;
 using NewBaron.Factories;

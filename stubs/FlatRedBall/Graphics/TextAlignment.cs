@@ -10,6 +10,7 @@ namespace FlatRedBall.Graphics
     public enum VerticalAlignment
     {
         Top,
+        Center,
         Bottom
     }
 

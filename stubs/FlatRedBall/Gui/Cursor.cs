@@ -198,7 +198,8 @@ namespace FlatRedBall.Gui
         public bool IsOn3D(Text text, Layer layer)
         {
             float scaleY = text.ScaleY;
-            float centerY = text.VerticalAlignment == VerticalAlignment.Top ? text.Y - scaleY : text.Y + scaleY;
+            float centerY = text.VerticalAlignment == VerticalAlignment.Top ? text.Y - scaleY
+                : text.VerticalAlignment == VerticalAlignment.Bottom ? text.Y + scaleY : text.Y;
             return IsOnRectangle(text.HorizontalCenter, centerY, text.ScaleX, scaleY, layer);
         }
 
