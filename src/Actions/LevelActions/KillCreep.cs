@@ -35,7 +35,7 @@ namespace NewBaron.Actions.LevelActions
             {
                 if (list[i].Name == EnemyName)
                 {
-                    list[i].Die(throughLava: false);
+                    list[i].Die(awardMoneyAndKill: false);
                     // Only the first match dies, so creeps that share a name survive.
                     break;
                 }

@@ -15,7 +15,7 @@ using Texture2D = Microsoft.Xna.Framework.Graphics.Texture2D;
 
 namespace NewBaron.Entities.GameScreen
 {
-    public class CreepBase : FlatRedBall.PositionedObject, NewBaron.Abilities.IAbilityTarget, FlatRedBall.Graphics.IDestroyable, FlatRedBall.Graphics.IVisible, FlatRedBall.Gui.IClickable
+    public partial class CreepBase : FlatRedBall.PositionedObject, NewBaron.Abilities.IAbilityTarget, FlatRedBall.Graphics.IDestroyable, FlatRedBall.Graphics.IVisible, FlatRedBall.Gui.IClickable
     {
         #region Enums
 

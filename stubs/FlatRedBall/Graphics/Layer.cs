@@ -50,6 +50,14 @@ namespace FlatRedBall.Graphics
             mObjects.Remove(positionedObject);
         }
 
+        /// <summary>Takes the scene's sprites, texts and sprite frames off this layer.</summary>
+        public void Remove(Scene scene)
+        {
+            foreach (var sprite in scene.Sprites) Remove(sprite);
+            foreach (var text in scene.Texts) Remove(text);
+            foreach (var spriteFrame in scene.SpriteFrames) Remove(spriteFrame);
+        }
+
         /// <summary>One unit is one pixel of the camera's destination.</summary>
         public void UsePixelCoordinates()
         {

@@ -697,9 +697,9 @@ namespace NewBaron.Entities.GameScreen.Hud
         {
             // Negative balances are shown as 0. This replaces the defaults from
             // AssignCustomVariables on the first frame.
-            MoneyValue = System.Math.Max(0, GlobalData.ProfileManager.PlayerSave.InGameData.Money);
+            MoneyValue = (long)System.Math.Max(0, GlobalData.ProfileManager.PlayerSave.InGameData.Money);
 
-            EnergyValue = System.Math.Max(0, GlobalData.ProfileManager.PlayerSave.InGameData.Energy);
+            EnergyValue = (long)System.Math.Max(0, GlobalData.ProfileManager.PlayerSave.InGameData.Energy);
         }
 
         private void ShowTimeLeftAnnouncement(int secondsLeft)

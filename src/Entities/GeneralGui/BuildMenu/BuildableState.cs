@@ -10,6 +10,7 @@ namespace NewBaron.Entities.GeneralGui.BuildMenu
         FullyUpgraded,
         Locked,
         NotEnoughMoney,
-        UnderConstruction
+        UnderConstruction,
+        NotBuilt = Available
     }
 }
