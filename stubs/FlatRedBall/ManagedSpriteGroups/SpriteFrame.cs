@@ -5,6 +5,7 @@ namespace FlatRedBall.ManagedSpriteGroups
 {
     public partial class SpriteFrame : PositionedObject, IVisible
     {
+        float mAlpha = 1;
         float mRed = 1;
         float mGreen = 1;
         float mBlue = 1;
@@ -24,6 +25,7 @@ namespace FlatRedBall.ManagedSpriteGroups
         /// <summary>Half the height of the whole frame.</summary>
         public float ScaleY { get; set; } = 1;
 
+        public float Alpha { get => mAlpha; set => mAlpha = Clamp(value); }
         public float Red { get => mRed; set => mRed = Clamp(value); }
         public float Green { get => mGreen; set => mGreen = Clamp(value); }
         public float Blue { get => mBlue; set => mBlue = Clamp(value); }
@@ -47,6 +49,7 @@ namespace FlatRedBall.ManagedSpriteGroups
             clone.IgnoresParentVisibility = IgnoresParentVisibility;
             clone.ScaleX = ScaleX;
             clone.ScaleY = ScaleY;
+            clone.mAlpha = mAlpha;
             clone.mRed = mRed;
             clone.mGreen = mGreen;
             clone.mBlue = mBlue;

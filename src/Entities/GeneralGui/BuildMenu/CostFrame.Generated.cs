@@ -13,7 +13,6 @@ using Blend = Microsoft.Xna.Framework.Graphics.Blend;
 using SpriteList = FlatRedBall.Math.PositionedObjectList<FlatRedBall.Sprite>;
 using AnimationChainList = FlatRedBall.Graphics.Animation.AnimationChainList;
 using NewBaron.Entities.GeneralGui.Texts;
-using Frame = NewBaron.FormsControls.Controls.Containers.Frame;
 
 namespace NewBaron.Entities.GeneralGui.BuildMenu
 {
