@@ -10,6 +10,7 @@ namespace NewBaron.DataTypes
         FriendlyAndHostile,
         LandscapeFriendly,
         LandscapeHostile,
-        LandscapeFriendlyAndHostile
+        LandscapeFriendlyAndHostile,
+        Self = Friendly
     }
 }

@@ -93,7 +93,7 @@ namespace NewBaron.ScreenScripting
             Action action = () =>
             {
             	GameScreen screen = FlatRedBall.Screens.ScreenManager.CurrentScreen as NewBaron.Screens.GameScreen;
-            	NewBaron.Cameras.GameCamera camera = screen.CameraControllerInstance;
+            	NewBaron.Entities.GameScreen.CameraController camera = screen.CameraControllerInstance;
 
                 camera.SetOceanSwaying(averageY);
             };

@@ -16,6 +16,7 @@ using FlatRedBall.ManagedSpriteGroups;
 using Microsoft.Xna.Framework;
 using FlatRedBall.Graphics.Animation;
 using Math = System.Math;
+using LevelCutsceneMode = NewBaron.Screens.CutsceneMode;
 
 using Microsoft.Xna.Framework.Graphics;
 using NewBaron.Screens;

@@ -49,7 +49,7 @@ namespace NewBaron.ScreenScripting
         /// <param name="z"></param>
         /// <param name="duration"></param>
         /// <param name="timerType"></param>
-        public void PlayParticleDuration(Emitter emitter, float x, float y, float z, double duration, TimerType timerType)
+        public void PlayParticleDuration(Emitter emitter, float x, float y, float z, double duration, TimerType timerType = TimerType.Standard)
         {
             // The screen drives the timed emission, so it runs past this action, which finishes at
             // once.

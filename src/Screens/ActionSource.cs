@@ -8,6 +8,7 @@ namespace NewBaron.Screens
         /// <summary>
         /// Lets the same action tell whether the player, a creep or a script caused it.
         /// </summary>
-        PlayerInitiated, Creep, Script
+        PlayerInitiated, Creep, Script,
+        Player = PlayerInitiated
     }
 }

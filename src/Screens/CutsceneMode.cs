@@ -5,6 +5,7 @@ namespace NewBaron.Screens
         /// <summary>
         /// Pre and Post are the cutscenes before and after the Gameplay part.
         /// </summary>
-        Gameplay, Pre, Post
+        Gameplay, Pre, Post,
+        None = Gameplay
     }
 }

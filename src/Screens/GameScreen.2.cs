@@ -964,14 +964,14 @@ namespace NewBaron.Screens
             }
             else
             {
-                var scriptType = GetScriptType(NewBaron.DataTypes.CutsceneTypes.CutsceneMode.Post);
+                var scriptType = GetScriptType(CutsceneMode.Post);
 
                 // A win after the pre cutscene reloads this screen in post mode when a post script
                 // exists; otherwise it returns to level selection.
                 if(scriptType != null &&
-                    GlobalData.LevelDataManager.CutsceneMode == NewBaron.DataTypes.CutsceneTypes.CutsceneMode.Pre)
+                    GlobalData.LevelDataManager.CutsceneMode == CutsceneMode.Pre)
                 {
-                    GlobalData.LevelDataManager.CutsceneMode = NewBaron.DataTypes.CutsceneTypes.CutsceneMode.Post;
+                    GlobalData.LevelDataManager.CutsceneMode = CutsceneMode.Post;
 
                     NextScreen = typeof(GameScreen).FullName;
 

@@ -534,7 +534,7 @@ namespace NewBaron.Screens
                 {
                     if (mPlayerCreeps[i].X >= x && mPlayerCreeps[i].IsDead == false)
                     {
-                        mPlayerCreeps[i].Die(killedBySpinButton:false);
+                        mPlayerCreeps[i].Die(awardMoneyAndKill: false);
                     }
                 }
             }
@@ -550,7 +550,7 @@ namespace NewBaron.Screens
                 {
                     if (mEnemyCreeps[i].X <= x && mEnemyCreeps[i].IsDead == false)
                     {
-                        mEnemyCreeps[i].Die(killedBySpinButton: false);
+                        mEnemyCreeps[i].Die(awardMoneyAndKill: false);
                     }
                 }
             }
@@ -616,7 +616,7 @@ namespace NewBaron.Screens
 
             if (lost && LoseIfPlayerHasNoBuildings)
             {
-                this.ShowEndLevelUi(NewBaron.Screens.WinOrLoseOrPlaying.Lose, NewBaron.LossReason.Defeat);
+                this.ShowEndLevelUi(NewBaron.Screens.WinOrLoseOrPlaying.Lose, NewBaron.Screens.LossReason.Defeat);
             }
         }
 

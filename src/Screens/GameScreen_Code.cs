@@ -7,6 +7,7 @@ using Vector2 = Microsoft.Xna.Framework.Vector2;
 using Vector3 = Microsoft.Xna.Framework.Vector3;
 using Vector4 = Microsoft.Xna.Framework.Vector4;
 using Matrix = Microsoft.Xna.Framework.Matrix;
+using CutsceneModeType = NewBaron.Screens.CutsceneMode;
 using System;
 using FlatRedBall;
 using FlatRedBall.Input;

@@ -5,6 +5,7 @@ namespace NewBaron.Screens
         /// <summary>
         /// AbsoluteTime counts paused time as well; ConsiderPause skips it.
         /// </summary>
-        AbsoluteTime, ConsiderPause
+        AbsoluteTime, ConsiderPause,
+        Standard = AbsoluteTime
     }
 }

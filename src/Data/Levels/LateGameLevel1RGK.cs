@@ -11,6 +11,7 @@ using NewBaron.Entities;
 using NewBaron.Factories;
 using NewBaron.DataTypes;
 using NewBaron.Actions;
+using LevelActions = NewBaron.Actions.LevelActions;
 
 namespace NewBaron.Data.Levels
 {

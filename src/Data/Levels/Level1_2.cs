@@ -10,6 +10,7 @@ using FlatRedBall.Screens;
 using NewBaron.Entities;
 using NewBaron.Entities.GeneralGui.Texts;
 using NewBaron.Screens;
+using LevelActions = NewBaron.Actions.LevelActions;
 
 namespace NewBaron.Data.Levels
 {

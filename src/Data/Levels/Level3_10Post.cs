@@ -151,7 +151,7 @@ namespace NewBaron.Data.Levels
                 // The dialog box is moved above the transition layer so this dialog stays visible
                 // even while the transition overlay is drawn.
                 Do.MoveDialogBoxToLayerAboveTransitionEntity();
-                Do.DialogBox.ShowDialog(DialogBox.ScreenPosition.FarBottom, "7", "T_3-10Post_7", "T_3-10Post_8", "T_3-10Post_9");
+                Do.DialogBox.ShowDialog(Entities.GeneralGui.DialogBox.ScreenPosition.FarBottom, "7", "T_3-10Post_7", "T_3-10Post_8", "T_3-10Post_9");
                 AfterThat();
                 Do.Props.RemoveProp(bubble);
                 AfterTime(1f);

@@ -86,7 +86,7 @@ namespace NewBaron.Data.Levels
 			Do.TutorialArrow.HideTutorialArrow(1);
 			Do.TutorialArrow.ShowTutorialArrow( 1, -25, 20 );
 			Do.DialogBox.SetTextColor( TextAlphaBeta.ColorCategory.Normal );
-			Do.DialogBox.ShowDialog( DialogBox.ScreenPosition.FarBottom, "hatcheryText", "T_2ndBuildingTutorial_6" );
+			Do.DialogBox.ShowDialog( Entities.GeneralGui.DialogBox.ScreenPosition.FarBottom, "hatcheryText", "T_2ndBuildingTutorial_6" );
 			Do.EnableState("hatcheryIntroShown");
 			
 			Do.EnableTutorial( LevelActions.TutorialType.CloseBuildMenu );

@@ -8,6 +8,7 @@ namespace NewBaron.DataTypes.EnemyInfoTypes
         AllBuildingTypes,
         Workshop,
         Hatchery,
-        Den
+        Den,
+        RETURNTOBASE = AllBuildingTypes
     }
 }

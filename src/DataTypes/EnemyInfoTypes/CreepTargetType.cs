@@ -7,6 +7,8 @@ namespace NewBaron.DataTypes.EnemyInfoTypes
         /// </summary>
         Friendly,
         Enemy,
-        Both
+        Both,
+        Civilian = Friendly,
+        Player = Friendly
     }
 }

@@ -188,7 +188,7 @@ namespace NewBaron.Entities.GameScreen
             // the first Z argument to the second. For example, with a foreground sprite and
             // FireXOffset 3, facing right gives RelativeX 3 and (5, 0); facing left gives
             // RelativeX -3 and (0, 5).
-            if (buildingBase.Direction == NewBaron.DirectionOption.Left)
+            if (buildingBase.Direction == NewBaron.Entities.GameScreen.Direction.Left)
             {
                 yOffset = xOffset;
                 xOffset = 0f;

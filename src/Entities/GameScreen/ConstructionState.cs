@@ -5,8 +5,10 @@ namespace NewBaron.Entities.GameScreen
         /// <summary>
         /// States are ordered from initial construction to Complete.
         /// </summary>
+        NotYetStarted,
         UnderInitialConstruction,
         ExpandingRoom,
-        Complete
+        Complete,
+        Broken
     }
 }
