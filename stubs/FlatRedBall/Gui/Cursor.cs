@@ -239,7 +239,9 @@ namespace FlatRedBall.Gui
 
         /// <summary>
         /// Where a layer is drawn on the screen and how much of the world it shows: the layer's own
-        /// camera settings when it has them, else the main camera's; always centred on the main camera.
+        /// camera settings when it has them, else the main camera's. A layer with its own destination
+        /// clips the main camera's view: the world point at its centre is the one the main camera
+        /// shows there.
         /// </summary>
         struct View
         {
@@ -249,6 +251,8 @@ namespace FlatRedBall.Gui
             public float Height;
             public float OrthogonalWidth;
             public float OrthogonalHeight;
+            public float CenterX;
+            public float CenterY;
 
             public static View Of(Layer layer)
             {
@@ -261,7 +265,9 @@ namespace FlatRedBall.Gui
                     Width = destination.Width,
                     Height = destination.Height,
                     OrthogonalWidth = camera.OrthogonalWidth,
-                    OrthogonalHeight = camera.OrthogonalHeight
+                    OrthogonalHeight = camera.OrthogonalHeight,
+                    CenterX = camera.X,
+                    CenterY = camera.Y
                 };
                 var settings = layer?.LayerCameraSettings;
                 if (settings != null)
@@ -276,20 +282,25 @@ namespace FlatRedBall.Gui
                     view.Height = bottom - top;
                     if (settings.OrthogonalWidth > 0) view.OrthogonalWidth = settings.OrthogonalWidth;
                     if (settings.OrthogonalHeight > 0) view.OrthogonalHeight = settings.OrthogonalHeight;
+                    if (destination.Width > 0 && destination.Height > 0)
+                    {
+                        view.CenterX = camera.X + (left + right - destination.Left - destination.Right) / 2 * camera.OrthogonalWidth / destination.Width;
+                        view.CenterY = camera.Y - (top + bottom - destination.Top - destination.Bottom) / 2 * camera.OrthogonalHeight / destination.Height;
+                    }
                 }
                 return view;
             }
 
             public float WorldX(float screenX)
             {
-                if (Width <= 0) return Camera.Main.X;
-                return Camera.Main.X + (screenX - (Left + Width / 2)) * OrthogonalWidth / Width;
+                if (Width <= 0) return CenterX;
+                return CenterX + (screenX - (Left + Width / 2)) * OrthogonalWidth / Width;
             }
 
             public float WorldY(float screenY)
             {
-                if (Height <= 0) return Camera.Main.Y;
-                return Camera.Main.Y - (screenY - (Top + Height / 2)) * OrthogonalHeight / Height;
+                if (Height <= 0) return CenterY;
+                return CenterY - (screenY - (Top + Height / 2)) * OrthogonalHeight / Height;
             }
         }
     }
