@@ -6,7 +6,7 @@ namespace StateInterpolationPlugin
 {
     /// <summary>
     /// Steps the tweens added to it once per frame by the frame's time, and lets each go when it
-    /// ends. Self registers it with the engine's frame the first time it is used.
+    /// ends. Game1 adds Self to the engine's managers, so the engine's frame updates it.
     /// </summary>
     public class TweenerManager : IManager
     {
@@ -21,7 +21,6 @@ namespace StateInterpolationPlugin
                 if (mSelf == null)
                 {
                     mSelf = new TweenerManager();
-                    FlatRedBallServices.AddManager(mSelf);
                 }
                 return mSelf;
             }
