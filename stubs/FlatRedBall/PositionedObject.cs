@@ -181,6 +181,16 @@ namespace FlatRedBall
             instructions.Add(new DelegateInstruction(() => IsFrozenByPause = false));
         }
 
+        public DelayedCall Call(System.Action action)
+        {
+            return new DelayedCall(this, action);
+        }
+
+        public DelayedSet Set(string member)
+        {
+            return new DelayedSet(this, member);
+        }
+
         public override string ToString()
         {
             return Name;

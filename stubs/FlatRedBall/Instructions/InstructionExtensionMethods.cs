@@ -1,4 +1,4 @@
-// Stand-in for the FlatRedBall engine: this.Call(action).After(seconds) and this.Set("Member").To(value).After(seconds).
+// Stand-in for the FlatRedBall engine: Call(action).After(seconds) and Set("Member").To(value).After(seconds) on positioned objects and screens.
 using System;
 
 namespace FlatRedBall.Instructions
@@ -50,11 +50,6 @@ namespace FlatRedBall.Instructions
 
     public static class InstructionExtensionMethods
     {
-        public static DelayedCall Call(this IInstructable instructable, Action action)
-        {
-            return new DelayedCall(instructable, action);
-        }
-
         public static DelayedSet Set(this IInstructable instructable, string member)
         {
             return new DelayedSet(instructable, member);

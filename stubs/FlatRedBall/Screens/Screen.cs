@@ -81,6 +81,11 @@ namespace FlatRedBall.Screens
             }
         }
 
+        public DelayedCall Call(Action action)
+        {
+            return new DelayedCall(this, action);
+        }
+
         public void MoveToScreen(Type screenType)
         {
             MoveToScreen(screenType.FullName);
