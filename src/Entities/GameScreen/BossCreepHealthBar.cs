@@ -19,7 +19,6 @@ using FlatRedBall.Input;
 using NewBaron;
 using NewBaron.Entities.GameScreen;
 using NewBaron.Entities;
-using NewBaron.Entities.Items;
 
 namespace NewBaron.Entities.GameScreen
 {
