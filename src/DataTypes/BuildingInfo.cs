@@ -34,6 +34,17 @@ namespace NewBaron.DataTypes
 
         public const string SuperHPBase = "SuperHPBase";
 
+        /// <summary>
+        /// The building keys under the grouping the demo scripts name.
+        /// </summary>
+        public static class BuildingKeys
+        {
+            public const string Barracks = BuildingInfo.Barracks;
+            public const string Armory = BuildingInfo.Armory;
+            public const string ShipBase = BuildingInfo.ShipBase;
+            public const string ShellBase = BuildingInfo.ShellBase;
+        }
+
 
 
 

@@ -86,6 +86,14 @@ namespace NewBaron.DataTypes
         public const string GiantNoraSilver = "GiantNoraSilver";
         public const string GiantNoraGold = "GiantNoraGold";
 
+        /// <summary>
+        /// The keys of the first wave's creeps, under the grouping the demo scripts name.
+        /// </summary>
+        public static class WaveOne
+        {
+            public const string SlugGreen = EnemyInfo.SlugGreen;
+        }
+
         public string Name;
         public string AbundantSightings;
         public string AbundantSigntingsDifficulty;

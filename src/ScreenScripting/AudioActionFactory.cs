@@ -56,7 +56,7 @@ namespace NewBaron.ScreenScripting
             mRoomFillingScriptEngine = scriptEngine;
         }
 
-        public void FadeMusicOut(float timeToTake)
+        public void FadeMusicOut(float timeToTake = 2)
         {
             // Each fade gets its own id so that overlapping fades finish on their own and do not
             // finish each other's actions.

@@ -22,7 +22,7 @@ namespace NewBaron.ScreenScripting
         /// <summary>
         /// Returns the queued action so callers can chain or wait on it.
         /// </summary>
-        public IScriptAction MoveTo(float xPosition, float timeToTake)
+        public IScriptAction MoveTo(float xPosition, float timeToTake = 0)
         {
             MoveCameraToActionX action = new MoveCameraToActionX();
             action.XPosition = xPosition;
@@ -117,7 +117,7 @@ namespace NewBaron.ScreenScripting
         /// alive, the step does nothing. Example: a creep at X 500 with offset -100 sends the
         /// camera to X 400.
         /// </summary>
-        public void MoveToFurthestLeftEnemy(float timeToTake, float offset)
+        public void MoveToFurthestLeftEnemy(float timeToTake = 1, float offset = 0)
         {
             Action action = () =>
             {

@@ -43,6 +43,10 @@ namespace NewBaron.ScreenScripting
         protected const float startLevelTransitionTime = 1.75f;
         protected const float endLevelTransitionTime = 2.5f;
 
+        // Script times are in seconds; these read a count as seconds or minutes.
+        protected const double SecondsToSeconds = 1;
+        protected const double MinutesToSeconds = 60;
+
         PlayerOrEnemyDecisionFactory mPlayerDecisionFactory;
         PlayerOrEnemyDecisionFactory mEnemyDecisionFactory;
         StateController mStateController;
@@ -284,7 +288,7 @@ namespace NewBaron.ScreenScripting
             System.Func<bool> func = () =>
             {
                 GameScreen gameScreen = (GameScreen)ScreenManager.CurrentScreen;
-                return gameScreen.NumberOfPlayerOwnedCreeps(creatureType) > 0;
+                return gameScreen.NumberOfPlayerOwnedCreepInstances(creatureType) > 0;
             };
             CreateGeneralDecision(func);
         }

@@ -94,13 +94,13 @@ namespace NewBaron.ScreenScripting
         void SpawnEnemyCreep(string creepType);
         void SpawnEnemyCreep(string creepType, string creepName);
         /// <summary>
-        /// A null location lets the spawn position fall back to the default instead of a fixed x.
+        /// A null startX lets the spawn position fall back to the default instead of a fixed x.
         /// </summary>
-        void SpawnEnemyCreep(string creepType, string creepName, float? location);
+        void SpawnEnemyCreep(string creepType, string creepName = null, float? startX = null);
 
         void SpawnPlayerCreep(string creepType);
         void SpawnPlayerCreep(string creepType, string creepName);
-        void SpawnPlayerCreep(string creepType, string creepName, float? location);
+        void SpawnPlayerCreep(string creepType, string creepName, float? startX);
         /// <summary>
         /// variableName stands where the location goes in the other overload, so a null third
         /// argument is ambiguous between the two.

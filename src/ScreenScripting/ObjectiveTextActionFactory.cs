@@ -63,7 +63,7 @@ namespace NewBaron.ScreenScripting
         /// ObjectiveStatusInstance used by the other methods; an index out of range throws when the
         /// action runs.
         /// </summary>
-        public void SetEnemyKillRequirement(string enemyType, int requirement, int itemIndex)
+        public void SetEnemyKillRequirement(string enemyType, int requirement, int itemIndex = 0)
         {
             Action actionToCall = () =>
                 {

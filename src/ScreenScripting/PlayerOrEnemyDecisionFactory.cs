@@ -15,13 +15,22 @@ namespace NewBaron.ScreenScripting
     /// </summary>
     class PlayerOrEnemyDecisionFactory
     {
+        /// <summary>
+        /// The side a factory reads, by its team index.
+        /// </summary>
+        public enum PlayerOrEnemy
+        {
+            Player = 0,
+            Enemy = 1
+        }
+
         ScriptEngine mScriptEngine;
         int mTeamIndex;
 
-        public PlayerOrEnemyDecisionFactory(ScriptEngine scriptEngine, int teamIndex)
+        public PlayerOrEnemyDecisionFactory(ScriptEngine scriptEngine, PlayerOrEnemy playerOrEnemy)
         {
             mScriptEngine = scriptEngine;
-            mTeamIndex = teamIndex;
+            mTeamIndex = (int)playerOrEnemy;
         }
 
         public void HasMoney(int amount)
@@ -144,7 +153,7 @@ namespace NewBaron.ScreenScripting
             mScriptEngine.CreateGeneralDecision(funcToCall);
         }
 
-        public void OwnsExactlyNumberOfUnits(int number, String creepType)
+        public void OwnsExactlyNumberOfUnits(int number, String creepType = null)
         {
 
             Func<bool> funcToCall = () =>

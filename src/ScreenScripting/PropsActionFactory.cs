@@ -10,6 +10,14 @@ namespace NewBaron.ScreenScripting
 {
     class PropsActionFactory
     {
+        /// <summary>
+        /// Chain names of the props' animations, as ShowProp takes them.
+        /// </summary>
+        public static class PropType
+        {
+            public const string SpeechBubble = "SpeechBubble";
+        }
+
         GameScreenScriptEngine mScriptEngine;
 
         int nextProp = 0;

@@ -80,6 +80,29 @@ namespace NewBaron.ScreenScripting
         }
 
         /// <summary>
+        /// Shows arrows 1 to numberOfArrows offsetX across from their parent, turned to rotation
+        /// degrees rather than towards the parent, bouncing in place.
+        /// </summary>
+        public void ShowRotatedTutorialArrow(float offsetX, float rotation, int numberOfArrows)
+        {
+            Action actionToCall = () =>
+                {
+                    for (int index = 1; index <= numberOfArrows; index++)
+                    {
+                        TutorialArrow tutorialArrow = TutorialArrowAction.GetCurrentTutorialArrow(index);
+
+                        tutorialArrow.Visible = true;
+                        tutorialArrow.RelativeX = offsetX;
+                        tutorialArrow.RelativeY = 0;
+                        tutorialArrow.RelativeRotationZ = MathHelper.ToRadians(rotation);
+                        tutorialArrow.CurrentMovementState = TutorialArrow.MovementState.StaticLocation;
+                    }
+                };
+
+            mScriptEngine.CreateGeneralAction(actionToCall);
+        }
+
+        /// <summary>
         /// The index is not checked here, unlike the static arrow methods.
         /// </summary>
         public void ShowSlidingTutorialArrow(int index, float relativeX1, float relativeY1, float relativeX2, float relativeY2)

@@ -35,7 +35,7 @@ namespace NewBaron.Actions.LevelActions
         /// <summary>
         /// Seconds between spawns.
         /// </summary>
-        public float SpawnFrequency { get; set; }
+        public double SpawnFrequency { get; set; }
 
         /// <summary>
         /// Seconds after Start that the period ends; endless by default.

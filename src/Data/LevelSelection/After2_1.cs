@@ -24,7 +24,7 @@ namespace NewBaron.Data.LevelSelection
                 If.DismissedDialog("1");
 
                 // Point at world 1 and say it's there
-                Do.TutorialArrow.ShowTutorialArrow(
+                Do.TutorialArrow.ShowRotatedTutorialArrow(
                     offsetX: -290, rotation: 90, numberOfArrows: 1);
                 Do.DialogBox.SetTextStyle(TextStyle.Emphasized);
                 Do.DialogBox.ShowPersistentDialogBottom("T_After2-1_2");
@@ -33,7 +33,7 @@ namespace NewBaron.Data.LevelSelection
                 If.DidPressWorldButton("World1");
 
                 // Point at silver
-                Do.TutorialArrow.ShowTutorialArrow(offsetX: 270, rotation: 10, numberOfArrows: 1);
+                Do.TutorialArrow.ShowRotatedTutorialArrow(offsetX: 270, rotation: 10, numberOfArrows: 1);
                 Do.DialogBox.DismissCurrentDialog();
                 Do.DialogBox.ShowPersistentDialogBottom("T_After2-1_3");
                 If.DidPressDifficultyButton("Silver");

@@ -12,6 +12,7 @@ using NewBaron.Actions;
 using NewBaron.Actions.LevelActions;
 using NewBaron.Screens;
 using NewBaron.DataTypes;
+using LevelActions = NewBaron.Actions.LevelActions;
 
 namespace NewBaron.Data.Levels
 {

@@ -14,6 +14,7 @@ namespace NewBaron.Data.Levels
 	{
 		public override void Initialize()
 		{
+            var fs = mEntireLevelSpawns;
             fs.Tower1.Add("SlugBlack", 10);
             fs.Tower2.Add("MoaiGuyBlue", 10);
             fs.Tower3.Add("FurBallWhite", 5);

@@ -9,6 +9,7 @@ using NewBaron.Screens;
 using NewBaron.ScreenScripting;
 using NewBaron.Entities;
 using FlatRedBall.Graphics;
+using EnemyNames = NewBaron.DataTypes.EnemyInfo;
 
 
 namespace NewBaron.Data.Levels

@@ -5,6 +5,8 @@ using NewBaron.Entities.GeneralGui.Texts;
 using NewBaron.Screens;
 using NewBaron.ScreenScripting;
 using NewBaron.Entities;
+using BuildingNames = NewBaron.DataTypes.BuildingInfo;
+using EnemyNames = NewBaron.DataTypes.EnemyInfo;
 
 namespace NewBaron.Data.Levels
 {
@@ -181,7 +183,7 @@ namespace NewBaron.Data.Levels
             // Leftover enemies are cleared so nothing can hurt the player after the win.
             Do.KillAllEnemyCreeps();
             
-            Do.Profile.UnlockUnit(UnitNames.Creeps.WoodenGuyRed);
+            Do.Profile.UnlockUnit(EnemyNames.WoodenGuyRed);
             Do.EndLevelWin();
         }
         

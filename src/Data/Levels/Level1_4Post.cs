@@ -9,6 +9,7 @@ using NewBaron.Entities.GeneralGui.Texts;
 using NewBaron.Screens;
 using FlatRedBall.Math;
 using NewBaron.ScreenScripting;
+using PropsActions = NewBaron.ScreenScripting.PropsActionFactory;
 
 namespace NewBaron.Data.Levels
 {
@@ -47,7 +48,7 @@ namespace NewBaron.Data.Levels
 
             // The bubble handle is kept and passed to later bubble calls, so only one bubble stays
             // on screen at a time.
-            var speechBubble = Do.Props.ShowProp(PropsActions.PropType.SpeechBubble, 3, 6, GameScreenScriptEngine.Baron);
+            var speechBubble = Do.Props.ShowProp(PropsActions.PropType.SpeechBubble, 3, 6, Specific.Baron);
             Do.AnimateCreep("Baron", CreepAnimations.TalkLeft);
             Do.DialogBox.ShowDialogTop("1", new string[] { "T_1-4Post_1" });
             AfterThat();

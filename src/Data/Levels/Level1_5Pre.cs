@@ -9,6 +9,8 @@ using NewBaron.Entities.GeneralGui.Texts;
 using NewBaron.Screens;
 using FlatRedBall.Math;
 using NewBaron.ScreenScripting;
+using PropsActions = NewBaron.ScreenScripting.PropsActionFactory;
+using static NewBaron.Data.Levels.Specific;
 
 namespace NewBaron.Data.Levels
 {
@@ -49,7 +51,7 @@ namespace NewBaron.Data.Levels
 
             Do.Audio.PlaySong(GameScreen.Norab);
 
-            Do.Camera.MoveTo(53, speed: 1);
+            Do.Camera.MoveTo(53, 1);
             // Enemy AI is switched on here so the black units spawned later will fight when the
             // game is unpaused.
             Do.GameScreen.SetEnemyFightingAiEnabled(true);
@@ -62,7 +64,7 @@ namespace NewBaron.Data.Levels
             speechBubble = Do.Props.ShowProp(PropsActions.PropType.SpeechBubble, 3, 6, Baron);
             Do.AnimateCreep("Baron", CreepAnimations.TalkRight);
 
-            Do.Camera.MoveTo(35, speed: 1);
+            Do.Camera.MoveTo(35, 1);
 
             // Red units spawn around 39 and black units around 60, and the camera and smoke puffs
             // aim at these points.

@@ -7,6 +7,7 @@ using FlatRedBall.Math;
 using NewBaron.Entities.GeneralGui.Texts;
 using FlatRedBall.Input;
 using NewBaron.Data;
+using CreepBase = NewBaron.Entities.GameScreen.CreepBase;
 
 
 namespace NewBaron.Data.Levels

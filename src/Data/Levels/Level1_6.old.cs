@@ -10,6 +10,7 @@ using NewBaron.Actions;
 using NewBaron.Entities.GeneralGui.Texts;
 using FlatRedBall.Input;
 using NewBaron.Data;
+using LevelActions = NewBaron.Actions.LevelActions;
 
 
 namespace NewBaron.Data.Levels

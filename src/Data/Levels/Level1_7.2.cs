@@ -3,6 +3,7 @@ using NewBaron.DataTypes;
 using NewBaron.Entities.GeneralGui.Texts;
 using NewBaron.ScreenScripting;
 using Microsoft.Xna.Framework;
+using LevelActions = NewBaron.Actions.LevelActions;
 
 namespace NewBaron.Data.Levels
 {

@@ -5,6 +5,7 @@ using NewBaron.DataTypes;
 using Microsoft.Xna.Framework;
 using FlatRedBall.Math;
 using NewBaron.Entities.GeneralGui.Texts;
+using CreepBase = NewBaron.Entities.GameScreen.CreepBase;
 
 namespace NewBaron.Data.Levels
 {

@@ -1,4 +1,5 @@
 using NewBaron.Actions;
+using LevelActions = NewBaron.Actions.LevelActions;
 
 namespace NewBaron.Data.Levels
 {

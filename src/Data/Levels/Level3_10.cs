@@ -42,7 +42,7 @@ namespace NewBaron.Data.Levels
             Do.SpawnEnemyCreep("GiantNora", "GiantNora", 140);
             Do.SetBossReference("GiantNora", "Story");
 
-            var giantSpawnedCheck = If.IsBossShowingDeathAnimation();
+            If.IsBossShowingDeathAnimation();
             HideAllHud();
             Do.Camera.MoveToBossPosition(.5f);
             Do.Camera.DisableCameraScroll();
@@ -50,7 +50,7 @@ namespace NewBaron.Data.Levels
             AfterThat();
             Do.StartBossDeathAnimationAfterTime(.5f);
 
-            var bossDead = If.EnemyCreepIsDead("GiantNora");
+            If.EnemyCreepIsDead("GiantNora");
             Do.EndLevelWin();
         }
 
@@ -84,7 +84,7 @@ namespace NewBaron.Data.Levels
 
             // The fight ends when the first player building in build order falls, and this starts
             // the boss intro cutscene.
-            var bossDefeat = If.EnemyBuildingIsDead(BuildingInfo.BuildingOrder[0]);
+            If.EnemyBuildingIsDead(BuildingInfo.BuildingOrder[0]);
             Do.StopGoldEarning();
             Do.StopEnergyEarning();
             Do.StopAllEnemySpawns();
@@ -280,7 +280,7 @@ namespace NewBaron.Data.Levels
             Do.PauseGame();
             Do.DialogBox.ShowDialogBottom("10", "T_3-10_10", "T_3-10_11", "T_3-10_12");
 
-            var dialogDismissed = If.DismissedDialog("10");
+            If.DismissedDialog("10");
             Do.UnpauseGame();
             Do.GameScreen.SetEnemyFightingAiEnabled(true);
             Do.SpawnEnemyCreep("GiantNora", "GiantNora", 140);
@@ -288,7 +288,7 @@ namespace NewBaron.Data.Levels
 
             // This fires when the boss enters its death animation, which means the boss has been
             // beaten.
-            var giantSpawnedCheck = If.IsBossShowingDeathAnimation();
+            If.IsBossShowingDeathAnimation();
             Do.Audio.PlaySound(GameScreen.med_explode);
             HideAllHud();
             Do.Hud.HideAll();
@@ -306,7 +306,7 @@ namespace NewBaron.Data.Levels
             Do.Audio.PlaySound(GameScreen.noooo);
             AfterTime(2);
             Do.Props.RemoveProp(explode1);
-            var bossDead = If.EnemyCreepIsDead("GiantNora");
+            If.EnemyCreepIsDead("GiantNora");
             Do.EndLevelWin();
         }
 

@@ -22,7 +22,7 @@ namespace NewBaron.Data.Levels
             Do.FinishEnemyBuildingConstruction("MilitarySchool");
             Do.ContinuallyKillPlayerUnitsPastX(450);
 
-            var bossDefeat = If.EnemyBuildingIsDead(BuildingInfo.BuildingOrder[0]);
+            If.EnemyBuildingIsDead(BuildingInfo.BuildingOrder[0]);
             Do.StopScriptingTimer();
             Do.HideLevelTimer();
             Do.StopAllEnemySpawns();
@@ -35,7 +35,7 @@ namespace NewBaron.Data.Levels
             // "Gold" instead of "Story" picks the bonus version of the boss encounter.
             Do.SetBossReference("GiantNora", "Gold");
 
-            var giantSpawnedCheck = If.IsBossShowingDeathAnimation();
+            If.IsBossShowingDeathAnimation();
             Do.Audio.PlaySound(GameScreen.med_explode);
             HideAllHud();
             Do.Hud.HideAll();
@@ -53,7 +53,7 @@ namespace NewBaron.Data.Levels
             Do.Audio.PlaySound(GameScreen.noooo);
             AfterTime(2);
             Do.Props.RemoveProp(explode1);
-            var bossDead = If.EnemyCreepIsDead("GiantNora");
+            If.EnemyCreepIsDead("GiantNora");
             Do.EndLevelWin();
         }
     }

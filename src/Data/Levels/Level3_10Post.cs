@@ -19,7 +19,7 @@ namespace NewBaron.Data.Levels
             // same cutscene does not change which branch is taken below.
             bool unlockedBlunderbuss = GlobalData.ProfileManager.PlayerSave.HasStateEverBeenEnabled("UnlockedBlunderbuss");
 
-            var message = If.True();
+            If.True();
             {
                 // Players seeing this cutscene for the first time cannot skip it, since the
                 // ability unlock near the end only happens on this path.
@@ -174,7 +174,7 @@ namespace NewBaron.Data.Levels
                 // The three groups form a chain of songs: each starts when the previous song's
                 // timer runs out and stops once the credits are over. Example: LoveLetter runs 50
                 // s and Happy1 122 s, so Snow2 begins about 172 s after LoveLetter starts.
-                var creditsScroll = If.AndGroup();
+                If.AndGroup();
                 If.IsStateDisabled("CreditsFinished");
                 If.Time.RawDelayExpired("LoveLetterSongFinished");
                 If.EndGroup();
@@ -183,7 +183,7 @@ namespace NewBaron.Data.Levels
                     Do.Time.RawDelay("Happy1SongFinished", 122.0d);
                 }
 
-                creditsScroll = If.AndGroup();
+                If.AndGroup();
                 If.IsStateDisabled("CreditsFinished");
                 If.Time.RawDelayExpired("Happy1SongFinished");
                 If.EndGroup();
@@ -192,7 +192,7 @@ namespace NewBaron.Data.Levels
                     Do.Time.RawDelay("Snow2SongFinished", 111.0d);
                 }
 
-                creditsScroll = If.AndGroup();
+                If.AndGroup();
                 If.IsStateDisabled("CreditsFinished");
                 If.Time.RawDelayExpired("Snow2SongFinished");
                 If.EndGroup();
@@ -202,7 +202,7 @@ namespace NewBaron.Data.Levels
                 }
 
 
-                var creditsDone = If.CreditsAreFinished();
+                If.CreditsAreFinished();
                 {
                     // Setting this state is what stops any song group that has not fired yet from
                     // starting over the ending dialog.
@@ -371,7 +371,7 @@ namespace NewBaron.Data.Levels
 
                         // The end timer starts only after the player dismisses the sliding
                         // notification, so the closing transition never cuts it off.
-                        var dismissCheck = If.SlidingUnlockWasDismissed();
+                        If.SlidingUnlockWasDismissed();
                         Do.Time.RawDelay("endDelay", 2.0d);
                     }
                     

@@ -6,6 +6,7 @@ using NewBaron.Entities.GeneralGui;
 using FlatRedBall;
 using NewBaron.Entities.GeneralGui.Texts;
 using NewBaron.Actions;
+using LevelActions = NewBaron.Actions.LevelActions;
 
 namespace NewBaron.Data.Levels
 {

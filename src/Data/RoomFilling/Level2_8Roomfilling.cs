@@ -12,6 +12,7 @@ using FlatRedBall.Graphics.Animation;
 using FlatRedBall.Instructions;
 using FlatRedBall.Debugging;
 using Microsoft.Xna.Framework;
+using LevelActions = NewBaron.Actions.LevelActions;
 namespace NewBaron.Data.RoomFilling
 {
 	/// <summary>
