@@ -54,5 +54,20 @@ namespace NewBaron
 
             base.Draw(gameTime);
         }
+
+        /// <summary>
+        /// When the game goes to the background (Android pauses the activity), a battle shows
+        /// its pause menu.
+        /// </summary>
+        protected override void OnDeactivated(object sender, System.EventArgs args)
+        {
+            var gameScreen = ScreenManager.CurrentScreen as GameScreen;
+            if (gameScreen != null)
+            {
+                gameScreen.ShowPauseScreen();
+            }
+
+            base.OnDeactivated(sender, args);
+        }
     }
 }

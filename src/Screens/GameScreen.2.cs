@@ -20,6 +20,7 @@ using NewBaron.Entities.GameScreen.Hud;
 using FlatRedBall.Gui;
 using FlatRedBall.Glue.StateInterpolation;
 using NewBaron.Data;
+using NewBaron.DataTypes;
 using ListExtensionMethods = FlatRedBall.Math.PositionedObjectList<NewBaron.Entities.GameScreen.CreepBase>;
 
 namespace NewBaron.Screens

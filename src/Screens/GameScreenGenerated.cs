@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Microsoft.Xna.Framework.Media;
 using NewBaron.Screens.ScreenInterfaces;
+using NewBaron.DataTypes;
 
 namespace NewBaron.Screens
 {

@@ -235,7 +235,7 @@ namespace NewBaron.Screens
         private void StartMusicFrom(LevelInfo LevelInfo)
         {
             FlatRedBall.Audio.AudioManager.StopSong();
-            var songContents = this.GetSong(LevelInfo.MusicFile);
+            var songContents = GetSong(LevelInfo.MusicFile);
             if (songContents != null && GlobalData.LevelDataManager.CutsceneMode == CutsceneModeType.None)
             {
                 var song = songContents as Microsoft.Xna.Framework.Media.Song;

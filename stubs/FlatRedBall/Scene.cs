@@ -94,7 +94,7 @@ namespace FlatRedBall
     /// <summary>A scene's objects of one kind. A scene is only ever a placeholder here, so it makes any object asked for by name.</summary>
     public class SceneList<T> : PositionedObjectList<T> where T : PositionedObject, new()
     {
-        public new T FindByName(string name)
+        public override T FindByName(string name)
         {
             var found = base.FindByName(name);
             if (found != null) return found;

@@ -937,9 +937,9 @@ namespace NewBaron.Entities.Title
                 {
                     AudioManager.PlaySong(this.SongToPlay, true, false);
                 }
-                else if (ScreenManager.CurrentScreen is GameScreen)
+                else if (ScreenManager.CurrentScreen is NewBaron.Screens.GameScreen)
                 {
-                    Song loadedsong = GameScreen.GetSong( GlobalData.LevelDataManager.CurrentLevel.MusicFile);
+                    Song loadedsong = NewBaron.Screens.GameScreen.GetSong( GlobalData.LevelDataManager.CurrentLevel.MusicFile);
                     // GetSong may return null. In that case nothing plays and SongToPlay stays
                     // null.
                     if (loadedsong != null)

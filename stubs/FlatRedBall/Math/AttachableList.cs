@@ -105,7 +105,7 @@ namespace FlatRedBall.Math
         public IEnumerator<T> GetEnumerator() => mInternalList.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => mInternalList.GetEnumerator();
 
-        public T FindByName(string name)
+        public virtual T FindByName(string name)
         {
             foreach (var item in mInternalList)
             {
