@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using FlatRedBall;
 using FlatRedBall.Graphics;
+using FlatRedBall.Gui;
+using NewBaron.DataTypes;
 
 namespace NewBaron.Entities.RoomFilling
 {
@@ -19,6 +22,11 @@ namespace NewBaron.Entities.RoomFilling
 		/// Distance between two bars.
 		/// </summary>
 		public float BarSpacing = 16;
+
+		/// <summary>
+		/// Half the width of a bar with its icon, for finding the bar under the cursor.
+		/// </summary>
+		public float BarHalfWidth = 90;
 
 		protected bool mVisible = true;
 		protected Layer LayerProvidedByContainer;
@@ -242,6 +250,47 @@ namespace NewBaron.Entities.RoomFilling
 		}
 
 		#endregion
+
+		/// <summary>
+		/// Fills each bar to its colour's share of the given units: with two black units and one
+		/// red, the black bar fills to two thirds and the red to one third. No units empties them.
+		/// </summary>
+		public void ShowColorsOf(IList<EnemyInfo> units)
+		{
+			foreach (ColorPreviewBar bar in new[] { BlackBar, BlueBar, WhiteBar, GreenBar, RedBar })
+			{
+				int count = 0;
+				foreach (EnemyInfo unit in units)
+				{
+					if (unit.Color == bar.CurrentColorCategoryState.ToString())
+					{
+						count++;
+					}
+				}
+				bar.Ratio = units.Count == 0 ? 0 : (float)count / units.Count;
+			}
+		}
+
+		/// <summary>
+		/// The colour of the bar the cursor is over, or Unknown when it is over none or the
+		/// preview is hidden.
+		/// </summary>
+		public ColorPreviewBar.ColorCategory GetColorOver(Cursor cursor)
+		{
+			if (AbsoluteVisible && cursor.IsOn(LayerProvidedByContainer))
+			{
+				float cursorX = cursor.WorldXAt(0, LayerProvidedByContainer);
+				float cursorY = cursor.WorldYAt(0, LayerProvidedByContainer);
+				foreach (ColorPreviewBar bar in new[] { BlackBar, BlueBar, WhiteBar, GreenBar, RedBar })
+				{
+					if (Math.Abs(cursorX - bar.X) <= BarHalfWidth && Math.Abs(cursorY - bar.Y) <= BarSpacing / 2)
+					{
+						return bar.CurrentColorCategoryState;
+					}
+				}
+			}
+			return ColorPreviewBar.ColorCategory.Unknown;
+		}
 
 		private void AttachBar(ColorPreviewBar bar)
 		{
