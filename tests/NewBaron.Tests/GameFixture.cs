@@ -65,6 +65,17 @@ namespace NewBaron.Tests
             return condition();
         }
 
+        /// <summary>
+        /// Moves the program to a screen the way its screens move (MoveToScreen), and steps frames
+        /// until it is there. Tests use it to start from a screen a user would have reached.
+        /// </summary>
+        public T GoTo<T>() where T : Screen
+        {
+            CurrentScreen.MoveToScreen(typeof(T));
+            Assert.True(RunUntil(() => CurrentScreen is T && CurrentScreen.ActivityCallCount > 0, 10), "Did not reach " + typeof(T).Name);
+            return (T)CurrentScreen;
+        }
+
         /// <summary>Presses and releases the cursor at a point of the screen, in pixels from the top left.</summary>
         public void Click(int screenX, int screenY)
         {
