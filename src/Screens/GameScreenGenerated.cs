@@ -456,7 +456,8 @@ namespace NewBaron.Screens
             System.Type scriptType = null;
             if (!string.IsNullOrEmpty(scriptTypeName))
             {
-                scriptType = System.Type.GetType(scriptTypeName);
+                // The unit and ability test scripts are in the namespaces of their own folders.
+                scriptType = System.Type.GetType(scriptTypeName) ?? System.Type.GetType(scriptTypeName.Replace(".Levels.", ".CreepTestScripts.")) ?? System.Type.GetType(scriptTypeName.Replace(".Levels.", ".AbilityTestScripts."));
             }
             return scriptType;
         }

@@ -78,6 +78,7 @@ namespace NewBaron.Screens
 		NewBaron.Entities.GeneralGui.DialogBox mDialogBoxInstance;
 		NewBaron.Entities.GameScreen.Hud.TutorialArrow mTutorialArrowInstance;
 		NewBaron.Entities.GameScreen.Hud.TutorialArrow mTutorialArrowInstance2;
+		NewBaron.Entities.GameScreen.Hud.TutorialArrow mTutorialArrowInstance3;
 		NewBaron.Entities.Overworld.KnownUnitsScrollEntity KnownUnitsScrollEntityInstance;
 		NewBaron.Entities.GeneralGui.MenuHeading MenuHeadingInstance;
 		NewBaron.Entities.GeneralGui.BackButton BackButtonInstance;
@@ -166,7 +167,7 @@ namespace NewBaron.Screens
 
         public override void Initialize(bool addToManagers)
         {
-            this.LoadStaticContent(ContentManagerName);
+            LoadStaticContent(ContentManagerName);
 			
 			#region World1NodeNetwork Initialize
 
@@ -211,6 +212,8 @@ namespace NewBaron.Screens
 			mTutorialArrowInstance.Name = "mTutorialArrowInstance";
 			mTutorialArrowInstance2 = new NewBaron.Entities.GameScreen.Hud.TutorialArrow(ContentManagerName, false);
 			mTutorialArrowInstance2.Name = "mTutorialArrowInstance2";
+			mTutorialArrowInstance3 = new NewBaron.Entities.GameScreen.Hud.TutorialArrow(ContentManagerName, false);
+			mTutorialArrowInstance3.Name = "mTutorialArrowInstance3";
 			KnownUnitsScrollEntityInstance = new NewBaron.Entities.Overworld.KnownUnitsScrollEntity(ContentManagerName, false);
 			KnownUnitsScrollEntityInstance.Name = "KnownUnitsScrollEntityInstance";
 			MenuHeadingInstance = new NewBaron.Entities.GeneralGui.MenuHeading(ContentManagerName, false);
@@ -305,6 +308,7 @@ namespace NewBaron.Screens
 			mDialogBoxInstance.AddToManagers(DialogBoxLayer);
 			mTutorialArrowInstance.AddToManagers(HudLayer);
 			mTutorialArrowInstance2.AddToManagers(HudLayer);
+			mTutorialArrowInstance3.AddToManagers(HudLayer);
 			KnownUnitsScrollEntityInstance.AddToManagers(HudLayer);
 			MenuHeadingInstance.AddToManagers(HudLayer);
 			BackButtonInstance.AddToManagers(BackButtonLayer);
@@ -348,6 +352,7 @@ namespace NewBaron.Screens
 				DialogBoxInstance.Activity();
 				TutorialArrowInstance.Activity();
 				TutorialArrowInstance2.Activity();
+				TutorialArrowInstance3.Activity();
 				KnownUnitsScrollEntityInstance.Activity();
 				MenuHeadingInstance.Activity();
 				BackButtonInstance.Activity();
@@ -458,6 +463,11 @@ namespace NewBaron.Screens
 			{
 				TutorialArrowInstance2.Destroy();
 				TutorialArrowInstance2.Detach();
+			}
+			if (TutorialArrowInstance3 != null)
+			{
+				TutorialArrowInstance3.Destroy();
+				TutorialArrowInstance3.Detach();
 			}
 			if (KnownUnitsScrollEntityInstance != null)
 			{
@@ -586,6 +596,13 @@ namespace NewBaron.Screens
 				mTutorialArrowInstance2.AttachTo(FlatRedBall.Camera.Main, false);
 			}
 			TutorialArrowInstance2.Visible = false;
+			if (mTutorialArrowInstance3.Parent == null)
+			{
+				mTutorialArrowInstance3.CopyAbsoluteToRelative();
+				mTutorialArrowInstance3.RelativeZ += -40f;
+				mTutorialArrowInstance3.AttachTo(FlatRedBall.Camera.Main, false);
+			}
+			TutorialArrowInstance3.Visible = false;
 			if (KnownUnitsScrollEntityInstance.Parent == null)
 			{
 				KnownUnitsScrollEntityInstance.CopyAbsoluteToRelative();
@@ -740,6 +757,7 @@ namespace NewBaron.Screens
 			DialogBoxInstance.RemoveFromManagers();
 			TutorialArrowInstance.RemoveFromManagers();
 			TutorialArrowInstance2.RemoveFromManagers();
+			TutorialArrowInstance3.RemoveFromManagers();
 			KnownUnitsScrollEntityInstance.RemoveFromManagers();
 			MenuHeadingInstance.RemoveFromManagers();
 			BackButtonInstance.RemoveFromManagers();
@@ -763,6 +781,7 @@ namespace NewBaron.Screens
 				DialogBoxInstance.AssignCustomVariables(true);
 				TutorialArrowInstance.AssignCustomVariables(true);
 				TutorialArrowInstance2.AssignCustomVariables(true);
+				TutorialArrowInstance3.AssignCustomVariables(true);
 				KnownUnitsScrollEntityInstance.AssignCustomVariables(true);
 				MenuHeadingInstance.AssignCustomVariables(true);
 				BackButtonInstance.AssignCustomVariables(true);
@@ -792,6 +811,7 @@ namespace NewBaron.Screens
 			mDialogBoxInstance.Visible = false;
 			mTutorialArrowInstance.Visible = false;
 			mTutorialArrowInstance2.Visible = false;
+			mTutorialArrowInstance3.Visible = false;
 			if (MenuHeadingInstance.Parent == null)
 			{
 				MenuHeadingInstance.Y = 190f;
@@ -870,6 +890,7 @@ namespace NewBaron.Screens
 			DialogBoxInstance.ConvertToManuallyUpdated();
 			TutorialArrowInstance.ConvertToManuallyUpdated();
 			TutorialArrowInstance2.ConvertToManuallyUpdated();
+			TutorialArrowInstance3.ConvertToManuallyUpdated();
 			KnownUnitsScrollEntityInstance.ConvertToManuallyUpdated();
 			MenuHeadingInstance.ConvertToManuallyUpdated();
 			BackButtonInstance.ConvertToManuallyUpdated();

@@ -25,7 +25,6 @@ using NewBaron.Timing;
 using System.Linq;
 using Gui = FlatRedBall.Gui;
 using TileGraphics = FlatRedBall.TileGraphics;
-using Performance = FlatRedBall.Performance;
 using Instructions = FlatRedBall.Instructions;
 
 #if FRB_XNA || SILVERLIGHT
@@ -35,6 +34,8 @@ using Texture2D = Microsoft.Xna.Framework.Graphics.Texture2D;
 #endif
 namespace NewBaron.Screens
 {
+	// Inside the namespace, so that it is found before the game's own NewBaron.Performance.
+	using Performance = FlatRedBall.Performance;
 	public partial class LevelSelectionScreen : Screen, IDialogBoxContainer, ITutorialArrowContainer, ITimedLogicScreen
 	{
 		#region Enums
@@ -420,8 +421,8 @@ namespace NewBaron.Screens
 			if (CurrentAutomaticMovementState != AutomaticMovementState.WaitingForScriptToFinish &&
 				!string.IsNullOrEmpty(GlobalData.LevelDataManager.LevelToMoveTo))
 			{
-				Instructions.InstructionManager.Add(
-					new Instructions.DelegateInstruction(BeginMovingToNextLevel)
+				FlatRedBall.Instructions.InstructionManager.Add(
+					new FlatRedBall.Instructions.DelegateInstruction(BeginMovingToNextLevel)
 					{
 						TimeToExecute = TimeManager.CurrentTime + 1
 					});
@@ -855,6 +856,11 @@ namespace NewBaron.Screens
         {
             get { return mTutorialArrowInstance2; }
             private set { mTutorialArrowInstance2 = value; }
+        }
+        public NewBaron.Entities.GameScreen.Hud.TutorialArrow TutorialArrowInstance3
+        {
+            get { return mTutorialArrowInstance3; }
+            private set { mTutorialArrowInstance3 = value; }
         }
     }
 }

@@ -43,7 +43,11 @@ namespace NewBaron.Tests
                 Path.Combine(Path.GetTempPath(), "NewBaronTests", Guid.NewGuid().ToString("N")));
             Game = new TestGame();
             Game.RunOneFrame();
+            FirstScreen = ScreenManager.CurrentScreen.GetType();
         }
+
+        /// <summary>The screen Game1 started on.</summary>
+        public Type FirstScreen { get; }
 
         public TestGame Game { get; }
 

@@ -18,7 +18,9 @@ namespace NewBaron.Tests
         [Fact]
         public void TheStartGoesFromTheSplashThroughTheDownloadToTheTitleProfiles()
         {
-            Assert.IsType<SplashScreen>(mGame.CurrentScreen);
+            Assert.Equal(typeof(SplashScreen), mGame.FirstScreen);
+            // Another test may have moved on since the start.
+            if (!(mGame.CurrentScreen is SplashScreen)) mGame.GoTo<SplashScreen>();
 
             Assert.True(mGame.RunUntil(() => mGame.CurrentScreen is DownloadContentScreen, 10));
             mGame.Frames(15);

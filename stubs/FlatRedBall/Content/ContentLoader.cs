@@ -13,8 +13,8 @@ using Microsoft.Xna.Framework.Media;
 namespace FlatRedBall.Content
 {
     /// <summary>
-    /// No content file is read: every load gives a blank stand-in of the asked type, never null.
-    /// Textures and sounds are real MonoGame objects where a graphics device and OpenAL exist;
+    /// No content file is read but a node network's (.nntx): every other load gives a blank
+    /// stand-in of the asked type, never null. Textures and sounds are real MonoGame objects where a graphics device and OpenAL exist;
     /// otherwise they are uninitialised objects with just their size or name set.
     /// </summary>
     static class ContentLoader
@@ -34,7 +34,7 @@ namespace FlatRedBall.Content
             else if (typeof(T) == typeof(FlatRedBall.Scene)) asset = FlatRedBall.Scene.CreatePlaceholder(assetName);
             else if (typeof(T) == typeof(EmitterList)) asset = EmitterList.CreatePlaceholder(assetName);
             else if (typeof(T) == typeof(BitmapFont)) asset = BitmapFont.CreatePlaceholder(assetName);
-            else if (typeof(T) == typeof(NodeNetwork)) asset = new NodeNetwork();
+            else if (typeof(T) == typeof(NodeNetwork)) asset = NodeNetwork.FromFile(assetName);
             else throw new NotSupportedException("No content of type " + typeof(T).Name + ": " + assetName);
             return (T)asset;
         }

@@ -1,15 +1,57 @@
 // Stand-in for the FlatRedBall engine: NodeNetwork, PositionedNode and Link, a graph of named points to find paths on.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
+using FlatRedBall.IO;
 using Microsoft.Xna.Framework;
 
 namespace FlatRedBall.AI.Pathfinding
 {
-    /// <summary>Loaded networks are empty: no network file is read.</summary>
+    /// <summary>A network loaded from a .nntx file has its nodes and links; one without a file is empty.</summary>
     public class NodeNetwork
     {
         readonly List<PositionedNode> mNodes = new List<PositionedNode>();
+
+        /// <summary>
+        /// Reads the engine's .nntx XML: a NodeNetworkSave whose PositionedNodes hold
+        /// PositionedNodeSave elements (Name, X, Y, Z and Links, each LinkSave with its Cost and the
+        /// Name of the NodeLinkingTo). Links are one-way, as saved; a two-way link is saved on both
+        /// nodes. A missing file gives an empty network.
+        /// </summary>
+        internal static NodeNetwork FromFile(string fileName)
+        {
+            var network = new NodeNetwork { Name = Path.GetFileNameWithoutExtension(fileName) };
+            if (!FileManager.FileExists(fileName)) return network;
+
+            var nodeSaves = XDocument.Load(FileManager.MakeAbsolute(fileName)).Root.Element("PositionedNodes").Elements("PositionedNodeSave").ToList();
+            foreach (var nodeSave in nodeSaves)
+            {
+                network.mNodes.Add(new PositionedNode
+                {
+                    Name = (string)nodeSave.Element("Name"),
+                    Position = new Vector3(ReadFloat(nodeSave, "X"), ReadFloat(nodeSave, "Y"), ReadFloat(nodeSave, "Z"))
+                });
+            }
+            for (int i = 0; i < nodeSaves.Count; i++)
+            {
+                var links = nodeSaves[i].Element("Links");
+                if (links == null) continue;
+                foreach (var linkSave in links.Elements("LinkSave"))
+                {
+                    network.mNodes[i].AddLink(network.FindByName((string)linkSave.Element("NodeLinkingTo")), ReadFloat(linkSave, "Cost"));
+                }
+            }
+            return network;
+        }
+
+        static float ReadFloat(XElement element, string name)
+        {
+            var value = element.Element(name);
+            return value == null ? 0 : float.Parse(value.Value, CultureInfo.InvariantCulture);
+        }
 
         public string Name { get; set; }
 
