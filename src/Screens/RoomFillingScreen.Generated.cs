@@ -507,6 +507,10 @@ namespace NewBaron.Screens
             AttachToCamera(EnemyEncyclopediaPopupInstance);
             AttachToCamera(ColorStrengthPopupInstance);
             AttachToCamera(mSkipTutorialPopUp);
+            // Back stands on the right, between the colour preview and Start: the middle of the
+            // screen holds the list and the dialogs, whose touches must not go back.
+            BackButtonInstance.X = 340f;
+            BackButtonInstance.Y = -95f;
             AttachToCamera(BackButtonInstance);
             AttachToCamera(mDialogBoxInstance);
             AttachToCamera(mTutorialArrowInstance);

@@ -149,6 +149,10 @@ namespace NewBaron.Entities.GeneralGui
             }
             SpriteInstance.TextureScale = 1f;
             SpriteInstance.AnimationChains = BackButtonAnimationChains;
+            // No screen places the arrow: it starts in the top left corner of the 800 by 480
+            // view, which the screens keep when they attach it to the camera.
+            X = -350f;
+            Y = 200f;
             FlatRedBall.Math.Geometry.ShapeManager.SuppressAddingOnVisibilityTrue = oldShapeManagerSuppressAdd;
         }
 
