@@ -51,7 +51,7 @@ namespace NewBaron.Tests
         }
 
         [Fact]
-        public void ScriptWaitsForItsDecisionAndForTheScriptBeforeIt()
+        public void EachScriptFiresOnceWhenItsDecisionHolds()
         {
             var engine = new TestEngine();
             engine.IfFlag("a");
@@ -61,10 +61,10 @@ namespace NewBaron.Tests
             engine.Do("second");
 
             engine.Set("b");
-            Assert.Empty(engine.Ran);
+            Assert.Equal(new[] { "second" }, engine.Ran);
 
             engine.Set("a");
-            Assert.Equal(new[] { "first", "first again", "second" }, engine.Ran);
+            Assert.Equal(new[] { "second", "first", "first again" }, engine.Ran);
             Assert.False(engine.IsAnyScriptLeft);
 
             engine.Activity();
@@ -87,6 +87,15 @@ namespace NewBaron.Tests
 
             engine.Set("dismissed");
             Assert.Equal(new[] { "show dialog", "next" }, engine.Ran);
+
+            // A script with no actions (a wait) holds back what comes after it until it fires.
+            engine.IfFlag("waited");
+            engine.AfterThat();
+            engine.Do("after the wait");
+            engine.Activity();
+            Assert.Equal(2, engine.Ran.Count);
+            engine.Set("waited");
+            Assert.Equal("after the wait", engine.Ran[2]);
         }
 
         [Fact]

@@ -4,11 +4,12 @@ using System.Collections.Generic;
 namespace FlatRedBall.Scripting
 {
     /// <summary>
-    /// Runs scripts written as If/Do calls in Initialize. The order of calls is the order of
-    /// execution: a decision added after actions opens a new script, and the actions added after
-    /// it belong to that script. Activity, called each frame, fires scripts in the order written:
-    /// only the first script left is checked, and once its decisions hold its actions run and the
-    /// next script is checked, in the same frame.
+    /// Runs scripts written as If/Do calls in Initialize. A decision added after actions opens a
+    /// new script, and the actions added after it belong to that script. Activity, called each
+    /// frame, checks every script left in the order written and fires, once, each whose decisions
+    /// hold, so a later script does not wait for an earlier one (the levels order their steps with
+    /// AfterThat, states and the decisions themselves). Scripts that actions add during a frame are
+    /// checked from the next frame on.
     /// </summary>
     public class ScriptEngine : IIfScriptEngine, IDoScriptEngine
     {
@@ -26,6 +27,7 @@ namespace FlatRedBall.Scripting
             public readonly List<IScriptAction> Actions = new List<IScriptAction>();
             public IDecisionList CurrentDecisionList;
             public bool WasRemoved;
+            public bool HasFired;
 
             public Script()
             {
@@ -68,15 +70,16 @@ namespace FlatRedBall.Scripting
 
         public void Activity()
         {
-            while (mScripts.Count > 0)
+            foreach (Script script in mScripts.ToArray())
             {
-                Script script = mScripts[0];
-                if (!script.Decisions.ConditionsAreMet())
+                // An action of a script fired before it in this frame may have removed it.
+                if (!mScripts.Contains(script) || !script.Decisions.ConditionsAreMet())
                 {
-                    break;
+                    continue;
                 }
                 // Removed before its actions run, so an action may remove or add scripts.
                 mScripts.Remove(script);
+                script.HasFired = true;
                 if (script == mScriptBeingWritten)
                 {
                     mScriptBeingWritten = null;
@@ -118,8 +121,9 @@ namespace FlatRedBall.Scripting
         }
 
         /// <summary>
-        /// Opens a script that fires once every action of the script before it reports complete
-        /// (or once that script is removed, since its actions will never run).
+        /// Opens a script that fires once the script before it has fired and every one of its
+        /// actions reports complete (or once that script is removed, since its actions will never
+        /// run).
         /// </summary>
         public void AfterThat()
         {
@@ -127,7 +131,7 @@ namespace FlatRedBall.Scripting
             StartScript();
             if (previous != null)
             {
-                CreateGeneralDecision(() => previous.WasRemoved || previous.Actions.TrueForAll(action => action.IsComplete()),
+                CreateGeneralDecision(() => previous.WasRemoved || (previous.HasFired && previous.Actions.TrueForAll(action => action.IsComplete())),
                     "After that");
             }
         }
@@ -162,8 +166,7 @@ namespace FlatRedBall.Scripting
         }
 
         /// <summary>
-        /// Closes the script being written: actions after it start a new script, which still
-        /// fires only after this one.
+        /// Closes the script being written: actions after it start a new script.
         /// </summary>
         public void End()
         {

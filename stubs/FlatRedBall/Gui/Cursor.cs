@@ -122,6 +122,9 @@ namespace FlatRedBall.Gui
                 mPushScreenX = ScreenX;
                 mPushScreenY = ScreenY;
                 mSlid = false;
+                // A touch starts where the finger lands: no change from where the last one ended.
+                mLastScreenX = ScreenX;
+                mLastScreenY = ScreenY;
             }
             if ((mPrimaryDown || PrimaryReleased) &&
                 (System.Math.Abs(ScreenX - mPushScreenX) > SlideDistance || System.Math.Abs(ScreenY - mPushScreenY) > SlideDistance))
