@@ -75,8 +75,9 @@ namespace NewBaron.Tests
         /// </summary>
         public T GoTo<T>() where T : Screen
         {
-            CurrentScreen.MoveToScreen(typeof(T));
-            Assert.True(RunUntil(() => CurrentScreen is T && CurrentScreen.ActivityCallCount > 0, 10), "Did not reach " + typeof(T).Name);
+            var from = CurrentScreen;
+            from.MoveToScreen(typeof(T));
+            Assert.True(RunUntil(() => CurrentScreen != from && CurrentScreen is T && CurrentScreen.ActivityCallCount > 0, 10), "Did not reach " + typeof(T).Name);
             return (T)CurrentScreen;
         }
 
