@@ -134,6 +134,9 @@ namespace NewBaron.Screens
             // order matching what is drawn.
             FlatRedBall.Gui.GuiManager.SortZAndLayerBased();
 
+            // The on-screen Back button (and the options OK) does what the Back key does.
+            backAction = OnBackPushed;
+
             // Records this screen as the previous one for later back navigation.
             GlobalData.NavigationInfo.PreviousScreenType = this.GetType();
 
