@@ -2177,7 +2177,9 @@ namespace NewBaron.ScreenScripting
         {
             System.Action action = () =>
             {
-                System.Diagnostics.Process.Start(url);
+                // The page opens in the browser through an Android intent, as Process.Start has
+                // no program to hand a web address to and throws.
+                Activity1.NavigateToWebPageStatic(url);
             };
 
             CreateGeneralAction(action);

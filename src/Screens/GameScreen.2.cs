@@ -967,10 +967,11 @@ namespace NewBaron.Screens
             {
                 var scriptType = GetScriptType(CutsceneMode.Post);
 
-                // A win after the pre cutscene reloads this screen in post mode when a post script
-                // exists; otherwise it returns to level selection.
+                // A win in the battle (EndCinematic has set Gameplay after the pre cutscene) reloads
+                // this screen in post mode when a post script exists; otherwise it returns to level
+                // selection.
                 if(scriptType != null &&
-                    GlobalData.LevelDataManager.CutsceneMode == CutsceneMode.Pre)
+                    GlobalData.LevelDataManager.CutsceneMode == CutsceneMode.Gameplay)
                 {
                     GlobalData.LevelDataManager.CutsceneMode = CutsceneMode.Post;
 

@@ -17,15 +17,16 @@ namespace NewBaron.Tests
     {
         /// <summary>
         /// Starts the level's battle the way the level menu does, with a new profile in the first
-        /// slot; setUp changes the profile first.
+        /// slot; setUp changes the profile first. A mode and a cutscene other than the story's
+        /// battle may be given.
         /// </summary>
-        public static GameScreen Start(GameFixture game, string level, Action<Data.PlayerSave> setUp = null)
+        public static GameScreen Start(GameFixture game, string level, Action<Data.PlayerSave> setUp = null, int mode = 0, CutsceneMode cutscene = CutsceneMode.Gameplay)
         {
             TitleScreen.CreateNewProfile(0);
             setUp?.Invoke(GlobalData.ProfileManager.PlayerSave);
             GlobalData.LevelDataManager.CurrentLevel = GlobalContent.LevelInfo[level];
-            GlobalData.LevelDataManager.CurrentLevelMode = 0;
-            GlobalData.LevelDataManager.CutsceneMode = CutsceneMode.Gameplay;
+            GlobalData.LevelDataManager.CurrentLevelMode = mode;
+            GlobalData.LevelDataManager.CutsceneMode = cutscene;
             // As GoTo, waiting for a new screen when a battle is already on.
             var previous = game.CurrentScreen;
             previous.MoveToScreen(typeof(GameScreen));
