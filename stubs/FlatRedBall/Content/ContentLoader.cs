@@ -14,8 +14,9 @@ namespace FlatRedBall.Content
 {
     /// <summary>
     /// No content file is read but a node network's (.nntx): every other load gives a blank
-    /// stand-in of the asked type, never null. Textures and sounds are real MonoGame objects where a graphics device and OpenAL exist;
-    /// otherwise they are uninitialised objects with just their size or name set.
+    /// stand-in of the asked type, never null. Sounds are real MonoGame objects where OpenAL
+    /// exists; textures, which nothing draws, and songs are uninitialised objects with just their
+    /// size or name set (so no load needs the graphics device's thread).
     /// </summary>
     static class ContentLoader
     {
@@ -39,7 +40,7 @@ namespace FlatRedBall.Content
             return (T)asset;
         }
 
-        /// <summary>True for the uninitialised songs, sounds and textures made when MonoGame could not make real ones.</summary>
+        /// <summary>True for the uninitialised songs, sounds and textures, which MonoGame cannot play or draw.</summary>
         internal static bool IsPlaceholder(object asset)
         {
             return mPlaceholders.TryGetValue(asset, out _);
@@ -47,17 +48,6 @@ namespace FlatRedBall.Content
 
         static Texture2D CreateTexture()
         {
-            GraphicsDevice graphicsDevice = null;
-            try
-            {
-                graphicsDevice = FlatRedBallServices.GraphicsDevice;
-            }
-            catch (InvalidOperationException)
-            {
-                // A Game without a graphics device service: no device.
-            }
-            if (graphicsDevice != null) return new Texture2D(graphicsDevice, TextureSize, TextureSize);
-
             var texture = Uninitialized<Texture2D>();
             SetField(typeof(Texture2D), texture, "width", TextureSize);
             SetField(typeof(Texture2D), texture, "height", TextureSize);
