@@ -254,28 +254,33 @@ namespace NewBaron.Tests
         [Fact]
         public void Level1_1sTutorialAdvancesAsThePlayerDoesWhatItAsksAndUnlocksTheUnit()
         {
-            var screen = Battle.Start(mGame, "1_1");
+            PlayLevel1_1(mGame, Battle.Start(mGame, "1_1"));
+        }
+
+        /// <summary>Plays 1-1's battle as its tutorial asks, to the win (LevelJobTests plays it from a new profile's Start).</summary>
+        internal static void PlayLevel1_1(GameFixture game, GameScreen screen)
+        {
             var destination = Camera.Main.DestinationRectangle;
-            Battle.Dismiss(mGame, screen, "intro1");
+            Battle.Dismiss(game, screen, "intro1");
             var camera = Camera.Main.X;
-            Battle.Drag(mGame, destination.Center.X, destination.Center.Y, -100);
+            Battle.Drag(game, destination.Center.X, destination.Center.Y, -100);
             Assert.NotEqual(camera, Camera.Main.X);
-            Battle.Dismiss(mGame, screen, "Talk about summon1");
-            Battle.Dismiss(mGame, screen, "Talk about summon2");
-            Battle.Dismiss(mGame, screen, "Talk about summon3");
+            Battle.Dismiss(game, screen, "Talk about summon1");
+            Battle.Dismiss(game, screen, "Talk about summon2");
+            Battle.Dismiss(game, screen, "Talk about summon3");
 
             var icon = Battle.Icon(screen, ButtonActionType.CreateUnit, "WoodenGuyRed");
-            Assert.True(mGame.RunUntil(() => GlobalData.InGameData.Money >= screen.GetUnitCost("WoodenGuyRed"), 30), "No gold earned");
-            Battle.ClickOn(mGame, icon, screen);
+            Assert.True(game.RunUntil(() => GlobalData.InGameData.Money >= screen.GetUnitCost("WoodenGuyRed"), 30), "No gold earned");
+            Battle.ClickOn(game, icon, screen);
             Assert.Single(screen.PlayerCreeps);
-            Battle.Dismiss(mGame, screen, "masterfullyDone");
+            Battle.Dismiss(game, screen, "masterfullyDone");
 
             // Summon as the gold allows until the enemy base falls.
-            Assert.True(mGame.RunUntil(() =>
+            Assert.True(game.RunUntil(() =>
             {
                 if (GlobalData.InGameData.Money >= screen.GetUnitCost("WoodenGuyRed") && icon.GetCooldownTimeLeft() <= 0 && !screen.HasLevelEnded)
                 {
-                    Battle.ClickOn(mGame, icon, screen);
+                    Battle.ClickOn(game, icon, screen);
                 }
                 return screen.HasLevelEnded;
             }, 300), "The level was not won");
