@@ -22,7 +22,7 @@ namespace NewBaron.Debug
         /// (EntireLevelSpawns): each wave that has patterns starts at the time of its first
         /// pattern and ends when the next such wave starts. A burst spawns its BurstCount creeps
         /// when the wave starts; a steady pattern spawns BurstCount creeps every Frequency
-        /// seconds, the first one Frequency seconds in (at once if it SpawnsRightAway). A spawn's
+        /// seconds, the first one Frequency seconds in (at once with SpawnRightAway). A spawn's
         /// cost is its creep count times the average BaseCost of the pattern's enemies, each being
         /// as likely.
         /// </summary>

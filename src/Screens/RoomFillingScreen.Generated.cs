@@ -644,36 +644,6 @@ namespace NewBaron.Screens
             mTutorialArrowInstance3.Visible = false;
         }
 
-        public virtual void ConvertToManuallyUpdated()
-        {
-            WoodenBackgroundInstance.ConvertToManuallyUpdated();
-            for (int i = 0; i < mBuildMenuSelectionFrameList.Count; i++)
-            {
-                mBuildMenuSelectionFrameList[i].ConvertToManuallyUpdated();
-            }
-            UnitTab.ConvertToManuallyUpdated();
-            AbilityTab.ConvertToManuallyUpdated();
-            SmoothScrollingContainerInstance.ConvertToManuallyUpdated();
-            for (int i = 0; i < ListIconFrameList.Count; i++)
-            {
-                ListIconFrameList[i].ConvertToManuallyUpdated();
-            }
-            DraggedIconFrame.ConvertToManuallyUpdated();
-            mEnemyInfoDisplayInstance.ConvertToManuallyUpdated();
-            ScrollingDescriptionInstance.ConvertToManuallyUpdated();
-            mColorPreviewerInstance.ConvertToManuallyUpdated();
-            ColorStrengthPopupInstance.ConvertToManuallyUpdated();
-            EnemyEncyclopediaPopupInstance.ConvertToManuallyUpdated();
-            StartButtonInstance.ConvertToManuallyUpdated();
-            BackButtonInstance.ConvertToManuallyUpdated();
-            mSkipTutorialPopUp.ConvertToManuallyUpdated();
-            CameraSlidingControllerInstance.ConvertToManuallyUpdated();
-            mDialogBoxInstance.ConvertToManuallyUpdated();
-            mTutorialArrowInstance.ConvertToManuallyUpdated();
-            mTutorialArrowInstance2.ConvertToManuallyUpdated();
-            mTutorialArrowInstance3.ConvertToManuallyUpdated();
-        }
-
         public static void LoadStaticContent(string contentManagerName)
         {
             if (string.IsNullOrEmpty(contentManagerName))

@@ -27,16 +27,6 @@ namespace NewBaron.Screens
 
 		#region Constructors
 
-		public WoodenBackground()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public WoodenBackground(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
-
 		public WoodenBackground(string contentManagerName, bool addToManagers)
 			: base()
 		{

@@ -13,14 +13,9 @@ namespace FlatRedBall.Graphics
 {
     public class GraphicsOptions
     {
-        public int ResolutionWidth { get; private set; }
-        public int ResolutionHeight { get; private set; }
-
-        /// <summary>The window is not resized: only the values are kept.</summary>
+        /// <summary>The window is not resized.</summary>
         public void SetResolution(int width, int height)
         {
-            ResolutionWidth = width;
-            ResolutionHeight = height;
         }
     }
 }

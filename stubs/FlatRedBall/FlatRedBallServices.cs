@@ -25,7 +25,7 @@ namespace FlatRedBall
 
         public static GraphicsDevice GraphicsDevice => Game?.GraphicsDevice;
 
-        public static Random Random { get; set; } = new Random();
+        public static Random Random { get; } = new Random();
 
         public static void InitializeFlatRedBall(Game game, GraphicsDeviceManager graphics)
         {
@@ -59,7 +59,7 @@ namespace FlatRedBall
         {
             if (!mContentManagers.TryGetValue(contentManagerName, out var contentManager))
             {
-                contentManager = new ContentManager(contentManagerName);
+                contentManager = new ContentManager();
                 mContentManagers.Add(contentManagerName, contentManager);
             }
             return contentManager;
@@ -69,7 +69,7 @@ namespace FlatRedBall
         {
             var contentManager = GetContentManagerByName(contentManagerName);
             if (contentManager.TryGet(assetName, out T loaded)) return loaded;
-            var asset = ContentLoader.Load<T>(assetName, contentManagerName);
+            var asset = ContentLoader.Load<T>(assetName);
             contentManager.Add(assetName, asset);
             return asset;
         }
@@ -102,13 +102,6 @@ namespace FlatRedBall.Content
     {
         readonly Dictionary<string, object> mAssets = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, Action> mUnloadMethods = new Dictionary<string, Action>();
-
-        public ContentManager(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; }
 
         internal bool TryGet<T>(string assetName, out T asset)
         {

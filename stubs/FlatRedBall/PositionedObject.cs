@@ -35,9 +35,7 @@ namespace FlatRedBall
         public float XVelocity { get => Velocity.X; set => Velocity.X = value; }
         public float YVelocity { get => Velocity.Y; set => Velocity.Y = value; }
         public float ZVelocity { get => Velocity.Z; set => Velocity.Z = value; }
-        public float XAcceleration { get => Acceleration.X; set => Acceleration.X = value; }
         public float YAcceleration { get => Acceleration.Y; set => Acceleration.Y = value; }
-        public float ZAcceleration { get => Acceleration.Z; set => Acceleration.Z = value; }
 
         public float RelativeX { get => RelativePosition.X; set => RelativePosition.X = value; }
         public float RelativeY { get => RelativePosition.Y; set => RelativePosition.Y = value; }
@@ -47,7 +45,6 @@ namespace FlatRedBall
         public float RelativeZVelocity { get => RelativeVelocity.Z; set => RelativeVelocity.Z = value; }
         public float RelativeXAcceleration { get => RelativeAcceleration.X; set => RelativeAcceleration.X = value; }
         public float RelativeYAcceleration { get => RelativeAcceleration.Y; set => RelativeAcceleration.Y = value; }
-        public float RelativeZAcceleration { get => RelativeAcceleration.Z; set => RelativeAcceleration.Z = value; }
 
         /// <summary>Velocity lost per second, as a share of the velocity.</summary>
         public float Drag { get; set; }
@@ -191,22 +188,16 @@ namespace FlatRedBall
             return new DelayedSet(this, member);
         }
 
-        public override string ToString()
-        {
-            return Name;
-        }
-    }
-}
-
-namespace FlatRedBall
-{
-    public partial class PositionedObject
-    {
         /// <summary>Takes this object out of every two-way list that holds it.</summary>
         public void RemoveSelfFromListsBelongingTo()
         {
             foreach (var list in mListsBelongingTo.ToArray()) list.RemoveGuaranteedContain(this);
             mListsBelongingTo.Clear();
+        }
+
+        public override string ToString()
+        {
+            return Name;
         }
     }
 }

@@ -5,7 +5,7 @@ using FlatRedBall.Math;
 
 namespace FlatRedBall
 {
-    public partial class Scene
+    public class Scene
     {
         public SceneList<Sprite> Sprites { get; } = new SceneList<Sprite>();
         public SceneList<Text> Texts { get; } = new SceneList<Text>();
@@ -87,8 +87,6 @@ namespace FlatRedBall
             foreach (var spriteFrame in SpriteFrames) all[index++] = spriteFrame;
             return all;
         }
-
-        internal static Scene CreatePlaceholder(string assetName) => new Scene();
     }
 
     /// <summary>A scene's objects of one kind. A scene is only ever a placeholder here, so it makes any object asked for by name.</summary>

@@ -23,11 +23,7 @@ namespace FlatRedBall
 
         public static PositionedObjectList<Sprite> AutomaticallyUpdatedSprites => mAutomaticallyUpdatedSprites;
 
-        public static IList<Layer> Layers => mLayers;
-
         internal static IEnumerable<PositionedObject> AllManagedObjects() => mManagedObjects.ToArray();
-
-        internal static bool IsManaged(PositionedObject positionedObject) => mManagedSet.Contains(positionedObject);
 
         internal static void AddManaged(PositionedObject positionedObject)
         {

@@ -80,11 +80,6 @@ namespace NewBaron.Entities.GameScreen
 
         #region Constructor
 
-        public AuraSprite()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
         public AuraSprite(string contentManagerName)
             : this(contentManagerName, true)
         {

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using FlatRedBall;
 using FlatRedBall.Graphics;
 using FlatRedBall.Graphics.Animation;
-using FlatRedBall.Instructions;
 using FlatRedBall.Math.Geometry;
 
 namespace NewBaron.Entities.GameScreen
@@ -63,7 +62,6 @@ namespace NewBaron.Entities.GameScreen
         protected int mCurrentHitPointsState;
 
         protected Layer LayerProvidedByContainer;
-        protected bool mIsPaused;
         protected bool mVisible = true;
 
         #endregion
@@ -157,7 +155,6 @@ namespace NewBaron.Entities.GameScreen
             }
         }
 
-        public event EventHandler BeforeBuildingInfoSet;
         public event EventHandler AfterBuildingInfoSet;
 
         public NewBaron.DataTypes.BuildingInfo BuildingInfo
@@ -168,10 +165,6 @@ namespace NewBaron.Entities.GameScreen
             }
             set
             {
-                if (BeforeBuildingInfoSet != null)
-                {
-                    BeforeBuildingInfoSet(this, null);
-                }
                 mBuildingInfo = value;
                 if (AfterBuildingInfoSet != null)
                 {
@@ -214,11 +207,6 @@ namespace NewBaron.Entities.GameScreen
 
         #region Constructor
 
-        public BuildingBase()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
         public BuildingBase(string contentManagerName)
             : this(contentManagerName, true)
         {
@@ -258,18 +246,6 @@ namespace NewBaron.Entities.GameScreen
             }
         }
 
-        public virtual void ReAddToManagers(Layer layerToAddTo)
-        {
-            LayerProvidedByContainer = layerToAddTo;
-            SpriteManager.AddPositionedObject(this);
-            SpriteManager.AddToLayer(mMainSprite, LayerProvidedByContainer);
-            SpriteManager.AddToLayer(ConstructionSprite, LayerProvidedByContainer);
-            SpriteManager.AddToLayer(ProgressBarSprite, mProgressBarLayer ?? LayerProvidedByContainer);
-            ShapeManager.AddToLayer(mRectangle, LayerProvidedByContainer);
-            mBuildingFireParticlesInstance.ReAddToManagers(LayerProvidedByContainer);
-            BuildingRubbleInstance.ReAddToManagers(LayerProvidedByContainer);
-        }
-
         public virtual void AddToManagers(Layer layerToAddTo)
         {
             LayerProvidedByContainer = layerToAddTo;
@@ -290,7 +266,6 @@ namespace NewBaron.Entities.GameScreen
 
         public virtual void Activity()
         {
-            mIsPaused = false;
             BuildingFireParticlesInstance.Activity();
             BuildingRubbleInstance.Activity();
 
@@ -494,47 +469,6 @@ namespace NewBaron.Entities.GameScreen
                 AttackEffectAnimations = null;
                 ConstructionSound = null;
             }
-        }
-
-        public override void Pause(InstructionList instructions)
-        {
-            base.Pause(instructions);
-            mIsPaused = true;
-        }
-
-        public virtual void SetToIgnorePausing()
-        {
-            InstructionManager.IgnorePausingFor(this);
-            InstructionManager.IgnorePausingFor(MainSprite);
-            InstructionManager.IgnorePausingFor(ConstructionSprite);
-            InstructionManager.IgnorePausingFor(ProgressBarSprite);
-            InstructionManager.IgnorePausingFor(Rectangle);
-            BuildingFireParticlesInstance.SetToIgnorePausing();
-            BuildingRubbleInstance.SetToIgnorePausing();
-        }
-
-        public virtual void MoveToLayer(Layer layerToMoveTo)
-        {
-            if (LayerProvidedByContainer != null)
-            {
-                LayerProvidedByContainer.Remove(MainSprite);
-                LayerProvidedByContainer.Remove(ConstructionSprite);
-                LayerProvidedByContainer.Remove(Rectangle);
-            }
-            SpriteManager.AddToLayer(MainSprite, layerToMoveTo);
-            SpriteManager.AddToLayer(ConstructionSprite, layerToMoveTo);
-            if (mProgressBarLayer == null)
-            {
-                if (LayerProvidedByContainer != null)
-                {
-                    LayerProvidedByContainer.Remove(ProgressBarSprite);
-                }
-                SpriteManager.AddToLayer(ProgressBarSprite, layerToMoveTo);
-            }
-            ShapeManager.AddToLayer(Rectangle, layerToMoveTo);
-            BuildingFireParticlesInstance.MoveToLayer(layerToMoveTo);
-            BuildingRubbleInstance.MoveToLayer(layerToMoveTo);
-            LayerProvidedByContainer = layerToMoveTo;
         }
 
         #endregion

@@ -96,8 +96,8 @@ namespace NewBaron.Entities.GameScreen
         public NewBaron.Screens.IGameScreen GameScreen { get; set; }
 
         /// <summary>
-        /// Whether the building would spawn creeps by itself. Buildings that the screen makes have it
-        /// off: the screen spawns their creeps through PerformSpawn.
+        /// Off for the buildings the screen makes. No building spawns creeps by itself, so nothing
+        /// reads it: the screen spawns their creeps through PerformSpawn.
         /// </summary>
         public bool AutoSpawns { get; set; }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using FlatRedBall;
 using FlatRedBall.Graphics;
 using FlatRedBall.Graphics.Animation;
-using FlatRedBall.Instructions;
 
 namespace NewBaron.Entities.GameScreen
 {
@@ -27,7 +26,6 @@ namespace NewBaron.Entities.GameScreen
         private Sprite RubbleSprite;
 
         protected Layer LayerProvidedByContainer;
-        protected bool mIsPaused;
         protected bool mVisible = true;
 
         #endregion
@@ -40,7 +38,6 @@ namespace NewBaron.Entities.GameScreen
             set { RubbleSprite.CurrentChainName = value; }
         }
 
-        public event EventHandler BeforeVisibleSet;
         public event EventHandler AfterVisibleSet;
 
         public virtual bool Visible
@@ -51,10 +48,6 @@ namespace NewBaron.Entities.GameScreen
             }
             set
             {
-                if (BeforeVisibleSet != null)
-                {
-                    BeforeVisibleSet(this, null);
-                }
                 mVisible = value;
                 if (AfterVisibleSet != null)
                 {
@@ -89,16 +82,6 @@ namespace NewBaron.Entities.GameScreen
 
         #region Methods
 
-        public BuildingRubble()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public BuildingRubble(string contentManagerName)
-            : this(contentManagerName, true)
-        {
-        }
-
         public BuildingRubble(string contentManagerName, bool addToManagers)
         {
             ContentManagerName = contentManagerName;
@@ -118,13 +101,6 @@ namespace NewBaron.Entities.GameScreen
             }
         }
 
-        public virtual void ReAddToManagers(Layer layerToAddTo)
-        {
-            LayerProvidedByContainer = layerToAddTo;
-            SpriteManager.AddPositionedObject(this);
-            SpriteManager.AddToLayer(RubbleSprite, LayerProvidedByContainer);
-        }
-
         public virtual void AddToManagers(Layer layerToAddTo)
         {
             LayerProvidedByContainer = layerToAddTo;
@@ -138,7 +114,6 @@ namespace NewBaron.Entities.GameScreen
         /// </summary>
         public virtual void Activity()
         {
-            mIsPaused = false;
             if (RubbleSprite.Animate && RubbleSprite.JustCycled)
             {
                 RubbleSprite.Animate = false;
@@ -232,28 +207,6 @@ namespace NewBaron.Entities.GameScreen
             {
                 RubbleAnimations = null;
             }
-        }
-
-        public override void Pause(InstructionList instructions)
-        {
-            base.Pause(instructions);
-            mIsPaused = true;
-        }
-
-        public virtual void SetToIgnorePausing()
-        {
-            InstructionManager.IgnorePausingFor(this);
-            InstructionManager.IgnorePausingFor(RubbleSprite);
-        }
-
-        public virtual void MoveToLayer(Layer layerToMoveTo)
-        {
-            if (LayerProvidedByContainer != null)
-            {
-                LayerProvidedByContainer.Remove(RubbleSprite);
-            }
-            SpriteManager.AddToLayer(RubbleSprite, layerToMoveTo);
-            LayerProvidedByContainer = layerToMoveTo;
         }
 
         /// <summary>

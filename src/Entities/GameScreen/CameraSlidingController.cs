@@ -47,7 +47,6 @@ namespace NewBaron.Entities.GameScreen
 		const float SlideDistance = 800;
 
 		protected int mCurrentState;
-		protected Layer LayerProvidedByContainer;
 
 		private List<Layer> mLayersToModifyVisibilityOn = new List<Layer>();
 
@@ -105,16 +104,6 @@ namespace NewBaron.Entities.GameScreen
 
 		#region Constructors
 
-		public CameraSlidingController()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public CameraSlidingController(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
-
 		public CameraSlidingController(string contentManagerName, bool addToManagers)
 			: base()
 		{
@@ -141,7 +130,6 @@ namespace NewBaron.Entities.GameScreen
 
 		public virtual void AddToManagers(Layer layerToAddTo)
 		{
-			LayerProvidedByContainer = layerToAddTo;
 			SpriteManager.AddPositionedObject(this);
 			AddToManagersBottomUp(layerToAddTo);
 		}

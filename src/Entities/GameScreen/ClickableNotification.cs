@@ -190,16 +190,6 @@ namespace NewBaron.Entities.GameScreen
 
         #region Methods
 
-        public ClickableNotification()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public ClickableNotification(string contentManagerName)
-            : this(contentManagerName, true)
-        {
-        }
-
         public ClickableNotification(string contentManagerName, bool addToManagers)
         {
             ContentManagerName = contentManagerName;
@@ -219,15 +209,6 @@ namespace NewBaron.Entities.GameScreen
             {
                 AddToManagers(null);
             }
-        }
-
-        public virtual void ReAddToManagers(Layer layerToAddTo)
-        {
-            LayerProvidedByContainer = layerToAddTo;
-            SpriteManager.AddPositionedObject(this);
-            SpriteManager.AddToLayer(BackgroundSprite, LayerProvidedByContainer);
-            TextManager.AddToLayer(NameText, LayerProvidedByContainer);
-            GuiManager.AddWindow(this);
         }
 
         public virtual void AddToManagers(Layer layerToAddTo)
@@ -282,20 +263,6 @@ namespace NewBaron.Entities.GameScreen
         public virtual void AddToManagersBottomUp(Layer layerToAddTo)
         {
             AssignCustomVariables(false);
-        }
-
-        public virtual void RemoveFromManagers()
-        {
-            SpriteManager.ConvertToManuallyUpdated(this);
-            GuiManager.RemoveWindow(this);
-            if (BackgroundSprite != null)
-            {
-                SpriteManager.RemoveSpriteOneWay(BackgroundSprite);
-            }
-            if (NameText != null)
-            {
-                TextManager.RemoveTextOneWay(NameText);
-            }
         }
 
         public virtual void AssignCustomVariables(bool callOnContainedElements)
@@ -364,18 +331,6 @@ namespace NewBaron.Entities.GameScreen
             InstructionManager.IgnorePausingFor(this);
             InstructionManager.IgnorePausingFor(BackgroundSprite);
             InstructionManager.IgnorePausingFor(NameText);
-        }
-
-        public virtual void MoveToLayer(Layer layerToMoveTo)
-        {
-            if (LayerProvidedByContainer != null)
-            {
-                LayerProvidedByContainer.Remove(BackgroundSprite);
-                LayerProvidedByContainer.Remove(NameText);
-            }
-            SpriteManager.AddToLayer(BackgroundSprite, layerToMoveTo);
-            TextManager.AddToLayer(NameText, layerToMoveTo);
-            LayerProvidedByContainer = layerToMoveTo;
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using FlatRedBall;
 using FlatRedBall.Graphics;
 using FlatRedBall.Graphics.Animation;
-using FlatRedBall.Instructions;
 
 namespace NewBaron.Entities.GameScreen
 {
@@ -33,7 +32,6 @@ namespace NewBaron.Entities.GameScreen
         private Sprite SolidSprite;
 
         protected Layer LayerProvidedByContainer;
-        protected bool mIsPaused;
         protected bool mVisible = true;
 
         #endregion
@@ -82,16 +80,6 @@ namespace NewBaron.Entities.GameScreen
 
         #region Methods
 
-        public FogOfWar()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public FogOfWar(string contentManagerName)
-            : this(contentManagerName, true)
-        {
-        }
-
         public FogOfWar(string contentManagerName, bool addToManagers)
         {
             ContentManagerName = contentManagerName;
@@ -113,14 +101,6 @@ namespace NewBaron.Entities.GameScreen
             }
         }
 
-        public virtual void ReAddToManagers(Layer layerToAddTo)
-        {
-            LayerProvidedByContainer = layerToAddTo;
-            SpriteManager.AddPositionedObject(this);
-            SpriteManager.AddToLayer(TransitionSprite, LayerProvidedByContainer);
-            SpriteManager.AddToLayer(SolidSprite, LayerProvidedByContainer);
-        }
-
         public virtual void AddToManagers(Layer layerToAddTo)
         {
             LayerProvidedByContainer = layerToAddTo;
@@ -135,7 +115,6 @@ namespace NewBaron.Entities.GameScreen
         /// </summary>
         public virtual void Activity()
         {
-            mIsPaused = false;
             TransitionSprite.ScaleX = TransitionWidth / 2;
             TransitionSprite.RelativeX = -TransitionWidth / 2;
         }
@@ -253,31 +232,6 @@ namespace NewBaron.Entities.GameScreen
             {
                 FogAnimations = null;
             }
-        }
-
-        public override void Pause(InstructionList instructions)
-        {
-            base.Pause(instructions);
-            mIsPaused = true;
-        }
-
-        public virtual void SetToIgnorePausing()
-        {
-            InstructionManager.IgnorePausingFor(this);
-            InstructionManager.IgnorePausingFor(TransitionSprite);
-            InstructionManager.IgnorePausingFor(SolidSprite);
-        }
-
-        public virtual void MoveToLayer(Layer layerToMoveTo)
-        {
-            if (LayerProvidedByContainer != null)
-            {
-                LayerProvidedByContainer.Remove(TransitionSprite);
-                LayerProvidedByContainer.Remove(SolidSprite);
-            }
-            SpriteManager.AddToLayer(TransitionSprite, layerToMoveTo);
-            SpriteManager.AddToLayer(SolidSprite, layerToMoveTo);
-            LayerProvidedByContainer = layerToMoveTo;
         }
 
         #endregion

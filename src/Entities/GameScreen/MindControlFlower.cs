@@ -114,11 +114,6 @@ namespace NewBaron.Entities.GameScreen
 
         #region Constructor
 
-        public MindControlFlower()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
         public MindControlFlower(string contentManagerName)
             : this(contentManagerName, true)
         {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using FlatRedBall;
 using FlatRedBall.Graphics;
 using FlatRedBall.Graphics.Animation;
-using FlatRedBall.Instructions;
 
 namespace NewBaron.Entities.GameScreen
 {
@@ -28,7 +27,6 @@ namespace NewBaron.Entities.GameScreen
         TreasureState mCurrentTreasureState;
 
         protected Layer LayerProvidedByContainer;
-        protected bool mIsPaused;
         protected bool mVisible = true;
 
         #endregion
@@ -83,11 +81,6 @@ namespace NewBaron.Entities.GameScreen
 
         #region Methods
 
-        public ResourceBuilding()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
         public ResourceBuilding(string contentManagerName)
             : this(contentManagerName, true)
         {
@@ -112,24 +105,12 @@ namespace NewBaron.Entities.GameScreen
             }
         }
 
-        public virtual void ReAddToManagers(Layer layerToAddTo)
-        {
-            LayerProvidedByContainer = layerToAddTo;
-            SpriteManager.AddPositionedObject(this);
-            SpriteManager.AddToLayer(MainSprite, LayerProvidedByContainer);
-        }
-
         public virtual void AddToManagers(Layer layerToAddTo)
         {
             LayerProvidedByContainer = layerToAddTo;
             SpriteManager.AddPositionedObject(this);
             SpriteManager.AddToLayer(MainSprite, LayerProvidedByContainer);
             AddToManagersBottomUp(layerToAddTo);
-        }
-
-        public virtual void Activity()
-        {
-            mIsPaused = false;
         }
 
         public virtual void Destroy()
@@ -159,15 +140,6 @@ namespace NewBaron.Entities.GameScreen
             AssignCustomVariables(false);
         }
 
-        public virtual void RemoveFromManagers()
-        {
-            SpriteManager.ConvertToManuallyUpdated(this);
-            if (MainSprite != null)
-            {
-                SpriteManager.RemoveSpriteOneWay(MainSprite);
-            }
-        }
-
         public virtual void AssignCustomVariables(bool callOnContainedElements)
         {
             MainSprite.UseAnimationRelativePosition = false;
@@ -175,13 +147,6 @@ namespace NewBaron.Entities.GameScreen
             MainSprite.RelativeY = 1f;
             CurrentTreasureState = TreasureState.Closed;
             Visible = true;
-        }
-
-        public virtual void ConvertToManuallyUpdated()
-        {
-            this.ForceUpdateDependenciesDeep();
-            SpriteManager.ConvertToManuallyUpdated(this);
-            SpriteManager.ConvertToManuallyUpdated(MainSprite);
         }
 
         public static void LoadStaticContent(string contentManagerName)
@@ -217,28 +182,6 @@ namespace NewBaron.Entities.GameScreen
             {
                 TreasureAnimations = null;
             }
-        }
-
-        public override void Pause(InstructionList instructions)
-        {
-            base.Pause(instructions);
-            mIsPaused = true;
-        }
-
-        public virtual void SetToIgnorePausing()
-        {
-            InstructionManager.IgnorePausingFor(this);
-            InstructionManager.IgnorePausingFor(MainSprite);
-        }
-
-        public virtual void MoveToLayer(Layer layerToMoveTo)
-        {
-            if (LayerProvidedByContainer != null)
-            {
-                LayerProvidedByContainer.Remove(MainSprite);
-            }
-            SpriteManager.AddToLayer(MainSprite, layerToMoveTo);
-            LayerProvidedByContainer = layerToMoveTo;
         }
 
         #endregion

@@ -26,14 +26,12 @@ namespace NewBaron.Entities.GameScreen
         NewBaron.DataTypes.EnemyInfo mEnemyInfo;
 
         protected Layer LayerProvidedByContainer;
-        protected bool mIsPaused;
         protected bool mVisible = true;
 
         #endregion
 
         #region Properties
 
-        public event EventHandler BeforeEnemyInfoSet;
         public event EventHandler AfterEnemyInfoSet;
 
         public NewBaron.DataTypes.EnemyInfo EnemyInfo
@@ -44,10 +42,6 @@ namespace NewBaron.Entities.GameScreen
             }
             set
             {
-                if (BeforeEnemyInfoSet != null)
-                {
-                    BeforeEnemyInfoSet(this, null);
-                }
                 mEnemyInfo = value;
                 if (AfterEnemyInfoSet != null)
                 {
@@ -88,16 +82,6 @@ namespace NewBaron.Entities.GameScreen
 
         #region Methods
 
-        public SimpleUnitDisplay()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public SimpleUnitDisplay(string contentManagerName)
-            : this(contentManagerName, true)
-        {
-        }
-
         public SimpleUnitDisplay(string contentManagerName, bool addToManagers)
         {
             ContentManagerName = contentManagerName;
@@ -134,7 +118,6 @@ namespace NewBaron.Entities.GameScreen
 
         public virtual void Activity()
         {
-            mIsPaused = false;
         }
 
         public virtual void Destroy()
@@ -215,12 +198,6 @@ namespace NewBaron.Entities.GameScreen
                 LoadedContentManagers.RemoveAt(0);
                 mRegisteredUnloads.RemoveAt(0);
             }
-        }
-
-        public override void Pause(InstructionList instructions)
-        {
-            base.Pause(instructions);
-            mIsPaused = true;
         }
 
         public virtual void SetToIgnorePausing()

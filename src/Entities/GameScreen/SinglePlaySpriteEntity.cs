@@ -83,11 +83,6 @@ namespace NewBaron.Entities.GameScreen
 
         #region Constructor
 
-        public SinglePlaySpriteEntity()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
         public SinglePlaySpriteEntity(string contentManagerName)
             : this(contentManagerName, true)
         {

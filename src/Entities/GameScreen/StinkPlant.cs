@@ -101,11 +101,6 @@ namespace NewBaron.Entities.GameScreen
 
         #region Constructor
 
-        public StinkPlant()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
         public StinkPlant(string contentManagerName)
             : this(contentManagerName, true)
         {

@@ -77,16 +77,6 @@ namespace NewBaron.Entities.GeneralGui
 
         #region Methods
 
-        public BackButton()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public BackButton(string contentManagerName)
-            : this(contentManagerName, true)
-        {
-        }
-
         public BackButton(string contentManagerName, bool addToManagers)
         {
             ContentManagerName = contentManagerName;
@@ -104,14 +94,6 @@ namespace NewBaron.Entities.GeneralGui
             {
                 AddToManagers(null);
             }
-        }
-
-        public virtual void ReAddToManagers(Layer layerToAddTo)
-        {
-            LayerProvidedByContainer = layerToAddTo;
-            SpriteManager.AddPositionedObject(this);
-            SpriteManager.AddToLayer(SpriteInstance, LayerProvidedByContainer);
-            GuiManager.AddWindow(this);
         }
 
         public virtual void AddToManagers(Layer layerToAddTo)
@@ -218,22 +200,6 @@ namespace NewBaron.Entities.GeneralGui
         {
             base.Pause(instructions);
             mIsPaused = true;
-        }
-
-        public virtual void SetToIgnorePausing()
-        {
-            InstructionManager.IgnorePausingFor(this);
-            InstructionManager.IgnorePausingFor(SpriteInstance);
-        }
-
-        public virtual void MoveToLayer(Layer layerToMoveTo)
-        {
-            if (LayerProvidedByContainer != null)
-            {
-                LayerProvidedByContainer.Remove(SpriteInstance);
-            }
-            SpriteManager.AddToLayer(SpriteInstance, layerToMoveTo);
-            LayerProvidedByContainer = layerToMoveTo;
         }
 
         #endregion

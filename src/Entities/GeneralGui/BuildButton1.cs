@@ -45,7 +45,6 @@ namespace NewBaron.Entities.GeneralGui
 		private static object mLockObject = new object();
 		private static List<string> mRegisteredUnloads = new List<string>();
 		private static List<string> LoadedContentManagers = new List<string>();
-		private static VariableState mLoadingState = VariableState.Uninitialized;
 
 		protected static FlatRedBall.Graphics.Animation.AnimationChainList AnimationChainListFile;
 
@@ -124,12 +123,6 @@ namespace NewBaron.Entities.GeneralGui
 			}
 		}
 
-		public static VariableState LoadingState
-		{
-			get { return mLoadingState; }
-			set { mLoadingState = value; }
-		}
-
 		#endregion
 
 		#region Properties
@@ -157,8 +150,6 @@ namespace NewBaron.Entities.GeneralGui
 			set { ButtonSprite.CurrentChainName = value; }
 		}
 
-		public event EventHandler BeforeVisibleSet;
-		public event EventHandler AfterVisibleSet;
 		public virtual bool Visible
 		{
 			get
@@ -167,15 +158,7 @@ namespace NewBaron.Entities.GeneralGui
 			}
 			set
 			{
-				if (BeforeVisibleSet != null)
-				{
-					BeforeVisibleSet(this, null);
-				}
 				mVisible = value;
-				if (AfterVisibleSet != null)
-				{
-					AfterVisibleSet(this, null);
-				}
 			}
 		}
 
@@ -218,16 +201,6 @@ namespace NewBaron.Entities.GeneralGui
 
 		#region Constructors
 
-		public BuildButton1()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public BuildButton1(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
-
 		public BuildButton1(string contentManagerName, bool addToManagers)
 			: base()
 		{
@@ -254,16 +227,6 @@ namespace NewBaron.Entities.GeneralGui
 			{
 				AddToManagers(null);
 			}
-		}
-
-		public virtual void ReAddToManagers(FlatRedBall.Graphics.Layer layerToAddTo)
-		{
-			LayerProvidedByContainer = layerToAddTo;
-			FlatRedBall.SpriteManager.AddPositionedObject(this);
-			FlatRedBall.SpriteManager.AddToLayer(ButtonSprite, LayerProvidedByContainer);
-			FlatRedBall.SpriteManager.AddToLayer(BuildIconSprite, LayerProvidedByContainer);
-			FlatRedBall.SpriteManager.AddToLayer(BattleIconSprite, LayerProvidedByContainer);
-			FlatRedBall.Gui.GuiManager.AddWindow(this);
 		}
 
 		public virtual void AddToManagers(FlatRedBall.Graphics.Layer layerToAddTo)
@@ -401,22 +364,6 @@ namespace NewBaron.Entities.GeneralGui
 		{
 		}
 
-		[System.Obsolete("Use GetFile instead")]
-		public static object GetStaticMember(string memberName)
-		{
-			return GetFile(memberName);
-		}
-
-		public static object GetFile(string memberName)
-		{
-			switch(memberName)
-			{
-				case "AnimationChainListFile":
-					return AnimationChainListFile;
-			}
-			return null;
-		}
-
 		/// <summary>
 		/// Nothing is tweened: an instruction sets the state after secondsToTake (at once for 0
 		/// on the next instruction pass).
@@ -446,20 +393,6 @@ namespace NewBaron.Entities.GeneralGui
 			FlatRedBall.Instructions.InstructionManager.IgnorePausingFor(ButtonSprite);
 			FlatRedBall.Instructions.InstructionManager.IgnorePausingFor(BuildIconSprite);
 			FlatRedBall.Instructions.InstructionManager.IgnorePausingFor(BattleIconSprite);
-		}
-
-		public virtual void MoveToLayer(FlatRedBall.Graphics.Layer layerToMoveTo)
-		{
-			if (LayerProvidedByContainer != null)
-			{
-				LayerProvidedByContainer.Remove(ButtonSprite);
-				LayerProvidedByContainer.Remove(BuildIconSprite);
-				LayerProvidedByContainer.Remove(BattleIconSprite);
-			}
-			FlatRedBall.SpriteManager.AddToLayer(ButtonSprite, layerToMoveTo);
-			FlatRedBall.SpriteManager.AddToLayer(BuildIconSprite, layerToMoveTo);
-			FlatRedBall.SpriteManager.AddToLayer(BattleIconSprite, layerToMoveTo);
-			LayerProvidedByContainer = layerToMoveTo;
 		}
 
 		#endregion

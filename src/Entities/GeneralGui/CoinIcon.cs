@@ -64,16 +64,6 @@ namespace NewBaron.Entities.GeneralGui
 
         #region Methods
 
-        public CoinIcon()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public CoinIcon(string contentManagerName)
-            : this(contentManagerName, true)
-        {
-        }
-
         public CoinIcon(string contentManagerName, bool addToManagers)
         {
             ContentManagerName = contentManagerName;

@@ -4,7 +4,6 @@ using FlatRedBall;
 using FlatRedBall.Graphics;
 using FlatRedBall.Instructions;
 using FlatRedBall.IO.Csv;
-using FlatRedBall.Screens;
 using NewBaron.Entities.GeneralGui.Texts;
 using Microsoft.Xna.Framework.Graphics;
 
@@ -215,16 +214,6 @@ namespace NewBaron.Entities.GeneralGui
 
         #region Methods
 
-        public DialogBox()
-            : this(ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public DialogBox(string contentManagerName)
-            : this(contentManagerName, true)
-        {
-        }
-
         public DialogBox(string contentManagerName, bool addToManagers)
         {
             ContentManagerName = FlatRedBallServices.GlobalContentManager;
@@ -248,16 +237,6 @@ namespace NewBaron.Entities.GeneralGui
             {
                 AddToManagers(null);
             }
-        }
-
-        public virtual void ReAddToManagers(Layer layerToAddTo)
-        {
-            LayerProvidedByContainer = layerToAddTo;
-            SpriteManager.AddPositionedObject(this);
-            SpriteManager.AddToLayer(DimmingSprite, LayerProvidedByContainer);
-            SpriteManager.AddToLayer(FrameSprite, LayerProvidedByContainer);
-            SpriteManager.AddToLayer(PortraitSprite, LayerProvidedByContainer);
-            TextInstance.ReAddToManagers(LayerProvidedByContainer);
         }
 
         /// <summary>

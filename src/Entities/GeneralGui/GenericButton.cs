@@ -202,16 +202,6 @@ namespace NewBaron.Entities.GeneralGui
 
         #region Methods
 
-        public GenericButton()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public GenericButton(string contentManagerName)
-            : this(contentManagerName, true)
-        {
-        }
-
         public GenericButton(string contentManagerName, bool addToManagers)
         {
             ContentManagerName = contentManagerName;

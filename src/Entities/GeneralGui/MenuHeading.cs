@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using FlatRedBall;
 using FlatRedBall.Graphics;
-using FlatRedBall.Instructions;
 using NewBaron.Entities.GeneralGui.Texts;
 
 namespace NewBaron.Entities.GeneralGui
@@ -77,16 +76,6 @@ namespace NewBaron.Entities.GeneralGui
 
         #region Methods
 
-        public MenuHeading()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public MenuHeading(string contentManagerName)
-            : this(contentManagerName, true)
-        {
-        }
-
         public MenuHeading(string contentManagerName, bool addToManagers)
         {
             ContentManagerName = contentManagerName;
@@ -104,13 +93,6 @@ namespace NewBaron.Entities.GeneralGui
             {
                 AddToManagers(null);
             }
-        }
-
-        public virtual void ReAddToManagers(Layer layerToAddTo)
-        {
-            LayerProvidedByContainer = layerToAddTo;
-            SpriteManager.AddPositionedObject(this);
-            TextJupiterCrashInstance.ReAddToManagers(LayerProvidedByContainer);
         }
 
         public virtual void AddToManagers(Layer layerToAddTo)
@@ -205,18 +187,6 @@ namespace NewBaron.Entities.GeneralGui
                 LoadedContentManagers.RemoveAt(0);
                 mRegisteredUnloads.RemoveAt(0);
             }
-        }
-
-        public virtual void SetToIgnorePausing()
-        {
-            InstructionManager.IgnorePausingFor(this);
-            TextJupiterCrashInstance.SetToIgnorePausing();
-        }
-
-        public virtual void MoveToLayer(Layer layerToMoveTo)
-        {
-            TextJupiterCrashInstance.MoveToLayer(layerToMoveTo);
-            LayerProvidedByContainer = layerToMoveTo;
         }
 
         #endregion

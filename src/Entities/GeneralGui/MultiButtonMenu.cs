@@ -5,7 +5,6 @@ using FlatRedBall.Graphics;
 using FlatRedBall.Gui;
 using FlatRedBall.Instructions;
 using FlatRedBall.Performance;
-using FlatRedBall.Screens;
 using NewBaron.Factories;
 
 namespace NewBaron.Entities.GeneralGui
@@ -67,9 +66,6 @@ namespace NewBaron.Entities.GeneralGui
             }
         }
 
-        public event EventHandler BeforeVisibleSet;
-        public event EventHandler AfterVisibleSet;
-
         /// <summary>
         /// The buttons and the dimming sheet are attached to the menu, so they show and take
         /// clicks only while it is visible.
@@ -82,15 +78,7 @@ namespace NewBaron.Entities.GeneralGui
             }
             set
             {
-                if (BeforeVisibleSet != null)
-                {
-                    BeforeVisibleSet(this, null);
-                }
                 mVisible = value;
-                if (AfterVisibleSet != null)
-                {
-                    AfterVisibleSet(this, null);
-                }
             }
         }
 
@@ -114,16 +102,6 @@ namespace NewBaron.Entities.GeneralGui
                 }
                 return null;
             }
-        }
-
-        public MultiButtonMenu()
-            : this(ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public MultiButtonMenu(string contentManagerName)
-            : this(contentManagerName, true)
-        {
         }
 
         public MultiButtonMenu(string contentManagerName, bool addToManagers)

@@ -5,7 +5,6 @@ using FlatRedBall.Graphics;
 using FlatRedBall.Gui;
 using FlatRedBall.Instructions;
 using FlatRedBall.Localization;
-using FlatRedBall.Screens;
 using NewBaron.Entities.GeneralGui.Texts;
 using Microsoft.Xna.Framework.Graphics;
 
@@ -217,16 +216,6 @@ namespace NewBaron.Entities.GeneralGui
             }
         }
 
-        public OkCancelWindow()
-            : this(ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public OkCancelWindow(string contentManagerName)
-            : this(contentManagerName, true)
-        {
-        }
-
         public OkCancelWindow(string contentManagerName, bool addToManagers)
         {
             ContentManagerName = FlatRedBallServices.GlobalContentManager;
@@ -250,16 +239,6 @@ namespace NewBaron.Entities.GeneralGui
             {
                 AddToManagers(null);
             }
-        }
-
-        public virtual void ReAddToManagers(Layer layerToAddTo)
-        {
-            LayerProvidedByContainer = layerToAddTo;
-            SpriteManager.AddPositionedObject(this);
-            SpriteManager.AddToLayer(BackgroundSprite, LayerProvidedByContainer);
-            Message.ReAddToManagers(LayerProvidedByContainer);
-            OkButtonInstance.ReAddToManagers(LayerProvidedByContainer);
-            CancelButtonInstance.ReAddToManagers(LayerProvidedByContainer);
         }
 
         public virtual void AddToManagers(Layer layerToAddTo)
@@ -434,20 +413,6 @@ namespace NewBaron.Entities.GeneralGui
             Message.SetToIgnorePausing();
             OkButtonInstance.SetToIgnorePausing();
             CancelButtonInstance.SetToIgnorePausing();
-        }
-
-        public virtual void MoveToLayer(Layer layerToMoveTo)
-        {
-            // Sprites can only be in one layer at a time, so the frame leaves the old one first.
-            if (LayerProvidedByContainer != null)
-            {
-                LayerProvidedByContainer.Remove(BackgroundSprite);
-            }
-            SpriteManager.AddToLayer(BackgroundSprite, layerToMoveTo);
-            Message.MoveToLayer(layerToMoveTo);
-            OkButtonInstance.MoveToLayer(layerToMoveTo);
-            CancelButtonInstance.MoveToLayer(layerToMoveTo);
-            LayerProvidedByContainer = layerToMoveTo;
         }
 
         /// <summary>

@@ -130,16 +130,6 @@ namespace NewBaron.Entities.GeneralGui
 
         #region Methods
 
-        public OptionsButton()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public OptionsButton(string contentManagerName)
-            : this(contentManagerName, true)
-        {
-        }
-
         public OptionsButton(string contentManagerName, bool addToManagers)
         {
             ContentManagerName = contentManagerName;

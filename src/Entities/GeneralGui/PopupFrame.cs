@@ -67,16 +67,6 @@ namespace NewBaron.Entities.GeneralGui
 
         #region Methods
 
-        public PopupFrame()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public PopupFrame(string contentManagerName)
-            : this(contentManagerName, true)
-        {
-        }
-
         public PopupFrame(string contentManagerName, bool addToManagers)
         {
             ContentManagerName = contentManagerName;

@@ -151,16 +151,6 @@ namespace NewBaron.Entities.GeneralGui
 
         #region Methods
 
-        public ScrollButton()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public ScrollButton(string contentManagerName)
-            : this(contentManagerName, true)
-        {
-        }
-
         public ScrollButton(string contentManagerName, bool addToManagers)
         {
             ContentManagerName = contentManagerName;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using FlatRedBall;
 using FlatRedBall.Graphics;
 using FlatRedBall.Graphics.Animation;
-using FlatRedBall.Instructions;
 
 namespace NewBaron.Entities.LevelSelection
 {
@@ -64,16 +63,6 @@ namespace NewBaron.Entities.LevelSelection
 
         #region Methods
 
-        public Button()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public Button(string contentManagerName)
-            : this(contentManagerName, true)
-        {
-        }
-
         public Button(string contentManagerName, bool addToManagers)
         {
             ContentManagerName = contentManagerName;
@@ -91,13 +80,6 @@ namespace NewBaron.Entities.LevelSelection
             {
                 AddToManagers(null);
             }
-        }
-
-        public virtual void ReAddToManagers(Layer layerToAddTo)
-        {
-            LayerProvidedByContainer = layerToAddTo;
-            SpriteManager.AddPositionedObject(this);
-            SpriteManager.AddToLayer(SpriteInstance, LayerProvidedByContainer);
         }
 
         public virtual void AddToManagers(Layer layerToAddTo)
@@ -140,25 +122,9 @@ namespace NewBaron.Entities.LevelSelection
             AssignCustomVariables(false);
         }
 
-        public virtual void RemoveFromManagers()
-        {
-            SpriteManager.ConvertToManuallyUpdated(this);
-            if (SpriteInstance != null)
-            {
-                SpriteManager.RemoveSpriteOneWay(SpriteInstance);
-            }
-        }
-
         public virtual void AssignCustomVariables(bool callOnContainedElements)
         {
             Visible = true;
-        }
-
-        public virtual void ConvertToManuallyUpdated()
-        {
-            this.ForceUpdateDependenciesDeep();
-            SpriteManager.ConvertToManuallyUpdated(this);
-            SpriteManager.ConvertToManuallyUpdated(SpriteInstance);
         }
 
         public static void LoadStaticContent(string contentManagerName)
@@ -190,22 +156,6 @@ namespace NewBaron.Entities.LevelSelection
                 LoadedContentManagers.RemoveAt(0);
                 mRegisteredUnloads.RemoveAt(0);
             }
-        }
-
-        public virtual void SetToIgnorePausing()
-        {
-            InstructionManager.IgnorePausingFor(this);
-            InstructionManager.IgnorePausingFor(SpriteInstance);
-        }
-
-        public virtual void MoveToLayer(Layer layerToMoveTo)
-        {
-            if (LayerProvidedByContainer != null)
-            {
-                LayerProvidedByContainer.Remove(SpriteInstance);
-            }
-            SpriteManager.AddToLayer(SpriteInstance, layerToMoveTo);
-            LayerProvidedByContainer = layerToMoveTo;
         }
 
         #endregion

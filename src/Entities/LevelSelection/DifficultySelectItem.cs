@@ -210,16 +210,6 @@ namespace NewBaron.Entities.LevelSelection
 
 		#region Constructors
 
-		public DifficultySelectItem()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public DifficultySelectItem(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
-
 		public DifficultySelectItem(string contentManagerName, bool addToManagers)
 			: base()
 		{
@@ -332,16 +322,6 @@ namespace NewBaron.Entities.LevelSelection
 		public virtual void AddToManagersBottomUp(Layer layerToAddTo)
 		{
 			AssignCustomVariables(false);
-		}
-
-		public virtual void RemoveFromManagers()
-		{
-			SpriteManager.ConvertToManuallyUpdated(this);
-			GuiManager.RemoveWindow(this);
-			SpriteManager.RemoveSpriteOneWay(MedalSprite);
-			SpriteManager.RemoveSpriteOneWay(SelectionFrameSprite);
-			ModeNameText.RemoveFromManagers();
-			ShapeManager.RemoveOneWay(HitArea);
 		}
 
 		/// <summary>

@@ -173,16 +173,6 @@ namespace NewBaron.Entities.LevelSelection
 
 		#region Constructors
 
-		public LevelSelectItem()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public LevelSelectItem(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
-
 		public LevelSelectItem(string contentManagerName, bool addToManagers)
 			: base()
 		{
@@ -284,15 +274,6 @@ namespace NewBaron.Entities.LevelSelection
 		public virtual void AddToManagersBottomUp(Layer layerToAddTo)
 		{
 			AssignCustomVariables(false);
-		}
-
-		public virtual void RemoveFromManagers()
-		{
-			SpriteManager.ConvertToManuallyUpdated(this);
-			GuiManager.RemoveWindow(this);
-			SpriteManager.RemoveSpriteOneWay(StripSprite);
-			LevelNameText.RemoveFromManagers();
-			ShapeManager.RemoveOneWay(HitArea);
 		}
 
 		/// <summary>

@@ -138,16 +138,6 @@ namespace NewBaron.Entities.LevelSelection
 
 		#region Constructors
 
-		public WorldListItem()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public WorldListItem(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
-
 		public WorldListItem(string contentManagerName, bool addToManagers)
 			: base()
 		{
@@ -241,15 +231,6 @@ namespace NewBaron.Entities.LevelSelection
 		public virtual void AddToManagersBottomUp(Layer layerToAddTo)
 		{
 			AssignCustomVariables(false);
-		}
-
-		public virtual void RemoveFromManagers()
-		{
-			SpriteManager.ConvertToManuallyUpdated(this);
-			GuiManager.RemoveWindow(this);
-			SpriteManager.RemoveSpriteOneWay(BookmarkSprite);
-			WorldTextInstance.RemoveFromManagers();
-			ShapeManager.RemoveOneWay(HitArea);
 		}
 
 		/// <summary>

@@ -84,16 +84,6 @@ namespace NewBaron.Entities.Misc
 
         #region Methods
 
-        public FrameWithBorder()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public FrameWithBorder(string contentManagerName)
-            : this(contentManagerName, true)
-        {
-        }
-
         public FrameWithBorder(string contentManagerName, bool addToManagers)
         {
             ContentManagerName = contentManagerName;

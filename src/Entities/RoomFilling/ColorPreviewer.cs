@@ -75,16 +75,6 @@ namespace NewBaron.Entities.RoomFilling
 
 		#region Constructors
 
-		public ColorPreviewer()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public ColorPreviewer(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
-
 		public ColorPreviewer(string contentManagerName, bool addToManagers)
 			: base()
 		{
@@ -183,16 +173,6 @@ namespace NewBaron.Entities.RoomFilling
 			AssignCustomVariables(false);
 		}
 
-		public virtual void RemoveFromManagers()
-		{
-			SpriteManager.ConvertToManuallyUpdated(this);
-			BlackBar.RemoveFromManagers();
-			BlueBar.RemoveFromManagers();
-			WhiteBar.RemoveFromManagers();
-			GreenBar.RemoveFromManagers();
-			RedBar.RemoveFromManagers();
-		}
-
 		public virtual void AssignCustomVariables(bool callOnContainedElements)
 		{
 			if (callOnContainedElements)
@@ -225,17 +205,6 @@ namespace NewBaron.Entities.RoomFilling
 				RelativeY = 0f;
 			}
 			Visible = true;
-		}
-
-		public virtual void ConvertToManuallyUpdated()
-		{
-			this.ForceUpdateDependenciesDeep();
-			SpriteManager.ConvertToManuallyUpdated(this);
-			BlackBar.ConvertToManuallyUpdated();
-			BlueBar.ConvertToManuallyUpdated();
-			WhiteBar.ConvertToManuallyUpdated();
-			GreenBar.ConvertToManuallyUpdated();
-			RedBar.ConvertToManuallyUpdated();
 		}
 
 		public static void LoadStaticContent(string contentManagerName)

@@ -125,16 +125,6 @@ namespace NewBaron.Entities.RoomFilling
 
 		#region Constructors
 
-		public EncyclopediaButton()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public EncyclopediaButton(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
-
 		public EncyclopediaButton(string contentManagerName, bool addToManagers)
 			: base()
 		{

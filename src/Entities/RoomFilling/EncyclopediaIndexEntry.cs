@@ -125,16 +125,6 @@ namespace NewBaron.Entities.RoomFilling
 
 		#region Constructors
 
-		public EncyclopediaIndexEntry()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public EncyclopediaIndexEntry(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
-
 		public EncyclopediaIndexEntry(string contentManagerName, bool addToManagers)
 			: base()
 		{
@@ -233,15 +223,6 @@ namespace NewBaron.Entities.RoomFilling
 		public virtual void AddToManagersBottomUp(Layer layerToAddTo)
 		{
 			AssignCustomVariables(false);
-		}
-
-		public virtual void RemoveFromManagers()
-		{
-			SpriteManager.ConvertToManuallyUpdated(this);
-			GuiManager.RemoveWindow(this);
-			IconFrameInstance.RemoveFromManagers();
-			NameText.RemoveFromManagers();
-			ShapeManager.RemoveOneWay(HitArea);
 		}
 
 		/// <summary>

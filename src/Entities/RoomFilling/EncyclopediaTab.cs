@@ -139,16 +139,6 @@ namespace NewBaron.Entities.RoomFilling
 
 		#region Constructors
 
-		public EncyclopediaTab()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public EncyclopediaTab(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
-
 		public EncyclopediaTab(string contentManagerName, bool addToManagers)
 			: base()
 		{

@@ -92,7 +92,6 @@ namespace NewBaron.Entities.RoomFilling
 
 		#region Events
 
-		public event EventHandler BeforeVisibleSet;
 		public event EventHandler AfterVisibleSet;
 
 		#endregion
@@ -195,10 +194,6 @@ namespace NewBaron.Entities.RoomFilling
 			}
 			set
 			{
-				if (BeforeVisibleSet != null)
-				{
-					BeforeVisibleSet(this, null);
-				}
 				mVisible = value;
 				if (AfterVisibleSet != null)
 				{
@@ -228,16 +223,6 @@ namespace NewBaron.Entities.RoomFilling
 		#endregion
 
 		#region Constructors
-
-		public EnemyEncyclopediaPopup()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public EnemyEncyclopediaPopup(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
 
 		public EnemyEncyclopediaPopup(string contentManagerName, bool addToManagers)
 			: base()

@@ -108,16 +108,6 @@ namespace NewBaron.Entities.RoomFilling
 
 		#region Constructors
 
-		public ScrollIndicationArrow()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public ScrollIndicationArrow(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
-
 		public ScrollIndicationArrow(string contentManagerName, bool addToManagers)
 			: base()
 		{

@@ -129,16 +129,6 @@ namespace NewBaron.Entities.RoomFilling
 
 		#region Constructors
 
-		public StartButton()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public StartButton(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
-
 		public StartButton(string contentManagerName, bool addToManagers)
 			: base()
 		{

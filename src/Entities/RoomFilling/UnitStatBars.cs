@@ -85,16 +85,6 @@ namespace NewBaron.Entities.RoomFilling
 
 		#region Constructors
 
-		public UnitStatBars()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public UnitStatBars(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
-
 		public UnitStatBars(string contentManagerName, bool addToManagers)
 			: base()
 		{

@@ -25,16 +25,16 @@ namespace FlatRedBall.Content
 
         static readonly ConditionalWeakTable<object, object> mPlaceholders = new ConditionalWeakTable<object, object>();
 
-        internal static T Load<T>(string assetName, string contentManagerName)
+        internal static T Load<T>(string assetName)
         {
             object asset;
             if (typeof(T) == typeof(Texture2D)) asset = CreateTexture();
             else if (typeof(T) == typeof(SoundEffect)) asset = CreateSoundEffect(assetName);
             else if (typeof(T) == typeof(Song)) asset = CreateSong(assetName);
             else if (typeof(T) == typeof(AnimationChainList)) asset = AnimationChainList.CreatePlaceholder(assetName);
-            else if (typeof(T) == typeof(FlatRedBall.Scene)) asset = FlatRedBall.Scene.CreatePlaceholder(assetName);
-            else if (typeof(T) == typeof(EmitterList)) asset = EmitterList.CreatePlaceholder(assetName);
-            else if (typeof(T) == typeof(BitmapFont)) asset = BitmapFont.CreatePlaceholder(assetName);
+            else if (typeof(T) == typeof(FlatRedBall.Scene)) asset = new FlatRedBall.Scene();
+            else if (typeof(T) == typeof(EmitterList)) asset = new EmitterList();
+            else if (typeof(T) == typeof(BitmapFont)) asset = new BitmapFont();
             else if (typeof(T) == typeof(NodeNetwork)) asset = NodeNetwork.FromFile(assetName);
             else throw new NotSupportedException("No content of type " + typeof(T).Name + ": " + assetName);
             return (T)asset;

@@ -2,9 +2,8 @@
 namespace FlatRedBall.Graphics
 {
     /// <summary>A font that texts are drawn with; nothing is drawn, so it holds nothing.</summary>
-    public partial class BitmapFont
+    public class BitmapFont
     {
-        internal static BitmapFont CreatePlaceholder(string assetName) => new BitmapFont();
     }
 
     /// <summary>Something the engine draws as a whole, such as a layer of a tile map.</summary>

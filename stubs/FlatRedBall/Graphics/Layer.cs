@@ -29,7 +29,7 @@ namespace FlatRedBall.Graphics
         public float BottomDestination { get; set; } = -1;
     }
 
-    public partial class Layer
+    public class Layer
     {
         readonly List<object> mObjects = new List<object>();
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace FlatRedBall.Graphics
 {
-    public partial class Text : PositionedObject, IVisible
+    public class Text : PositionedObject, IVisible
     {
         // Every character counts as this many times Scale wide (about an average glyph, since
         // Scale is half the height of a line).

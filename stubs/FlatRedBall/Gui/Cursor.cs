@@ -1,7 +1,6 @@
 // Stand-in for the FlatRedBall engine: the cursor (mouse or finger), its button and its place on the screen and in the world.
 using System;
 using FlatRedBall.Graphics;
-using FlatRedBall.ManagedSpriteGroups;
 using FlatRedBall.Math.Geometry;
 using Microsoft.Xna.Framework.Input;
 
@@ -190,11 +189,6 @@ namespace FlatRedBall.Gui
         public bool IsOn3D(Sprite sprite, Layer layer)
         {
             return IsOnRectangle(sprite.X, sprite.Y, sprite.ScaleX, sprite.ScaleY, layer);
-        }
-
-        public bool IsOn3D(SpriteFrame spriteFrame, Layer layer)
-        {
-            return IsOnRectangle(spriteFrame.X, spriteFrame.Y, spriteFrame.ScaleX, spriteFrame.ScaleY, layer);
         }
 
         /// <summary>Over the text's extent, placed by its alignment (a top-aligned text hangs below its Y).</summary>

@@ -4,7 +4,7 @@ using FlatRedBall.Graphics;
 
 namespace FlatRedBall.Gui
 {
-    public static partial class GuiManager
+    public static class GuiManager
     {
         static readonly List<IWindow> mWindows = new List<IWindow>();
         static readonly List<IWindow> mDominantWindows = new List<IWindow>();

@@ -3,7 +3,7 @@ using Microsoft.Xna.Framework;
 
 namespace FlatRedBall.Input
 {
-    public static partial class InputManager
+    public static class InputManager
     {
         public static Keyboard Keyboard { get; } = new Keyboard();
 

@@ -12,10 +12,6 @@ namespace FlatRedBall.Instructions
         static InstructionList mUnpauseInstructions;
         static double mTimePaused;
 
-        public static InstructionList Instructions => mInstructions;
-
-        public static bool IsEnginePaused => mUnpauseInstructions != null;
-
         public static void Add(Instruction instruction)
         {
             mInstructions.Add(instruction);

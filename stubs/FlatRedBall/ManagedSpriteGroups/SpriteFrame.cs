@@ -3,7 +3,7 @@ using FlatRedBall.Graphics;
 
 namespace FlatRedBall.ManagedSpriteGroups
 {
-    public partial class SpriteFrame : PositionedObject, IVisible
+    public class SpriteFrame : PositionedObject, IVisible
     {
         float mAlpha = 1;
         float mRed = 1;

@@ -19,9 +19,7 @@ namespace FlatRedBall.Math
 
     public enum Axis
     {
-        X,
-        Y,
-        Z
+        X
     }
 
     public class AttachableList<T> : IList<T>, IAttachableRemovable, INotifyCollectionChanged where T : IAttachable
@@ -136,8 +134,8 @@ namespace FlatRedBall.Math
         }
 
         /// <summary>
-        /// In a list sorted ascending on the axis, the index of the first item between
-        /// lowBound and upperBound whose value is greater than value (upperBound if none).
+        /// In a list sorted ascending on X (the only axis), the index of the first item between
+        /// lowBound and upperBound whose X is greater than value (upperBound if none).
         /// </summary>
         public int GetFirstAfter(float value, Axis axis, int lowBound, int upperBound)
         {
@@ -145,20 +143,10 @@ namespace FlatRedBall.Math
             while (low < high)
             {
                 int middle = (low + high) / 2;
-                if (ValueOn(mInternalList[middle], axis) > value) high = middle;
+                if (mInternalList[middle].X > value) high = middle;
                 else low = middle + 1;
             }
             return low;
-        }
-
-        static float ValueOn(T item, Axis axis)
-        {
-            switch (axis)
-            {
-                case Axis.X: return item.X;
-                case Axis.Y: return item.Y;
-                default: return item.Z;
-            }
         }
     }
 }

@@ -3,11 +3,9 @@ namespace FlatRedBall.Performance.Measurement
 {
     public class Section
     {
-        public string Name { get; private set; }
-
         public static Section GetAndStartContextAndTime(string name)
         {
-            return new Section { Name = name };
+            return new Section();
         }
 
         public static void EndContextAndTime()

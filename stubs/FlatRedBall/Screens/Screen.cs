@@ -8,7 +8,6 @@ namespace FlatRedBall.Screens
     public enum AsyncLoadingState
     {
         NotStarted,
-        LoadingScreen,
         Done
     }
 

@@ -16,16 +16,12 @@ namespace NewBaron.Entities.GameScreen.Hud
 
 		public static string ContentManagerName { get; set; }
 
-		protected FlatRedBall.Graphics.Layer LayerProvidedByContainer = null;
-		protected bool mIsPaused;
 		protected bool mVisible = true;
 
 		#endregion
 
 		#region Properties
 
-		public event EventHandler BeforeVisibleSet;
-		public event EventHandler AfterVisibleSet;
 		public virtual bool Visible
 		{
 			get
@@ -34,15 +30,7 @@ namespace NewBaron.Entities.GameScreen.Hud
 			}
 			set
 			{
-				if (BeforeVisibleSet != null)
-				{
-					BeforeVisibleSet(this, null);
-				}
 				mVisible = value;
-				if (AfterVisibleSet != null)
-				{
-					AfterVisibleSet(this, null);
-				}
 			}
 		}
 
@@ -75,16 +63,6 @@ namespace NewBaron.Entities.GameScreen.Hud
 
 		#region Constructors
 
-		public DebugDisplay()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public DebugDisplay(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
-
 		public DebugDisplay(string contentManagerName, bool addToManagers)
 			: base()
 		{
@@ -106,15 +84,8 @@ namespace NewBaron.Entities.GameScreen.Hud
 			}
 		}
 
-		public virtual void ReAddToManagers(FlatRedBall.Graphics.Layer layerToAddTo)
-		{
-			LayerProvidedByContainer = layerToAddTo;
-			FlatRedBall.SpriteManager.AddPositionedObject(this);
-		}
-
 		public virtual void AddToManagers(FlatRedBall.Graphics.Layer layerToAddTo)
 		{
-			LayerProvidedByContainer = layerToAddTo;
 			FlatRedBall.SpriteManager.AddPositionedObject(this);
 			AddToManagersBottomUp(layerToAddTo);
 		}
@@ -159,27 +130,6 @@ namespace NewBaron.Entities.GameScreen.Hud
 				throw new ArgumentException("contentManagerName cannot be empty or null");
 			}
 			ContentManagerName = FlatRedBallServices.GlobalContentManager;
-		}
-
-		public static object GetFile(string memberName)
-		{
-			return null;
-		}
-
-		public override void Pause(FlatRedBall.Instructions.InstructionList instructions)
-		{
-			base.Pause(instructions);
-			mIsPaused = true;
-		}
-
-		public virtual void SetToIgnorePausing()
-		{
-			FlatRedBall.Instructions.InstructionManager.IgnorePausingFor(this);
-		}
-
-		public virtual void MoveToLayer(FlatRedBall.Graphics.Layer layerToMoveTo)
-		{
-			LayerProvidedByContainer = layerToMoveTo;
 		}
 
 		#endregion

@@ -22,7 +22,6 @@ namespace NewBaron.Entities.GameScreen.Hud
 		private NewBaron.Entities.GeneralGui.Texts.TextAlphaBeta TextInstance;
 
 		protected FlatRedBall.Graphics.Layer LayerProvidedByContainer = null;
-		protected bool mIsPaused;
 		protected bool mVisible = true;
 
 		#endregion
@@ -35,8 +34,6 @@ namespace NewBaron.Entities.GameScreen.Hud
 			set { TextInstance.DisplayText = value; }
 		}
 
-		public event EventHandler BeforeVisibleSet;
-		public event EventHandler AfterVisibleSet;
 		public virtual bool Visible
 		{
 			get
@@ -45,15 +42,7 @@ namespace NewBaron.Entities.GameScreen.Hud
 			}
 			set
 			{
-				if (BeforeVisibleSet != null)
-				{
-					BeforeVisibleSet(this, null);
-				}
 				mVisible = value;
-				if (AfterVisibleSet != null)
-				{
-					AfterVisibleSet(this, null);
-				}
 			}
 		}
 
@@ -86,16 +75,6 @@ namespace NewBaron.Entities.GameScreen.Hud
 
 		#region Constructors
 
-		public SelectTargetDisplay()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public SelectTargetDisplay(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
-
 		public SelectTargetDisplay(string contentManagerName, bool addToManagers)
 			: base()
 		{
@@ -118,13 +97,6 @@ namespace NewBaron.Entities.GameScreen.Hud
 			{
 				AddToManagers(null);
 			}
-		}
-
-		public virtual void ReAddToManagers(FlatRedBall.Graphics.Layer layerToAddTo)
-		{
-			LayerProvidedByContainer = layerToAddTo;
-			FlatRedBall.SpriteManager.AddPositionedObject(this);
-			TextInstance.ReAddToManagers(LayerProvidedByContainer);
 		}
 
 		public virtual void AddToManagers(FlatRedBall.Graphics.Layer layerToAddTo)
@@ -227,29 +199,6 @@ namespace NewBaron.Entities.GameScreen.Hud
 
 		public static void UnloadStaticContent()
 		{
-		}
-
-		public static object GetFile(string memberName)
-		{
-			return null;
-		}
-
-		public override void Pause(FlatRedBall.Instructions.InstructionList instructions)
-		{
-			base.Pause(instructions);
-			mIsPaused = true;
-		}
-
-		public virtual void SetToIgnorePausing()
-		{
-			FlatRedBall.Instructions.InstructionManager.IgnorePausingFor(this);
-			TextInstance.SetToIgnorePausing();
-		}
-
-		public virtual void MoveToLayer(FlatRedBall.Graphics.Layer layerToMoveTo)
-		{
-			TextInstance.MoveToLayer(layerToMoveTo);
-			LayerProvidedByContainer = layerToMoveTo;
 		}
 
 		#endregion

@@ -104,8 +104,6 @@ namespace NewBaron.Entities.GameScreen.Hud
 			set { NameText.DisplayText = value; }
 		}
 
-		public event EventHandler BeforeVisibleSet;
-		public event EventHandler AfterVisibleSet;
 		public virtual bool Visible
 		{
 			get
@@ -114,15 +112,7 @@ namespace NewBaron.Entities.GameScreen.Hud
 			}
 			set
 			{
-				if (BeforeVisibleSet != null)
-				{
-					BeforeVisibleSet(this, null);
-				}
 				mVisible = value;
-				if (AfterVisibleSet != null)
-				{
-					AfterVisibleSet(this, null);
-				}
 			}
 		}
 
@@ -164,16 +154,6 @@ namespace NewBaron.Entities.GameScreen.Hud
 		#endregion
 
 		#region Constructors
-
-		public UnlockSlideInNotification()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public UnlockSlideInNotification(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
 
 		public UnlockSlideInNotification(string contentManagerName, bool addToManagers)
 			: base()
@@ -403,22 +383,6 @@ namespace NewBaron.Entities.GameScreen.Hud
 
 		public static void UnloadStaticContent()
 		{
-		}
-
-		[System.Obsolete("Use GetFile instead")]
-		public static object GetStaticMember(string memberName)
-		{
-			return GetFile(memberName);
-		}
-
-		public static object GetFile(string memberName)
-		{
-			switch(memberName)
-			{
-				case "AnimationChainListFile":
-					return AnimationChainListFile;
-			}
-			return null;
 		}
 
 		/// <summary>

@@ -98,8 +98,6 @@ namespace NewBaron.Entities.GameScreen.Hud
 			}
 		}
 
-		public event EventHandler BeforeVisibleSet;
-		public event EventHandler AfterVisibleSet;
 		public virtual bool Visible
 		{
 			get
@@ -108,15 +106,7 @@ namespace NewBaron.Entities.GameScreen.Hud
 			}
 			set
 			{
-				if (BeforeVisibleSet != null)
-				{
-					BeforeVisibleSet(this, null);
-				}
 				mVisible = value;
-				if (AfterVisibleSet != null)
-				{
-					AfterVisibleSet(this, null);
-				}
 			}
 		}
 
@@ -158,16 +148,6 @@ namespace NewBaron.Entities.GameScreen.Hud
 		#endregion
 
 		#region Constructors
-
-		public UpgradeButton()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public UpgradeButton(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
 
 		public UpgradeButton(string contentManagerName, bool addToManagers)
 			: base()
@@ -371,22 +351,6 @@ namespace NewBaron.Entities.GameScreen.Hud
 
 		public static void UnloadStaticContent()
 		{
-		}
-
-		[System.Obsolete("Use GetFile instead")]
-		public static object GetStaticMember(string memberName)
-		{
-			return GetFile(memberName);
-		}
-
-		public static object GetFile(string memberName)
-		{
-			switch(memberName)
-			{
-				case "AnimationChainListFile":
-					return AnimationChainListFile;
-			}
-			return null;
 		}
 
 		public override void Pause(FlatRedBall.Instructions.InstructionList instructions)

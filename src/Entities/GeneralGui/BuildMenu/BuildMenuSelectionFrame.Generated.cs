@@ -81,7 +81,6 @@ namespace NewBaron.Entities.GeneralGui.BuildMenu
 		private FlatRedBall.Math.PositionedObjectList<FlatRedBall.Sprite> mEmptyRoomMarkerList;
 
 		protected FlatRedBall.Graphics.Layer LayerProvidedByContainer = null;
-		protected bool mIsPaused;
 		protected bool mVisible = true;
 
 		#endregion
@@ -249,8 +248,6 @@ namespace NewBaron.Entities.GeneralGui.BuildMenu
 			set { BottomText.DisplayText = value; }
 		}
 
-		public event EventHandler BeforeVisibleSet;
-		public event EventHandler AfterVisibleSet;
 		public virtual bool Visible
 		{
 			get
@@ -259,15 +256,7 @@ namespace NewBaron.Entities.GeneralGui.BuildMenu
 			}
 			set
 			{
-				if (BeforeVisibleSet != null)
-				{
-					BeforeVisibleSet(this, null);
-				}
 				mVisible = value;
-				if (AfterVisibleSet != null)
-				{
-					AfterVisibleSet(this, null);
-				}
 			}
 		}
 
@@ -308,16 +297,6 @@ namespace NewBaron.Entities.GeneralGui.BuildMenu
 		#endregion
 
 		#region Constructors
-
-		public BuildMenuSelectionFrame()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public BuildMenuSelectionFrame(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
 
 		public BuildMenuSelectionFrame(string contentManagerName, bool addToManagers)
 			: base()
@@ -366,25 +345,6 @@ namespace NewBaron.Entities.GeneralGui.BuildMenu
 			if (addToManagers)
 			{
 				AddToManagers(null);
-			}
-		}
-
-		public virtual void ReAddToManagers(FlatRedBall.Graphics.Layer layerToAddTo)
-		{
-			LayerProvidedByContainer = layerToAddTo;
-			FlatRedBall.SpriteManager.AddPositionedObject(this);
-			FlatRedBall.SpriteManager.AddToLayer(BackgroundSprite, LayerProvidedByContainer);
-			FlatRedBall.SpriteManager.AddToLayer(SelectionSprite, LayerProvidedByContainer);
-			BuildingNameText.ReAddToManagers(LayerProvidedByContainer);
-			BottomText.ReAddToManagers(LayerProvidedByContainer);
-			CostFrameInstance.ReAddToManagers(LayerProvidedByContainer);
-			for (int i = 0; i < mIconFrameList.Count; i++)
-			{
-				mIconFrameList[i].ReAddToManagers(LayerProvidedByContainer);
-			}
-			for (int i = 0; i < mEmptyRoomMarkerList.Count; i++)
-			{
-				FlatRedBall.SpriteManager.AddToLayer(mEmptyRoomMarkerList[i], LayerProvidedByContainer);
 			}
 		}
 
@@ -657,28 +617,6 @@ namespace NewBaron.Entities.GeneralGui.BuildMenu
 		{
 		}
 
-		[System.Obsolete("Use GetFile instead")]
-		public static object GetStaticMember(string memberName)
-		{
-			return GetFile(memberName);
-		}
-
-		public static object GetFile(string memberName)
-		{
-			switch(memberName)
-			{
-				case "AnimationChainListFile":
-					return AnimationChainListFile;
-			}
-			return null;
-		}
-
-		public override void Pause(FlatRedBall.Instructions.InstructionList instructions)
-		{
-			base.Pause(instructions);
-			mIsPaused = true;
-		}
-
 		public virtual void SetToIgnorePausing()
 		{
 			FlatRedBall.Instructions.InstructionManager.IgnorePausingFor(this);
@@ -695,33 +633,6 @@ namespace NewBaron.Entities.GeneralGui.BuildMenu
 			{
 				FlatRedBall.Instructions.InstructionManager.IgnorePausingFor(mEmptyRoomMarkerList[i]);
 			}
-		}
-
-		public virtual void MoveToLayer(FlatRedBall.Graphics.Layer layerToMoveTo)
-		{
-			if (LayerProvidedByContainer != null)
-			{
-				LayerProvidedByContainer.Remove(BackgroundSprite);
-				LayerProvidedByContainer.Remove(SelectionSprite);
-				for (int i = 0; i < mEmptyRoomMarkerList.Count; i++)
-				{
-					LayerProvidedByContainer.Remove(mEmptyRoomMarkerList[i]);
-				}
-			}
-			FlatRedBall.SpriteManager.AddToLayer(BackgroundSprite, layerToMoveTo);
-			FlatRedBall.SpriteManager.AddToLayer(SelectionSprite, layerToMoveTo);
-			for (int i = 0; i < mEmptyRoomMarkerList.Count; i++)
-			{
-				FlatRedBall.SpriteManager.AddToLayer(mEmptyRoomMarkerList[i], layerToMoveTo);
-			}
-			BuildingNameText.MoveToLayer(layerToMoveTo);
-			BottomText.MoveToLayer(layerToMoveTo);
-			CostFrameInstance.MoveToLayer(layerToMoveTo);
-			for (int i = 0; i < mIconFrameList.Count; i++)
-			{
-				mIconFrameList[i].MoveToLayer(layerToMoveTo);
-			}
-			LayerProvidedByContainer = layerToMoveTo;
 		}
 
 		private void OnIconFrameClick(FlatRedBall.Gui.IWindow window)

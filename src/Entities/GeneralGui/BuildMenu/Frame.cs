@@ -85,16 +85,6 @@ namespace NewBaron.Entities.GeneralGui.BuildMenu
 
         #region Methods
 
-        public Frame()
-            : this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-        {
-        }
-
-        public Frame(string contentManagerName)
-            : this(contentManagerName, true)
-        {
-        }
-
         public Frame(string contentManagerName, bool addToManagers)
         {
             ContentManagerName = contentManagerName;

@@ -317,8 +317,6 @@ namespace NewBaron.Entities.GeneralGui.BuildMenu
 			set { CostDisplay.Visible = value; }
 		}
 
-		public event EventHandler BeforeVisibleSet;
-		public event EventHandler AfterVisibleSet;
 		public virtual bool Visible
 		{
 			get
@@ -327,15 +325,7 @@ namespace NewBaron.Entities.GeneralGui.BuildMenu
 			}
 			set
 			{
-				if (BeforeVisibleSet != null)
-				{
-					BeforeVisibleSet(this, null);
-				}
 				mVisible = value;
-				if (AfterVisibleSet != null)
-				{
-					AfterVisibleSet(this, null);
-				}
 			}
 		}
 
@@ -377,11 +367,6 @@ namespace NewBaron.Entities.GeneralGui.BuildMenu
 		#endregion
 
 		#region Constructors
-
-		public IconFrame()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
 
 		public IconFrame(string contentManagerName)
 			: this(contentManagerName, true)
@@ -661,24 +646,6 @@ namespace NewBaron.Entities.GeneralGui.BuildMenu
 
 		public static void UnloadStaticContent()
 		{
-		}
-
-		[System.Obsolete("Use GetFile instead")]
-		public static object GetStaticMember(string memberName)
-		{
-			return GetFile(memberName);
-		}
-
-		public static object GetFile(string memberName)
-		{
-			switch(memberName)
-			{
-				case "IconFrameAnimationChains":
-					return IconFrameAnimationChains;
-				case "AbilityAnimationChains":
-					return AbilityAnimationChains;
-			}
-			return null;
 		}
 
 		public override void Pause(FlatRedBall.Instructions.InstructionList instructions)

@@ -130,17 +130,9 @@ namespace FlatRedBall.AI.Pathfinding
 
         public string Name { get; set; }
 
-        public float X
-        {
-            get => Position.X;
-            set => Position.X = value;
-        }
+        public float X => Position.X;
 
-        public float Y
-        {
-            get => Position.Y;
-            set => Position.Y = value;
-        }
+        public float Y => Position.Y;
 
         public ReadOnlyCollection<Link> Links => mLinks.AsReadOnly();
 

@@ -43,7 +43,7 @@ namespace FlatRedBall.Graphics.Animation
         {
             if (sPlaceholderTexture == null)
             {
-                sPlaceholderTexture = ContentLoader.Load<Texture2D>("placeholder animation texture", FlatRedBallServices.GlobalContentManager);
+                sPlaceholderTexture = ContentLoader.Load<Texture2D>("placeholder animation texture");
             }
             var chain = new AnimationChain { Name = name, IsPlaceholder = true };
             for (int i = 0; i < PlaceholderFrameCount; i++)

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace FlatRedBall.Graphics.Animation
 {
-    public partial class AnimationChainList : List<AnimationChain>, IDisposable
+    public class AnimationChainList : List<AnimationChain>, IDisposable
     {
         // A placeholder from content that is not there: it answers any chain name.
         bool mIsPlaceholder;

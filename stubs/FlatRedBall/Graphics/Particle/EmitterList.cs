@@ -6,7 +6,7 @@ namespace FlatRedBall.Graphics.Particle
     public class Emitter : PositionedObject
     {
         /// <summary>Seconds between emissions.</summary>
-        public float SecondFrequency { get; set; }
+        public float SecondFrequency { get; }
 
         public void Emit()
         {
@@ -14,7 +14,7 @@ namespace FlatRedBall.Graphics.Particle
     }
 
     /// <summary>A list from an emitter file. The file is only ever a placeholder here, so it makes any emitter asked for by name.</summary>
-    public partial class EmitterList : PositionedObjectList<Emitter>
+    public class EmitterList : PositionedObjectList<Emitter>
     {
         public new Emitter FindByName(string name)
         {
@@ -30,7 +30,5 @@ namespace FlatRedBall.Graphics.Particle
         {
             if (clearList) Clear();
         }
-
-        internal static EmitterList CreatePlaceholder(string assetName) => new EmitterList();
     }
 }

@@ -1,6 +1,4 @@
 // Stand-in for the FlatRedBall engine: AxisAlignedRectangle, an unrotated rectangle around its position.
-using Microsoft.Xna.Framework;
-
 namespace FlatRedBall.Math.Geometry
 {
     public class AxisAlignedRectangle : PositionedObject
@@ -14,21 +12,9 @@ namespace FlatRedBall.Math.Geometry
         public float ScaleXVelocity { get; set; }
         public float ScaleYVelocity { get; set; }
 
-        public float Width
-        {
-            get => ScaleX * 2;
-            set => ScaleX = value / 2;
-        }
-
-        public float Height
-        {
-            get => ScaleY * 2;
-            set => ScaleY = value / 2;
-        }
+        public float Width => ScaleX * 2;
 
         public bool Visible { get; set; }
-
-        public Color Color { get; set; } = Color.White;
 
         protected internal override void TimedActivity(float secondDifference)
         {

@@ -34,8 +34,6 @@ namespace NewBaron.Entities.GameScreen.Hud.MiniMap
 
 		#region Properties
 
-		public event EventHandler BeforeVisibleSet;
-		public event EventHandler AfterVisibleSet;
 		public virtual bool Visible
 		{
 			get
@@ -44,15 +42,7 @@ namespace NewBaron.Entities.GameScreen.Hud.MiniMap
 			}
 			set
 			{
-				if (BeforeVisibleSet != null)
-				{
-					BeforeVisibleSet(this, null);
-				}
 				mVisible = value;
-				if (AfterVisibleSet != null)
-				{
-					AfterVisibleSet(this, null);
-				}
 			}
 		}
 
@@ -95,16 +85,6 @@ namespace NewBaron.Entities.GameScreen.Hud.MiniMap
 
 		#region Constructors
 
-		public MiniMap()
-			: this(FlatRedBall.Screens.ScreenManager.CurrentScreen.ContentManagerName, true)
-		{
-		}
-
-		public MiniMap(string contentManagerName)
-			: this(contentManagerName, true)
-		{
-		}
-
 		public MiniMap(string contentManagerName, bool addToManagers)
 			: base()
 		{
@@ -129,14 +109,6 @@ namespace NewBaron.Entities.GameScreen.Hud.MiniMap
 			{
 				AddToManagers(null);
 			}
-		}
-
-		public virtual void ReAddToManagers(FlatRedBall.Graphics.Layer layerToAddTo)
-		{
-			LayerProvidedByContainer = layerToAddTo;
-			FlatRedBall.SpriteManager.AddPositionedObject(this);
-			FlatRedBall.SpriteManager.AddToLayer(BackgroundSprite, LayerProvidedByContainer);
-			FlatRedBall.Gui.GuiManager.AddWindow(this);
 		}
 
 		public virtual void AddToManagers(FlatRedBall.Graphics.Layer layerToAddTo)
@@ -262,22 +234,6 @@ namespace NewBaron.Entities.GameScreen.Hud.MiniMap
 		{
 		}
 
-		[System.Obsolete("Use GetFile instead")]
-		public static object GetStaticMember(string memberName)
-		{
-			return GetFile(memberName);
-		}
-
-		public static object GetFile(string memberName)
-		{
-			switch(memberName)
-			{
-				case "AnimationChainListFile":
-					return AnimationChainListFile;
-			}
-			return null;
-		}
-
 		public override void Pause(FlatRedBall.Instructions.InstructionList instructions)
 		{
 			base.Pause(instructions);
@@ -292,20 +248,6 @@ namespace NewBaron.Entities.GameScreen.Hud.MiniMap
 			{
 				MiniMapMarkerList[i].SetToIgnorePausing();
 			}
-		}
-
-		public virtual void MoveToLayer(FlatRedBall.Graphics.Layer layerToMoveTo)
-		{
-			if (LayerProvidedByContainer != null)
-			{
-				LayerProvidedByContainer.Remove(BackgroundSprite);
-			}
-			FlatRedBall.SpriteManager.AddToLayer(BackgroundSprite, layerToMoveTo);
-			for (int i = 0; i < MiniMapMarkerList.Count; i++)
-			{
-				MiniMapMarkerList[i].MoveToLayer(layerToMoveTo);
-			}
-			LayerProvidedByContainer = layerToMoveTo;
 		}
 
 		#endregion
