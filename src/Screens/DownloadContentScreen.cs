@@ -322,6 +322,8 @@ namespace NewBaron.Screens
             }
             else
             {
+                // The dialog asks whether to try again, so its OK starts another download.
+                hasTriedDownload = false;
                 this.OkCancelWindowInstance.MessageDisplayText = FlatRedBall.Localization.LocalizationManager.Translate("T_DownloadFailed");
                 this.OkCancelWindowInstance.Visible = true;
                 this.DownloadPercentageDisplay.Visible = false;

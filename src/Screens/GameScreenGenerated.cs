@@ -413,6 +413,8 @@ namespace NewBaron.Screens
 
 
             mScript = (NewBaron.ScreenScripting.GameScreenScriptEngine)System.Activator.CreateInstance(scriptType);
+            // The unit and ability test scripts build no base, so their battles are not lost for having none.
+            LoseIfPlayerHasNoBuildings = scriptType.Namespace == "NewBaron.Data.Levels";
 
             var shouldSkipRoomFillingStep = false;
             if (GlobalData.LevelDataManager.CurrentLevel.SkipsRoomFillingScreen.Count > GlobalData.LevelDataManager.CurrentLevelMode)

@@ -151,7 +151,8 @@ namespace NewBaron.Screens
             }
         }
 
-        public bool CanCloseBuildMenu { get; set; }
+        // Closing is the normal state; level scripts disable it around their build menu tutorials.
+        public bool CanCloseBuildMenu { get; set; } = true;
 
         private void OnBuildButtonClick(FlatRedBall.Gui.IWindow callingWindow)
         {

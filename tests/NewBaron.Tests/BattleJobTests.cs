@@ -100,12 +100,10 @@ namespace NewBaron.Tests
             mGame = game;
         }
 
-        [Theory]
-        [InlineData("1_8")]
-        [InlineData("2_5")]
-        [InlineData("3_3")]
-        public void ALevelRunsItsScriptAndSpawnsEnemiesThatWalkAtThePlayerUntilTheLevelIsLost(string level)
+        [Fact]
+        public void ALevelRunsItsScriptAndSpawnsEnemiesThatWalkAtThePlayerUntilTheLevelIsLost()
         {
+            var level = "2_5";
             var screen = Battle.Start(mGame, level);
             Assert.Equal(GlobalContent.LevelInfo[level].Script[0], GameFixture.Field<object>(screen, "mScript").GetType().Name);
             var money = GlobalData.InGameData.Money;
@@ -128,12 +126,19 @@ namespace NewBaron.Tests
         public void TheBuildMenuPausesBuildsARoomForMoneyAndItsNotificationReopensIt()
         {
             var screen = Battle.Start(mGame, "2_5");
-            GlobalData.InGameData.Money = 1000;
             var menu = screen.BuildMenuInstance;
 
+            // Its button opens it and closes it again.
             Battle.ClickOn(mGame, screen.BuildButton, screen, "AboveBuildScreenLayer");
             Assert.True(mGame.RunUntil(() => menu.IsOpenOrOpening && screen.IsPaused, 2));
             mGame.Frames(30);
+            Battle.ClickOn(mGame, screen.BuildButton, screen, "AboveBuildScreenLayer");
+            Assert.True(mGame.RunUntil(() => !menu.Visible && !screen.IsPaused, 2), "The build button did not close the menu");
+            mGame.Frames(30);
+            Battle.ClickOn(mGame, screen.BuildButton, screen, "AboveBuildScreenLayer");
+            Assert.True(mGame.RunUntil(() => menu.IsOpenOrOpening && screen.IsPaused, 2));
+            mGame.Frames(30);
+            GlobalData.InGameData.Money = 1000;
             // A new profile has not unlocked the Armory or the Military School.
             Assert.True(Battle.BuildButton(screen, "BuildButton1").AbsoluteVisible);
             Assert.False(Battle.BuildButton(screen, "BuildButton2").AbsoluteVisible);

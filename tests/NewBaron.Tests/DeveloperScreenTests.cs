@@ -32,7 +32,7 @@ namespace NewBaron.Tests
         }
 
         [Fact]
-        public void UnitTestScreenStartsTheBattleOfTheDefaultUnitScript()
+        public void UnitTestScreenStartsTheBattleOfTheDefaultUnitScriptThatGoesOnPastItsFirstRound()
         {
             var level = GlobalContent.LevelInfo["UnitTest"];
             var script = level.Script[0];
@@ -48,6 +48,9 @@ namespace NewBaron.Tests
                 Assert.Equal("UnitBombGuyBlue", GameFixture.Field<object>(gameScreen, "mScript").GetType().Name);
                 Assert.True(mGame.RunUntil(() => gameScreen.PlayerCreeps.Any(creep => creep.EnemyInfo.Name == "BombGuyBlue")
                     && gameScreen.EnemyCreeps.Any(creep => creep.EnemyInfo.Name == "BearWhite"), 5));
+                // The script builds no base, and its second round comes on with the battle still going.
+                Assert.True(mGame.RunUntil(() => gameScreen.EnemyCreeps.Any(creep => creep.EnemyInfo.Name == "BearRed"), 30), "The second round did not come");
+                Assert.Equal(WinOrLoseOrPlaying.Playing, gameScreen.WinOrLoseOrPlaying);
             }
             finally
             {
@@ -131,15 +134,19 @@ namespace NewBaron.Tests
         }
 
         [Fact]
-        public void StatAggregatorGraphsTheSpawnCostOfEveryTimedLevel()
+        public void StatAggregatorGraphsALevelsSpawnCostAddingUpOverItsTime()
         {
             var screen = mGame.GoTo<StatAggregator>();
-            var showLevel = typeof(StatAggregator).GetMethod("ShowLevel", BindingFlags.NonPublic | BindingFlags.Instance);
-            foreach (var levelName in GlobalContent.LevelSpawnInfoTimed.Keys)
-            {
-                showLevel.Invoke(screen, new object[] { levelName, Color.Red });
-            }
-            mGame.Frames(2);
+            typeof(StatAggregator).GetMethod("ShowLevel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { "Level1_6", Color.Red });
+
+            var managed = (List<FlatRedBall.PositionedObject>)typeof(FlatRedBall.SpriteManager).GetField("mManagedObjects", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var graph = managed.OfType<FlatRedBall.Math.Geometry.Polygon>().Last();
+            var costs = new SpawnInfoOutputter().GetTimedCosts(GlobalContent.LevelSpawnInfoTimed["Level1_6"]);
+            // From the origin, a rise at each spawn's time, in 3.5 units a second and 0.23 a gold.
+            Assert.Equal((0.0, 0.0), (graph.Points[0].X, graph.Points[0].Y));
+            Assert.Equal(2 * costs.Count + 1, graph.Points.Count);
+            Assert.Equal(costs.Max(cost => cost.Time) * 3.5, graph.Points.Last().X, 3);
+            Assert.Equal(costs.Sum(cost => cost.Cost) * 0.23, graph.Points.Last().Y, 3);
         }
 
         [Fact]
@@ -165,32 +172,35 @@ namespace NewBaron.Tests
         [Fact]
         public void OverworldCharacterWalksToTheNextLevelAndPlayStartsIt()
         {
-            var save = new PlayerSave();
-            save.AddAdditionalInfoToProfile();
-            save.GetLevelStatus("1_1").ModesCompleted[0] = true;
-            GlobalData.ProfileManager.PlayerSave = save;
-            GlobalData.LevelDataManager.CurrentLevel = GlobalContent.LevelInfo["1_1"];
-            GlobalData.LevelDataManager.LevelToMoveTo = "next";
+            LevelMenu.WhilePaid(() =>
+            {
+                var save = new PlayerSave();
+                save.AddAdditionalInfoToProfile();
+                save.GetLevelStatus("1_1").ModesCompleted[0] = true;
+                GlobalData.ProfileManager.PlayerSave = save;
+                GlobalData.LevelDataManager.CurrentLevel = GlobalContent.LevelInfo["1_1"];
+                GlobalData.LevelDataManager.LevelToMoveTo = "next";
 
-            var screen = mGame.GoTo<LevelSelectionScreen>();
-            var levels = GameFixture.Field<FlatRedBall.Math.PositionedObjectList<OverworldLevel>>(screen, "OverworldLevelList");
-            Assert.Equal(10, levels.Count);
-            Assert.Equal(OverworldLevel.VariableState.Bronze, levels.FindByName("1_1").CurrentState);
-            Assert.Equal(OverworldLevel.VariableState.Available, levels.FindByName("1_2").CurrentState);
-            Assert.Equal(OverworldLevel.VariableState.Locked, levels.FindByName("1_3").CurrentState);
+                var screen = mGame.GoTo<LevelSelectionScreen>();
+                var levels = GameFixture.Field<FlatRedBall.Math.PositionedObjectList<OverworldLevel>>(screen, "OverworldLevelList");
+                Assert.Equal(10, levels.Count);
+                Assert.Equal(OverworldLevel.VariableState.Bronze, levels.FindByName("1_1").CurrentState);
+                Assert.Equal(OverworldLevel.VariableState.Available, levels.FindByName("1_2").CurrentState);
+                Assert.Equal(OverworldLevel.VariableState.Locked, levels.FindByName("1_3").CurrentState);
 
-            var character = GameFixture.Field<OverworldCharacter>(screen, "OverworldCharacterInstance");
-            var node1_2 = levels.FindByName("1_2").Position;
-            Assert.True(mGame.RunUntil(() => screen.CurrentLevelInfo.Name == "1_2" && character.Velocity == Vector3.Zero, 10));
-            Assert.Equal(node1_2.X, character.X);
-            Assert.Equal(node1_2.Y, character.Y);
+                var character = GameFixture.Field<OverworldCharacter>(screen, "OverworldCharacterInstance");
+                var node1_2 = levels.FindByName("1_2").Position;
+                Assert.True(mGame.RunUntil(() => screen.CurrentLevelInfo.Name == "1_2" && character.Velocity == Vector3.Zero, 10));
+                Assert.Equal(node1_2.X, character.X);
+                Assert.Equal(node1_2.Y, character.Y);
 
-            // Level 1-2's story mode skips the room filling: the loading screen leads to the battle.
-            mGame.ClickOn(GameFixture.Field<StartButton>(screen, "PlayButton"));
-            var screensSeen = new List<Type>();
-            Assert.True(mGame.RunUntil(() => { screensSeen.Add(mGame.CurrentScreen?.GetType()); return mGame.CurrentScreen is GameScreen; }, 5));
-            Assert.Contains(typeof(LoadingScreen), screensSeen);
-            Assert.Equal("1_2", GlobalData.LevelDataManager.CurrentLevel.Name);
+                // Level 1-2's story mode skips the room filling: the loading screen leads to the battle.
+                mGame.ClickOn(GameFixture.Field<StartButton>(screen, "PlayButton"));
+                var screensSeen = new List<Type>();
+                Assert.True(mGame.RunUntil(() => { screensSeen.Add(mGame.CurrentScreen?.GetType()); return mGame.CurrentScreen is GameScreen; }, 5));
+                Assert.Contains(typeof(LoadingScreen), screensSeen);
+                Assert.Equal("1_2", GlobalData.LevelDataManager.CurrentLevel.Name);
+            });
         }
     }
 }

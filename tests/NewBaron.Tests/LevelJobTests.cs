@@ -198,6 +198,74 @@ namespace NewBaron.Tests
         }
 
         [Fact]
+        public void Level1_3BoughtAndPlayedFromTheLevelMenuTeachesTheSpellAndIsWon()
+        {
+            Levels.ProfileBefore("1_3");
+            LevelMenu.WhilePaid(() =>
+            {
+                LevelMenu.Play(mGame, LevelMenu.Enter(mGame, "1_3"));
+                var pre = LevelMenu.Reach<GameScreen>(mGame);
+                Assert.Equal("Level1_3Pre", Flow.Script(pre));
+                Assert.True(Flow.Watch(mGame, pre, 60), "The cutscene did not end");
+                var battle = Flow.Next<GameScreen>(mGame, pre);
+                Assert.Equal("Level1_3", Flow.Script(battle));
+
+                // The player reads each dialog for a second, summons as the gold allows, opens the
+                // build menu and upgrades the barracks when the tutorial asks, then casts the spell
+                // the upgrade grants at the statues in sight.
+                var centre = Camera.Main.DestinationRectangle.Center;
+                var menu = battle.BuildMenuInstance;
+                var spell = GlobalContent.AbilityInfo["DirectDamageSpell"];
+                bool upgraded = false;
+                Assert.True(mGame.RunUntil(() =>
+                {
+                    var dialog = battle.DialogBoxInstance;
+                    var statue = battle.EnemyCreeps.FirstOrDefault(each => each.EnemyInfo.Name == "MoaiGuyBlack" && Math.Abs(each.X - Camera.Main.X) < 30);
+                    if (battle.HasLevelEnded) return true;
+                    if (dialog.Visible && !dialog.IsPersistent)
+                    {
+                        mGame.Frames(60);
+                        mGame.Click(centre.X, centre.Y);
+                    }
+                    else if (!upgraded && Tutorial.EnabledTutorials.Contains(TutorialType.BringUpBuildMenu) && dialog.Visible && !menu.Visible)
+                    {
+                        Battle.ClickOn(mGame, battle.BuildButton, battle, "AboveBuildScreenLayer");
+                        Assert.True(mGame.RunUntil(() => menu.IsOpenOrOpening, 2));
+                        mGame.Frames(30);
+                        // The tutorial holds the menu open until the upgrade has started.
+                        Battle.ClickOn(mGame, battle.BuildButton, battle, "AboveBuildScreenLayer");
+                        mGame.Frames(30);
+                        Assert.True(menu.IsOpenOrOpening);
+                    }
+                    else if (!upgraded && menu.Visible)
+                    {
+                        Assert.Equal(2, battle.EnemyCreeps.Count(each => each.EnemyInfo.Name == "MoaiGuyBlack"));
+                        Battle.ClickOn(mGame, Battle.BuildButton(battle, "BuildButton1"), battle, "BuildScreenLayer");
+                        Assert.True(mGame.RunUntil(() => !menu.Visible, 2), "The upgrade did not close the menu");
+                        upgraded = true;
+                    }
+                    else if (battle.SelectedAbility == null && battle.UnitAndAbilityIconStrip.HasButton(ButtonActionType.PerformSpecial, spell.Name) &&
+                        GlobalData.InGameData.Energy >= spell.EnergyCost && GlobalData.InGameData.GetCooldown(spell.Name) <= 0 && (statue != null || battle.IsPaused))
+                    {
+                        Battle.ClickOn(mGame, Battle.Icon(battle, ButtonActionType.PerformSpecial, spell.Name), battle);
+                    }
+                    else if (battle.SelectedAbility != null && statue != null && !battle.IsPaused)
+                    {
+                        mGame.ClickOn(statue);
+                    }
+                    else if (!battle.IsPaused && GlobalData.InGameData.Money >= battle.GetUnitCost("WoodenGuyRed") &&
+                        Battle.Icon(battle, ButtonActionType.CreateUnit, "WoodenGuyRed").GetCooldownTimeLeft() <= 0)
+                    {
+                        Battle.ClickOn(mGame, Battle.Icon(battle, ButtonActionType.CreateUnit, "WoodenGuyRed"), battle);
+                    }
+                    return battle.HasLevelEnded;
+                }, 600), $"The level did not end: {Levels.ScriptsLeft(GameFixture.Field<object>(battle, "mScript"))} scripts left");
+                Assert.True(upgraded);
+                Assert.Equal(WinOrLoseOrPlaying.Win, battle.WinOrLoseOrPlaying);
+            });
+        }
+
+        [Fact]
         public void Level2_1BoughtAndPlayedFromTheLevelMenuIsLostIdleAndWonOnRetryByItsUnits()
         {
             var save = Levels.ProfileBefore("2_1", "MoaiGuyWhite", "SlugGreen");

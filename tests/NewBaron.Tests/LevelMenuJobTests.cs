@@ -409,15 +409,6 @@ namespace NewBaron.Tests
         }
 
         [Fact]
-        public void ThePurchaseCheckAnswersWhetherTheCampaignIsBought()
-        {
-            var level = GlobalContent.LevelInfo["1_1"];
-            LevelMenu.Unpaid();
-            Assert.False(PurchasingManager.Self.CanPlayLevel(level, 0));
-            LevelMenu.WhilePaid(() => Assert.True(PurchasingManager.Self.CanPlayLevel(level, 0)));
-        }
-
-        [Fact]
         public void BuyingReachesTheStoreAndAPurchaseUnlocksPlay()
         {
             // The billing set-up Activity1.OnCreate runs before the game, without starting a second game.

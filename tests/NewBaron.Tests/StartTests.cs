@@ -16,7 +16,7 @@ namespace NewBaron.Tests
         }
 
         [Fact]
-        public void TheStartGoesFromTheSplashThroughTheDownloadToTheTitleProfiles()
+        public void TheStartGoesFromTheSplashThroughTheDownloadAndItsRetryToTheTitleProfiles()
         {
             Assert.Equal(typeof(SplashScreen), mGame.FirstScreen);
             // Another test may have moved on since the start.
@@ -25,6 +25,18 @@ namespace NewBaron.Tests
             Assert.True(mGame.RunUntil(() => mGame.CurrentScreen is DownloadContentScreen, 10));
             mGame.Frames(15);
             var window = GameFixture.Field<OkCancelWindow>(mGame.CurrentScreen, "OkCancelWindowInstance");
+            // Offline, OK fails and asks again; OK tries again, and Cancel goes on without the music.
+            for (int i = 0; i < 2; i++)
+            {
+                mGame.ClickOn(GameFixture.Field<ScrollButton>(window, "OkButtonInstance"));
+                Assert.False(window.Visible);
+                // The download runs on its own thread, in real time.
+                var started = System.Diagnostics.Stopwatch.StartNew();
+                while (!window.Visible && started.Elapsed.TotalSeconds < 30) mGame.Frames(1);
+                Assert.True(window.Visible, "The download was not tried");
+                Assert.Equal("The download failed. Try again?", window.MessageDisplayText);
+                mGame.Frames(15);
+            }
             mGame.ClickOn(GameFixture.Field<ScrollButton>(window, "CancelButtonInstance"));
 
             Assert.True(mGame.RunUntil(() => mGame.CurrentScreen is TitleScreen, 10));

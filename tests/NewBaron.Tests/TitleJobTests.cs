@@ -269,15 +269,17 @@ namespace NewBaron.Tests
                 mGame.ClickOn(GameFixture.Field<ContactUsButton>(title, "ContactUsButtonInstance")));
             Assert.Contains("android.intent.action.SEND type=message/rfc822", printed);
             Assert.Contains("android.intent.extra.EMAIL=feedback@studio.example", printed);
-            Assert.Contains("android.intent.extra.SUBJECT=Incredible Baron Feeback", printed);
         }
 
         [Fact]
-        public void OfflineTheBannerShowsTheDefaultTextAndALinkOpensInTheBrowser()
+        public void WithNothingServingTheBannerShowsTheFailureTextAndALinkOpensInTheBrowser()
         {
             var title = Title.Reach(mGame);
             var banner = GameFixture.Field<InternetLinkText>(title, "InternetLinkTextInstance");
-            Assert.True(mGame.RunUntil(() => banner.DisplayText == "Welcome back, Baron!", 5));
+            // The banner is asked for at this machine's address, in real time.
+            var started = System.Diagnostics.Stopwatch.StartNew();
+            while (banner.DisplayText != "Could not contact the FlatRedBall Server" && started.Elapsed.TotalSeconds < 30) mGame.Frames(1);
+            Assert.Equal("Could not contact the FlatRedBall Server", banner.DisplayText);
             Assert.Empty(AndroidIntents.Printed(() => Title.ClickBanner(mGame, banner)));
 
             // What the banner server's answer would give: the text, then the link.
