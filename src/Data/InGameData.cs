@@ -508,7 +508,7 @@ namespace NewBaron.Data
             for (int i = GlobalData.ProfileManager.PlayerSave.InGameData.mAddedCooldowns.Count - 1; i > -1; i--)
             {
                 string id = GlobalData.ProfileManager.PlayerSave.InGameData.mAddedCooldowns[i];
-                if (reduceAbilities && GlobalContent.AbilityInfo.ContainsKey(id))
+                if (reduceAbilities && GlobalContent.AbilityInfo.ContainsKey(id) && mCooldowns.ContainsKey(id))
                 {
                     if (itemsExcludedFromCooldowns == null || !itemsExcludedFromCooldowns.Contains(id))
                     {
