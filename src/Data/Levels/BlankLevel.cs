@@ -23,7 +23,7 @@ namespace NewBaron.Data.Levels
         }
 
 
-        protected void Initialize()
+        public override void Initialize()
         {
 
             // Initial event (the event happens at time 0)
