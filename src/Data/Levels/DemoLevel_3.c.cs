@@ -442,9 +442,8 @@ namespace NewBaron.Data.Levels
             If.Time.DelayExpired(cspStaggerDelay);
             Do.AddContinuousSpawnPeriod(defender2Spawner);
             
-            // The name here differs from the delay started at line 823, so this trigger waits on a
-            // delay this file never starts.
-            If.Time.DelayExpired("cspStaggerDelay1");
+            // Waits on the second stagger delay started above.
+            If.Time.DelayExpired(cspStaggerDealy1);
             Do.AddContinuousSpawnPeriod(defender1Spawner);
 
             // Wait for the required moai guys to be dead
