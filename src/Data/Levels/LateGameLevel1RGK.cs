@@ -160,6 +160,9 @@ namespace NewBaron.Data.Levels
             Do.RemoveContinuousSpawnPeriod(frequentSpawner2);
             Do.RemoveContinuousSpawnPeriod(slowSpawner2);
 
+            Do.Time.Delay(phase3CreepSurge1, 30);
+            Do.Time.Delay(phase3CreepSurge2, 45);
+
 
             var frequentSpawner3 = new LevelActions.ContinuousSpawnPeriod();
             frequentSpawner3.Name = "phase3FrequentSpawner";
