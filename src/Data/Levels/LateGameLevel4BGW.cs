@@ -171,6 +171,8 @@ namespace NewBaron.Data.Levels
 					phase3SlowSpawner.Duration = double.PositiveInfinity;
 					phase3SlowSpawner.SpawnFrequency = 20f;
 					Do.AddContinuousSpawnPeriod(phase3SlowSpawner);
+				Do.Time.Delay(phase3CreepSurge1Timer, 30);
+				Do.Time.Delay(phase3CreepSurge2Timer, 45);
 				// Respawn creeps after defeating the next player tower, to prolong the fight.
 				If.Time.DelayExpired(phase3CreepSurge1Timer);
 					Do.SpawnEnemyCreep("BombGuyWhite");
