@@ -155,6 +155,8 @@ namespace NewBaron.Data.Levels
 			If.EndGroup();
 				Do.RemoveContinuousSpawnPeriod(phase2FrequentSpawner);
 				Do.RemoveContinuousSpawnPeriod(phase2SlowSpawner);
+				Do.Time.Delay(phase3CreepSurge1Timer, 30);
+				Do.Time.Delay(phase3CreepSurge2Timer, 45);
 				ContinuousSpawnPeriod phase3FrequentSpawner = new ContinuousSpawnPeriod(); // This spawner will spawn frequently for a short period.
 					phase3FrequentSpawner.Name = "phase3FrequentSpawner";
 					phase3FrequentSpawner.AddCreepType("PorcupineBlack", 1);
