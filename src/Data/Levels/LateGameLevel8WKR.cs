@@ -128,6 +128,12 @@ namespace NewBaron.Data.Levels
             // Part of the second surge, since no If intervenes.
             Do.SpawnEnemyCreep("BearBlack");
 
+            // Phase 2 spawners start as soon as phase 1 ends.
+            If.OrGroup();
+            If.EnemyBuildingIsDead(endLevelString);
+            If.Time.DelayExpired(phase1TimerString);
+            If.EndGroup();
+
             //Start Spawners
             ContinuousSpawnPeriod frequentSpawnerPhase2 = new ContinuousSpawnPeriod();
             frequentSpawnerPhase2.Name = "phase2FrequentSpawner";
