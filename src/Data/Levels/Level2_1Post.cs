@@ -56,7 +56,7 @@ namespace NewBaron.Data.Levels
 			Do.Audio.PlaySound(GlobalContent.ExclamationInstance);
 			Do.DialogBox.ShowDialogTop("2", "T_2-1Post_2");
 		
-			AfterTime(startLevelTransitionTime);
+			AfterThat();
 			textProp = Do.ShowSpeechBubble("Norab", textProp);
 			Do.DialogBox.ShowDialogTop("3", "T_2-1Post_3");
 		
