@@ -19,9 +19,9 @@ namespace NewBaron.DataTypes.EnemyInfoTypes
         {
             if (owner != null && source == null) //null condition for source is used for building attacks that aren't from creeps.
             {
-                // Refunds the whole hit at 100%, else the share that is kept; the line follows the
+                // Refunds the whole hit at 100%, else the share that is reduced; the line follows the
                 // formula as written.
-                var amountHealed = PercentToReduce == 1 ? amount : amount * (1 - this.PercentToReduce);
+                var amountHealed = PercentToReduce == 1 ? amount : amount * this.PercentToReduce;
 
                 owner.CurrentHealth += amountHealed;
             }
