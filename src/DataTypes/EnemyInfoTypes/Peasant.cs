@@ -159,6 +159,7 @@ namespace NewBaron.DataTypes.EnemyInfoTypes
     public class Weaken : CreepAbility
     {
         float mHpRemoved;
+        float mMaxHpRemoved;
 
         public float MaxHealthPercentageReduce;
         public float DamageReduce;
@@ -171,13 +172,14 @@ namespace NewBaron.DataTypes.EnemyInfoTypes
             float newHp = Owner.MaximumHealth - expectedHP;
 
             // mHpRemoved is recorded only when current health is above the new maximum, so
-            // OnRemoval restores at most what was cut off.
+            // OnRemoval restores current health by at most what was cut off.
             if (newHp < Owner.CurrentHealth)
             {
                 mHpRemoved = Owner.CurrentHealth - newHp;
 
             }
 
+            mMaxHpRemoved = Owner.MaximumHealth - newHp;
             Owner.MaximumHealth = newHp;
 
             Owner.CurrentHealth = Math.Min(Owner.CurrentHealth, Owner.MaximumHealth);
@@ -185,9 +187,8 @@ namespace NewBaron.DataTypes.EnemyInfoTypes
 
         public override void OnRemoval()
         {
-            // Adds back only mHpRemoved to the maximum, so the maximum restored can differ from
-            // the amount taken in OnApply.
-            Owner.MaximumHealth = Owner.MaximumHealth + mHpRemoved;
+            // Adds back the maximum taken in OnApply; current health gets back only mHpRemoved.
+            Owner.MaximumHealth = Owner.MaximumHealth + mMaxHpRemoved;
             Owner.CurrentHealth = Owner.CurrentHealth + mHpRemoved;
         }
 
