@@ -17,9 +17,9 @@ namespace NewBaron.DataTypes.EnemyInfoTypes
 
         public override void OnKill(Entities.GameScreen.CreepBase abilityOwner, Entities.GameScreen.CreepBase victim)
         {
-            // The left-facing victim passes regardless of the building, so only the other side is
+            // A left-facing owner passes regardless of the building, so only the other side is
             // held back by the upgrade.
-            if(GetHasUpgradedBuilding(abilityOwner) || victim.Direction == Entities.GameScreen.Direction.Left)
+            if(GetHasUpgradedBuilding(abilityOwner) || abilityOwner.Direction == Entities.GameScreen.Direction.Left)
             {
                 base.OnKill(abilityOwner, victim);
             }
