@@ -320,6 +320,9 @@ namespace NewBaron.Entities.GameScreen
         }
         public virtual void MoveToLayer (Layer layerToMoveTo)
         {
+            ClickableNotificationInstance.MoveToLayer(layerToMoveTo);
+            ClickableNotificationInstance2.MoveToLayer(layerToMoveTo);
+            ClickableNotificationInstance3.MoveToLayer(layerToMoveTo);
             LayerProvidedByContainer = layerToMoveTo;
         }
         

@@ -240,6 +240,19 @@ namespace NewBaron.Entities.GameScreen
             }
         }
 
+        public virtual void MoveToLayer(Layer layerToMoveTo)
+        {
+            // Sprites can only be in one layer at a time, so they leave the old one first.
+            if (LayerProvidedByContainer != null)
+            {
+                LayerProvidedByContainer.Remove(BackgroundSprite);
+                LayerProvidedByContainer.Remove(NameText);
+            }
+            SpriteManager.AddToLayer(BackgroundSprite, layerToMoveTo);
+            TextManager.AddToLayer(NameText, layerToMoveTo);
+            LayerProvidedByContainer = layerToMoveTo;
+        }
+
         public virtual void PostInitialize()
         {
             bool oldShapeManagerSuppressAdd = FlatRedBall.Math.Geometry.ShapeManager.SuppressAddingOnVisibilityTrue;
