@@ -322,7 +322,8 @@ namespace NewBaron.Entities.GameScreen
 
         public void ShowBuildingDeath(PositionedObject target)
         {
-            this.Tween("X").To(target.X).During(1).Using(FlatRedBall.Glue.StateInterpolation.InterpolationType.Back, FlatRedBall.Glue.StateInterpolation.Easing.Out);
+            var tweener = this.Tween("X").To(target.X).During(1).Using(FlatRedBall.Glue.StateInterpolation.InterpolationType.Back, FlatRedBall.Glue.StateInterpolation.Easing.Out);
+            tweener.Ended += () => mIsScrollingToBuilding = false;
 
             mIsScrollingToBuilding = true;
         }
