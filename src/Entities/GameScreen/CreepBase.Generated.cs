@@ -3050,7 +3050,10 @@ namespace NewBaron.Entities.GameScreen
             {
                 FlatRedBall.Math.Geometry.ShapeManager.RemoveOneWay(AttackCircle);
             }
-            AuraSpriteInstance.RemoveFromManagers();
+            if (AuraSpriteInstance != null)
+            {
+                AuraSpriteInstance.RemoveFromManagers();
+            }
             CreepHealthAndBuffsInstance.RemoveFromManagers();
         }
 
