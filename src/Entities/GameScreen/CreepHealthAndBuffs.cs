@@ -792,13 +792,13 @@ namespace NewBaron.Entities.GameScreen
 
             for (int i = Buffs.Count - 1; i > -1; i--)
             {
-                SpriteManager.RemoveSprite(Buffs[i]);
+                SpriteManager.RemoveSpriteOneWay(Buffs[i]);
             }
 
 
             for (int i = Debuffs.Count - 1; i > -1; i--)
             {
-                SpriteManager.RemoveSprite(Debuffs[i]);
+                SpriteManager.RemoveSpriteOneWay(Debuffs[i]);
             }
 
         }
