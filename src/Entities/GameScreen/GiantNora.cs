@@ -487,7 +487,7 @@ namespace NewBaron.Entities.GameScreen
             bool isMovingFrame = MainSprite.CurrentFrameIndex == FirstMoveFrame || MainSprite.CurrentFrameIndex == SecondMoveFrame;
 
             //Walking
-            if (isMovingFrame && this.XVelocity != -WalkSpeed)
+            if (isMovingFrame)
             {
                 //The start of the moving animation frame
                 if (TeamIndex == (int) Team.Red)
