@@ -528,7 +528,7 @@ namespace NewBaron.Entities.GameScreen.Hud
             // Apparently this rendering needs a lighter
             // hand. Maybe it's the clock where the
             // second hand moves too quickly. 
-            CountUpTimer.RelativeXVelocity = .1f;
+            CountUpTimer.RelativeX += .1f;
 
             SpawnWaveBar.RelativeX += .25f;
             SpawnWaveBar.RelativeY += .25f;
