@@ -95,7 +95,7 @@ namespace NewBaron.Entities.GameScreen
             mPlayerSkippingCutscene = true;
             mIsSandwichClosing = true;
             InterpolateToState(TransitionEntity.Sandwich.Open, TransitionEntity.Sandwich.Closed, FastTransitionTime, InterpolationType.Exponential, Easing.Out);
-            return TransitionTime;
+            return FastTransitionTime;
         }
 
         public void OpenSandwich()
