@@ -95,6 +95,7 @@ namespace NewBaron.Factories
 		{
 			mContentManagerName = null;
 			mScreenListReference = null;
+			mBaseScreenListReference = null;
             mPool.Clear();
             EntitySpawned = null;
 		}
