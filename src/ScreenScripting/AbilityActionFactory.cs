@@ -36,9 +36,14 @@ namespace NewBaron.ScreenScripting
                 {
                     var abilityInfo = GlobalContent.AbilityInfo[abilityName];
 
-                    // If no creep has this name when the action runs, creep is null and reading
-                    // its position throws.
+                    // If no creep has this name when the action runs, creep is null and the
+                    // ability is not used.
                     var creep = mScriptEngine.GameScreenReference.CreepList.FindByName(creepName);
+
+                    if (creep == null)
+                    {
+                        return;
+                    }
 
                     mScriptEngine.GameScreenReference.PerformAbility(abilityInfo, creep, ActionSource.Script, creep.X, creep.Y);
                 };
