@@ -64,13 +64,13 @@ namespace NewBaron.ScreenScripting
 
         public IScriptAction ShowDialogBottom(string messageId, params string[] messages)
         {
-            return ShowDialogInternal(NewBaron.Entities.GeneralGui.DialogBox.ScreenPosition.Bottom, messageId, messages,
+            return ShowDialogInternal(mBottomScreenPositionToUse, messageId, messages,
                 false, false, null);
         }
         
         public IScriptAction ShowPreTranslatedDialogBottom(string messageId, string[] messages, string[] speakers)
         {
-            return ShowDialogInternal(NewBaron.Entities.GeneralGui.DialogBox.ScreenPosition.Bottom, messageId, messages,
+            return ShowDialogInternal(mBottomScreenPositionToUse, messageId, messages,
                 false, true, speakers);
         }
 
@@ -91,12 +91,12 @@ namespace NewBaron.ScreenScripting
 
         public IScriptAction ShowPersistentDialogBottom(params string[] messages)
         {
-            return ShowDialogInternal(NewBaron.Entities.GeneralGui.DialogBox.ScreenPosition.Bottom, "unused", messages, true, false, null);
+            return ShowDialogInternal(mBottomScreenPositionToUse, "unused", messages, true, false, null);
         }
 
         public IScriptAction ShowPreTranslatedPersistentDialogBottom(string[] messages, string[] speakers)
         {
-            return ShowDialogInternal(NewBaron.Entities.GeneralGui.DialogBox.ScreenPosition.Bottom, "unused", messages, true, true, speakers);
+            return ShowDialogInternal(mBottomScreenPositionToUse, "unused", messages, true, true, speakers);
         }
 
         /// <summary>
