@@ -1512,12 +1512,13 @@ namespace NewBaron.ScreenScripting
         }
 
         /// <summary>
-        /// This sets the gold-earning flag, the same as StartGoldEarning.
+        /// This turns cooldowns back on and also sets the gold-earning flag, the same as StartGoldEarning.
         /// </summary>
         public void StartCooldown()
         {
             System.Action action = () =>
                 {
+                    GlobalData.ProfileManager.PlayerSave.InGameData.CooldownsEnabled = true;
                     GameScreen gameScreen = ScreenManager.CurrentScreen as GameScreen;
                     gameScreen.IsGoldEarningStopped = false;
                 };
