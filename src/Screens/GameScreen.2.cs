@@ -195,7 +195,7 @@ namespace NewBaron.Screens
                 }
                 creepOver.OnReceiveSpell();
             }
-            else if(!isInstantaneous)
+            else if(!isInstantaneous && abilityInstance != null)
             {
                 // An area ability with no target creep is placed at the cursor X, and every creep
                 // within its radius is told it received a spell.
