@@ -487,7 +487,7 @@ namespace NewBaron.Screens
 			}
 
 			mLayeredTileMapAnimation = new TileGraphics.LayeredTileMapAnimation(
-			this.World1AnimationInfo, this.TileAnimations, this.World1, null);
+			this.World1AnimationInfo, this.TileAnimations, this.mTileMap, null);
 
 			section.EndTimeAndContext();
 
@@ -496,7 +496,7 @@ namespace NewBaron.Screens
 		private void MergeMapIntoFewerDrawableBatches()
 		{
 			var layersToMergeTogether = new List<TileGraphics.MapDrawableBatch>();
-			var tileMap = World1;
+			var tileMap = mTileMap;
 			var length = tileMap.MapLayers.Count;
 			// we'll use layers 2 (the 3rd layer) to build the visibility
 			// if we have other features on other layers, they'll have to move down here
@@ -519,13 +519,13 @@ namespace NewBaron.Screens
 
 		private void MoveLayersAbovePlayerAsNecessary()
 		{
-			int layersBelow = World1.MapLayers.Count - NumberOfLayersAbovePlayer;
+			int layersBelow = mTileMap.MapLayers.Count - NumberOfLayersAbovePlayer;
 
 			float moveAmount = -layersBelow + .5f;
 
-			for (int i = 0; i < World1.MapLayers.Count; i++)
+			for (int i = 0; i < mTileMap.MapLayers.Count; i++)
 			{
-				var mapLayer = World1.MapLayers[i];
+				var mapLayer = mTileMap.MapLayers[i];
 				mapLayer.RelativeZ += moveAmount;
 			}
 		}
@@ -663,7 +663,7 @@ namespace NewBaron.Screens
 
 				var levelStatus = save.GetLevelStatus(this.CurrentLevelInfo.Name);
 
-				if (!levelStatus.ModesCompleted[(int)GlobalData.LevelDataManager.CurrentLevelMode])
+				if (levelStatus != null && !levelStatus.ModesCompleted[(int)GlobalData.LevelDataManager.CurrentLevelMode])
 				{
 					levelStatus.ModesCompleted[(int)GlobalData.LevelDataManager.CurrentLevelMode] = true;
 
