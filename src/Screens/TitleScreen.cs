@@ -160,7 +160,7 @@ namespace NewBaron.Screens
         private async void GetWebDataForBannerAsync()
         {
 
-            this.InternetLinkTextInstance.DisplayText = "";
+            InstructionManager.AddSafe(new DelegateInstruction(() => this.InternetLinkTextInstance.DisplayText = ""));
             string downloadRootUrl =
                 FlatRedBall.Localization.LocalizationManager.Translate("T_TitleDownloadURL");
             string downloadFileName =
@@ -176,7 +176,7 @@ namespace NewBaron.Screens
                      if (e.Error == null)
                      {
                          string results = e.Result;
-                         this.HandleDownloadCompletion(results);
+                         InstructionManager.AddSafe(new DelegateInstruction(() => this.HandleDownloadCompletion(results)));
 
 
                      }
@@ -185,7 +185,7 @@ namespace NewBaron.Screens
                          // A failed download still goes through HandleDownloadCompletion, so this
                          // fixed message becomes the banner and HasInternetConnection is set to
                          // true.
-                         this.HandleDownloadCompletion("Could not contact the FlatRedBall Server");
+                         InstructionManager.AddSafe(new DelegateInstruction(() => this.HandleDownloadCompletion("Could not contact the FlatRedBall Server")));
                      }
                  };
 
@@ -195,9 +195,12 @@ namespace NewBaron.Screens
             }
             catch
             {
-                this.InternetLinkTextInstance.HasInternetConnection = false;
-                this.InternetLinkTextInstance.DisplayText =
-                    FlatRedBall.Localization.LocalizationManager.Translate("T_WebDefaultText");
+                InstructionManager.AddSafe(new DelegateInstruction(() =>
+                {
+                    this.InternetLinkTextInstance.HasInternetConnection = false;
+                    this.InternetLinkTextInstance.DisplayText =
+                        FlatRedBall.Localization.LocalizationManager.Translate("T_WebDefaultText");
+                }));
 
             }
         }
