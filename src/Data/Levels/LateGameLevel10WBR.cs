@@ -121,6 +121,11 @@ namespace NewBaron.Data.Levels
             Do.SpawnEnemyCreep("BombGuyBlue");
             Do.SpawnEnemyCreep("BearBlue");
 
+            If.OrGroup();
+            If.EnemyBuildingIsDead(enemyWeakTower);
+            If.Time.DelayExpired(phase1Timer);
+            If.EndGroup();
+
             var frequentSpawner2 = new LevelActions.ContinuousSpawnPeriod();
             frequentSpawner2.Name = "phase2FrequentSpawner";
             frequentSpawner2.AddCreepType("SlugBlue");

@@ -120,6 +120,11 @@ namespace NewBaron.Data.Levels
             Do.SpawnEnemyCreep("BombGuyGreen");
             Do.SpawnEnemyCreep("BearGreen");
 
+            If.OrGroup();
+            If.EnemyBuildingIsDead(enemyWeakTower);
+            If.Time.DelayExpired(phase1Timer);
+            If.EndGroup();
+
             var frequentSpawner2 = new LevelActions.ContinuousSpawnPeriod();
             frequentSpawner2.Name = "phase2FrequentSpawner";
             frequentSpawner2.AddCreepType("SlugGreen");

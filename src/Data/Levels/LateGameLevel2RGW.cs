@@ -120,6 +120,11 @@ namespace NewBaron.Data.Levels
             Do.SpawnEnemyCreep("BombGuyGreen");
             Do.SpawnEnemyCreep("BearGreen");
 
+            If.OrGroup();
+            If.EnemyBuildingIsDead(enemyWeakTower);
+            If.Time.DelayExpired(phase1Timer);
+            If.EndGroup();
+
             var frequentSpawner2 = new LevelActions.ContinuousSpawnPeriod();
             frequentSpawner2.Name = "phase2FrequentSpawner";
             frequentSpawner2.AddCreepType("SlugGreen");
@@ -158,6 +163,8 @@ namespace NewBaron.Data.Levels
 
             Do.RemoveContinuousSpawnPeriod(frequentSpawner2);
             Do.RemoveContinuousSpawnPeriod(slowSpawner2);
+            Do.Time.Delay(phase3CreepSurge1, 30);
+            Do.Time.Delay(phase3CreepSurge2, 45);
 
 
             var frequentSpawner3 = new LevelActions.ContinuousSpawnPeriod();

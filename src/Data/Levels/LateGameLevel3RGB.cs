@@ -113,6 +113,11 @@ namespace NewBaron.Data.Levels
 			Do.SpawnEnemyCreep("BombGuyGreen");
 			Do.SpawnEnemyCreep("BearGreen");
 
+			If.OrGroup();
+			If.EnemyBuildingIsDead(weakTowerName);
+			If.Time.DelayExpired(phase1TimerName);
+			If.EndGroup();
+
 			ContinuousSpawnPeriod phase2FrequentSpawner = new ContinuousSpawnPeriod(); // This spawner will spawn frequently for a short period.
 			phase2FrequentSpawner.Name = "phase2FrequentSpawner";
 			phase2FrequentSpawner.AddCreepType("SlugGreen", 1);
@@ -155,6 +160,8 @@ namespace NewBaron.Data.Levels
 			If.EndGroup();
 				Do.RemoveContinuousSpawnPeriod(phase2FrequentSpawner);
 				Do.RemoveContinuousSpawnPeriod(phase2SlowSpawner);
+				Do.Time.Delay(phase3CreepSurge1Timer, 30);
+				Do.Time.Delay(phase3CreepSurge2Timer, 45);
 				ContinuousSpawnPeriod phase3FrequentSpawner = new ContinuousSpawnPeriod(); // This spawner will spawn frequently for a short period.
 					phase3FrequentSpawner.Name = "phase3FrequentSpawner";
 					phase3FrequentSpawner.AddCreepType("PorcupineBlue", 1);

@@ -113,6 +113,11 @@ namespace NewBaron.Data.Levels
 			Do.SpawnEnemyCreep("BombGuyGreen");
 			Do.SpawnEnemyCreep("BearGreen");
 
+			If.OrGroup();
+			If.EnemyBuildingIsDead(weakTowerName);
+			If.Time.DelayExpired(phase1TimerName);
+			If.EndGroup();
+
 			ContinuousSpawnPeriod phase2FrequentSpawner = new ContinuousSpawnPeriod(); // This spawner will spawn frequently for a short period.
 			phase2FrequentSpawner.Name = "phase2FrequentSpawner";
 			phase2FrequentSpawner.AddCreepType("SlugGreen", 1);

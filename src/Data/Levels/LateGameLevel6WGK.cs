@@ -141,6 +141,11 @@ namespace NewBaron.Data.Levels
             // This bear belongs to the second surge, because no If comes between.
             Do.SpawnEnemyCreep("BearGreen");
 
+            If.OrGroup();
+            If.EnemyBuildingIsDead(endLevelString);
+            If.Time.DelayExpired(phase1TimerString);
+            If.EndGroup();
+
             //Start Spawners
             ContinuousSpawnPeriod frequentSpawnerPhase2 = new ContinuousSpawnPeriod();
             frequentSpawnerPhase2.Name = "phase2FrequentSpawner";
@@ -184,6 +189,8 @@ namespace NewBaron.Data.Levels
             // Remove phase 2 spawners before adding phase 3 so the waves do not stack.
             Do.RemoveContinuousSpawnPeriod(frequentSpawnerPhase2);
             Do.RemoveContinuousSpawnPeriod(slowSpawnerPhase2);
+            Do.Time.Delay(phase3CreepTimer1, 30);
+            Do.Time.Delay(phase3CreepTimer2, 45);
 
             //Setup Frequent Spawn
             ContinuousSpawnPeriod frequentSpawnerPhase3 = new ContinuousSpawnPeriod();

@@ -177,6 +177,8 @@ namespace NewBaron.Data.Levels
             // Remove phase 2 spawners first so that the phases do not overlap.
             Do.RemoveContinuousSpawnPeriod(frequentSpawnerPhase2);
             Do.RemoveContinuousSpawnPeriod(slowSpawnerPhase2);
+            Do.Time.Delay(phase3CreepTimer1, 30);
+            Do.Time.Delay(phase3CreepTimer2, 45);
 
             //Setup Frequent Spawn
             ContinuousSpawnPeriod frequentSpawnerPhase3 = new ContinuousSpawnPeriod();

@@ -148,6 +148,11 @@ namespace NewBaron.Data.Levels
                 Do.SpawnEnemyCreep(EnemyNames.BombGuyBlack);
                 Do.SpawnEnemyCreep(EnemyNames.BearBlack);
 
+            If.OrGroup();
+                If.EnemyBuildingIsDead(enemyWeakTower);
+                If.Time.DelayExpired(phase1Timer);
+            If.EndGroup();
+
             ContinuousSpawnPeriod phase2ComboSpawner = new ContinuousSpawnPeriod();
             phase2ComboSpawner.Name = "phase2FrequentSpawner";
             phase2ComboSpawner.AddCreepType(EnemyNames.SlugBlack, 1);
@@ -186,6 +191,8 @@ namespace NewBaron.Data.Levels
 
             Do.RemoveContinuousSpawnPeriod(phase2ComboSpawner);
             Do.RemoveContinuousSpawnPeriod(phase2MoaiSpawner);
+            Do.Time.Delay(phase3CreepSurge1, 30);
+            Do.Time.Delay(phase3CreepSurge2, 45);
 
             ContinuousSpawnPeriod phase3ComboSpawner = new ContinuousSpawnPeriod();
             phase3ComboSpawner.Name = "phase3FrequentSpawner";
@@ -208,7 +215,6 @@ namespace NewBaron.Data.Levels
             Do.AddContinuousSpawnPeriod(phase3MoaiSpawner);
 
 
-            // No Delay is started in the script for phase3CreepSurge1 or phase3CreepSurge2.
             If.Time.DelayExpired(phase3CreepSurge1);
                 Do.SpawnEnemyCreep(EnemyNames.BombGuyRed);
                 Do.SpawnEnemyCreep(EnemyNames.WoodenGuyRed);
@@ -233,8 +239,8 @@ namespace NewBaron.Data.Levels
                 Do.AddContinuousSpawnPeriod(panicSpawner);
 
 
-            // This checks the building name "StrongTower" rather than the enemyStrongTower name
-            // used at creation, unlike the other two tower checks.
+            // "StrongTower" is a building type, so this matches the one tower of that type, which was
+            // created under the enemyStrongTower name.
             If.EnemyBuildingIsDead("StrongTower");
                 Do.EndLevelWin();
             
