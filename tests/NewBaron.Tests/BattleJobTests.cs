@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using FlatRedBall;
 using FlatRedBall.Graphics;
 using FlatRedBall.Gui;
+using NewBaron.Actions.LevelActions;
 using NewBaron.Entities.GameScreen;
 using NewBaron.Entities.GeneralGui;
 using NewBaron.Entities.GeneralGui.BuildMenu;
@@ -306,6 +309,30 @@ namespace NewBaron.Tests
             enemyBase.TakeDamage(enemyBase.MaximumHealth, null);
             Assert.True(mGame.RunUntil(() => save.HasStateEverBeenEnabled("UnlockedDen"), 5));
             Assert.True(save.GetCreepUnlockStatusFor("PorcupineBlue").UnlockedThroughScript);
+        }
+
+        [Fact]
+        public void ALateGameLevelsTowersFallingEndItsPhasesSpawnersAndPhase3BringsItsSurges()
+        {
+            var screen = Battle.Start(mGame, "LateGameLevel7WKB");
+            mGame.Frames(2);
+            var spawners = GameFixture.Field<List<ContinuousSpawnPeriod>>(screen, "mContinuousSpawns");
+            var weakTower = screen.EnemyBuildings.FindByName("enemyWeakTower");
+            weakTower.TakeDamage(weakTower.MaximumHealth, null);
+            mGame.Frames(5);
+            Assert.Contains(spawners, spawner => spawner.Name == "phase2SlowSpawner");
+
+            // The medium tower falls before phase 2's second surge.
+            var mediumTower = screen.EnemyBuildings.FindByName("enemyMediumTower");
+            mediumTower.TakeDamage(mediumTower.MaximumHealth, null);
+            var bombGuys = new HashSet<CreepBase>();
+            // One comes as the tower falls, and one with each surge 30 and 45 s later.
+            Assert.True(mGame.RunUntil(() =>
+            {
+                bombGuys.UnionWith(screen.EnemyCreeps.Where(creep => creep.CreepType == "BombGuyBlue"));
+                return bombGuys.Count == 3;
+            }, 50), "Phase 3's surges did not come");
+            Assert.DoesNotContain(spawners, spawner => spawner.Name == "phase2SlowSpawner");
         }
     }
 }
