@@ -1,188 +1,191 @@
+using System;
 using NewBaron.ScreenScripting;
 using NewBaron.Screens;
 using StateInterpolationPlugin;
 using NewBaron.DataTypes;
 using Microsoft.Xna.Framework;
+using FlatRedBall;
 using FlatRedBall.Math;
+using NewBaron.Actions;
 using NewBaron.Entities.GeneralGui.Texts;
 using FlatRedBall.Input;
 using NewBaron.Data;
-using CreepBase = NewBaron.Entities.GameScreen.CreepBase;
+using LevelActions = NewBaron.Actions.LevelActions;
 
 
 namespace NewBaron.Data.Levels
 {
-    /// <summary>
-    /// Pre-level cutscene for 1-6, where an enemy attacks and Baron and Smartlee flee left.
-    /// </summary>
-    class Level1_6Pre : GameScreenScriptEngine
-    {
+	/// <summary>
+	/// Battle level 1-6 with the first-time skull meter tutorial, the barracks reminder, a random
+	/// crate monster and a win on the first building.
+	/// </summary>
+	class Level1_6 : GameScreenScriptEngine
+	{
 
 
-        public override void Initialize()
-        {
+		public override void Initialize()
+		{
             base.Initialize();
+
+            SetTimedSpawnsFromCsv();
 
             If.True();
             {
-                // START setup cinematic
-                Do.SetSandwichClosed();
-                // A short fade clears music left over from the previous screen before the hit
-                // sound.
-                Do.Audio.FadeMusicOut(.1f);
-                Do.SpawnEnemyCreep("WoodenGuyBlue", "enemy1", 30);
-                Do.SpawnPlayerCreep("Baron", "Baron", 1);
-                Do.AnimateCreep("Baron", "IdleRight");
-                Do.SpawnPlayerCreep("Smartlee", "Smartlee", 7);
-                Do.AnimateCreep("Smartlee", "IdleLeft");
-
-                Do.TransitionSandwichOpen();
-
-                AfterTime(startLevelTransitionTime);
-
-                Do.Audio.PlaySound(GameScreen.Hit);
-                AfterTime(.4f);
-                // Each character keeps its own prop id, so both exclamations can be removed
-                // independently.
-                int baronProp = Do.Props.ShowProp("ExclamationPoint", 3f, 6, "Baron");
-                int smartleeProp = Do.Props.ShowProp("ExclamationPoint", 3f, 6, "Smartlee");
-                AfterTime(1f);
-                Do.Props.RemoveProp(baronProp);
-                Do.Props.RemoveProp(smartleeProp);
-                // smartleeProp is reused for the speech bubble once the exclamation has been
-                // removed.
-                smartleeProp = Do.Props.ShowProp("SpeechBubble", 3f, 6, "Smartlee");
-                Do.AnimateCreep("Smartlee", "TalkLeft");
-                Do.DialogBox.ShowDialogTop("1", "T_1-6Pre_1");
-                AfterThat();
-                Do.Props.RemoveProp(smartleeProp);
-                Do.Camera.MoveTo(9,1);
-                Do.AnimateCreep("Smartlee", "IdleRight");
-
-                 //End setup cinematic
-                Do.WalkTo("enemy1", 11);
-                // The attack starts only after the enemy has reached its position.
-                AfterThat();
-                Do.AnimateCreep("enemy1", "AttackLeft", CreepBase.Weapons);
-                AfterTime(.5f);
+                // Demo stuff:
+                Do.BuildMenu.DisableBuildingFrameInstance(1);
+                Do.BuildMenu.DisableBuildingFrameInstance(2);
+                Do.ShowFogOfWar();
                 
-                Do.AnimateCreep("enemy1", "WalkLeft");
-                // The surprise prop replaces the bubble id held in smartleeProp, so the later
-                // removal hits the right prop.
-                smartleeProp = Do.PlayCharacterSurprise("Smartlee", smartleeProp);
-                Do.AnimateCreep("Smartlee", "RunLeft");
-                // RunRight with the Tools layer animates Baron without moving him; only RunTo
-                // changes position.
-                Do.AnimateCreep("Baron", "RunRight", CreepBase.Tools);
-
-                Do.Audio.PlaySong(GameScreen.Smartlee2);
+                If.AndGroup();
+                    // The intro shows only while the profile state is new; enabling it below keeps
+                    // it from showing again.
+                    If.Profile.StateIsNew("SkullIntroShown");
+                    If.AtTime(1);
+                If.EndGroup();
 
                 Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Emphasize);
-                Do.DialogBox.ShowDialogTop("2", "T_1-6Pre_2");
+                Do.DialogBox.ShowDialogBottom("skull", "T_DemoSkullMeter_4");
+                Do.TutorialArrow.ShowTutorialArrow(1, 290, 37);
+                // The game is paused during the tutorial and unpaused once both dialogs are
+                // dismissed.
+                Do.PauseGame();
+                If.DismissedDialog("skull");
 
-                AfterThat();
-                Do.Props.RemoveProp(smartleeProp);
-                // Both run off together, and the following AfterThat waits for the runs before
-                // fading out.
-                Do.RunTo("Smartlee", -20);
-                Do.RunTo("Baron", -20);
+                Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Normal);
+                Do.DialogBox.ShowDialogBottom("skull2", "T_DemoSkullMeter_2", "T_DemoSkullMeter_3");
 
-                AfterThat();
+                If.DismissedDialog("skull2");
+                Do.TutorialArrow.HideTutorialArrow(1);
 
-                Do.Audio.FadeMusicOut(2);
-                Do.TransitionSandwichClose();
-                AfterTime(endLevelTransitionTime);
+                Do.Profile.EnableState("SkullIntroShown");
+
+                Do.UnpauseGame();
+
+                // Upgrading the barracks to level 4 sets a flag that suppresses the reminder
+                // below.
+                If.IsUpgradingBuilding("Barracks", 4);
+                Do.EnableState("SkipBarracksReminder");
+
+                // All three conditions must hold at once: 30 seconds in, no level 4 barracks, and
+                // no skip flag.
+                If.AndGroup();
+                    If.AtTime(30);
+                    If.DoesntHaveBuilding("Barracks", 4);
+                    If.IsStateDisabled("SkipBarracksReminder");
+                If.EndGroup();
+
+                Do.EnableState("BarracksReminder");
+
+                Do.DialogBox.ShowPersistentDialogTop("T_DemoLevel4_13");
+
+                // in case there is lag
+                Do.FinishPlayerBuildingConstruction("Barracks");
+
+                Do.EnableTutorial(LevelActions.TutorialType.BringUpBuildMenu);
+                Do.BuildMenu.ShowBuildMenuButton();                
+                Do.TutorialArrow.ShowTutorialArrow(2, -340, -190);
+                // Money equal to the barracks expansion cost is given, so the player can afford
+                // the step being taught.
+                Do.AwardMoney(GlobalContent.BuildingInfo["Barracks"].ExpansionCost);
+                Do.PauseGame();
+
+                If.AndGroup();
+                    If.IsTutorialFinished(LevelActions.TutorialType.BringUpBuildMenu);
+                    If.IsStateEnabled("BarracksReminder");
+                If.EndGroup();
+
+                Do.DialogBox.DismissPersistentDialog();
+                Do.TutorialArrow.HideTutorialArrow(2);
+
+                // The arrow is hidden and shown again at a new spot for the close-menu step.
+                Do.TutorialArrow.ShowTutorialArrow(2, 290, 90);
+                Do.EnableTutorial(LevelActions.TutorialType.CloseBuildMenu);
+                If.IsTutorialFinished(LevelActions.TutorialType.CloseBuildMenu);
+
+                Do.UnpauseGame();
+                Do.TutorialArrow.HideTutorialArrow(2);
+
+            }{
+                //Start crate monster
+                    double chance = 0.3;
+                    // The crate monster is rolled once when the level loads: NextDouble at or
+                    // below 0.3 gives about a 30% chance, and a skipped roll adds no spawn steps.
+                    bool performNext = FlatRedBallServices.Random.NextDouble() <= chance; 
+                if(performNext)
+                {
+                    If.AtTime(10);
+                    Do.SpawnEnemyCreep("CrateMonster");
+                }
+            }{
+                //End crate monster
+                    If.EnemyBuildingIsDead(BuildingInfo.BuildingOrder[0]);
+                    
+                    Do.EndLevelWin();
+                }
             }
-            Do.EndCinematic();
+        }
+
+    /// <summary>
+    /// Gold variant of 1-6 with fog of war and a 60% chance of a crate monster at 35 seconds.
+    /// </summary>
+    class Level1_6Gold : GameScreenScriptEngine
+	{
+
+
+		public override void Initialize()
+		{
+            base.Initialize();
+
+            SetTimedSpawnsFromCsv();
+
+            {
+                If.True();
+                Do.ShowFogOfWar();
+            }{
+                //Start crate monster
+                    double chance = 0.6;
+                    bool performNext = FlatRedBallServices.Random.NextDouble() <= chance; 
+                if(performNext)
+                {
+                    If.AtTime(35);
+                    Do.SpawnEnemyCreep("CrateMonster");
+                }
+            }
         }
     }
 
     /// <summary>
-    /// Post-level cutscene for 1-6, a dialogue between Baron and Smartlee ending with both running
-    /// right.
+    /// Silver variant with a 50% crate monster chance at 20 seconds and a win on the first
+    /// building.
     /// </summary>
-    class Level1_6Post : GameScreenScriptEngine
-    {
-        public override void Initialize()
-        {
+    class Level1_6Silver : GameScreenScriptEngine
+	{
+
+
+		public override void Initialize()
+		{
             base.Initialize();
 
-            If.True();
+            SetTimedSpawnsFromCsv();
+
             {
-                // START setup cinematic
-                Do.SetSandwichClosed();
-
-                Do.SpawnPlayerCreep("Baron", "Baron", 0);
-                Do.AnimateCreep("Baron", "IdleRight");
-                Do.SpawnPlayerCreep("Smartlee", "Smartlee", 7);
-                Do.AnimateCreep("Smartlee", "IdleLeft");
-
-                Do.TransitionSandwichOpen();
-
-                AfterTime(startLevelTransitionTime);
-
-                //End setup cinematic
-
-                Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Normal);
-                // The first line has no speech bubble, so no prop id is taken here.
-                Do.DialogBox.ShowDialogTop("1", "T_1-6Post_1");
-                AfterThat();
-
-                Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Normal);
-                int propId = Do.Props.ShowProp("SpeechBubble", 3f, 6, "Baron");
-                Do.AnimateCreep("Baron", "TalkRight");
-                Do.AnimateCreep("Smartlee", "IdleLeft");
-                Do.DialogBox.ShowDialogTop("2", "T_1-6Post_2");
-                AfterThat();
-                Do.Props.RemoveProp(propId);
-
-                propId = Do.Props.ShowProp("SpeechBubble", 3f, 6, "Smartlee");
-                Do.AnimateCreep("Baron", "IdleRight");
-                Do.AnimateCreep("Smartlee", "TalkLeft");
-                Do.DialogBox.ShowDialogTop("3", "T_1-6Post_3");
-                AfterThat();
-                Do.Props.RemoveProp(propId);
-
-                propId = Do.Props.ShowProp("SpeechBubble", 3f, 6, "Baron");
-                Do.AnimateCreep("Baron", "TalkRight");
-                Do.AnimateCreep("Smartlee", "IdleLeft");
-                Do.DialogBox.ShowDialogTop("4", "T_1-6Post_4");
-                AfterThat();
-                Do.Props.RemoveProp(propId);
-
-                Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Normal);
-                Do.DialogBox.ShowDialogTop("5", "T_1-6Post_5");
-                AfterThat();
-                // The surprise prop replaces the bubble, so propId now refers to the surprise
-                // prop.
-                propId = Do.PlayCharacterSurprise("Smartlee", propId);
-                Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Emphasize);
-                Do.AnimateCreep("Baron", "RunRight", CreepBase.Tools);
-                Do.DialogBox.ShowDialogTop("6", "T_1-6Post_6");
-                Do.Audio.PlaySong(GameScreen.Baron);
-                AfterThat();
-
-                Do.Props.RemoveProp(propId);
-                propId = Do.Props.ShowProp("SpeechBubble", 3f, 6, "Baron");
-                Do.AnimateCreep("Baron", "TalkRight");
-                Do.AnimateCreep("Smartlee", "IdleLeft");
-                Do.DialogBox.ShowDialogTop("7", "T_1-6Post_7");
-                AfterThat();
-                Do.Props.RemoveProp(propId);
-
-                Do.RunTo("Baron", 30);
-                // Smartlee starts running 0.7 seconds after Baron, so the two do not overlap.
-                AfterTime(.7f);
-                Do.RunTo("Smartlee", 30);
-
-                AfterThat();
-
-                Do.Audio.FadeMusicOut(2);
-                Do.TransitionSandwichClose();
-                AfterTime(endLevelTransitionTime);
-                
+                If.True();
+                Do.ShowFogOfWar();
+            }{
+                //Start crate monster
+                    double chance = 0.5;
+                    bool performNext = FlatRedBallServices.Random.NextDouble() <= chance; 
+                if(performNext)
+                {
+                    If.AtTime(20);
+                    Do.SpawnEnemyCreep("CrateMonster");
+                }
+            }{
+                //End crate monster
+                    If.EnemyBuildingIsDead(BuildingInfo.BuildingOrder[0]);
+                    Do.EndLevelWin();
             }
-            Do.EndCinematic();
         }
+
     }
 }

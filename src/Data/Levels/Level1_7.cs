@@ -1,251 +1,229 @@
-using NewBaron.ScreenScripting;
-using NewBaron.Screens;
-using StateInterpolationPlugin;
+using NewBaron.Actions;
 using NewBaron.DataTypes;
-using Microsoft.Xna.Framework;
-using FlatRedBall.Math;
 using NewBaron.Entities.GeneralGui.Texts;
-using CreepBase = NewBaron.Entities.GameScreen.CreepBase;
+using NewBaron.ScreenScripting;
+using Microsoft.Xna.Framework;
+using LevelActions = NewBaron.Actions.LevelActions;
 
 namespace NewBaron.Data.Levels
 {
 	/// <summary>
-	/// Pre-level cutscene for 1-7 introducing Nora, with Baron and Smartlee walking in and talking
-	/// with her.
+	/// Scripted Streets level: the player must defeat the shovel creep, upgrade Barracks past four
+	/// rooms, and then destroy the enemy's main building.
 	/// </summary>
-	class Level1_7Pre : GameScreenScriptEngine
+	class Level1_7 : GameScreenScriptEngine
 	{
+		string EnemyBase = "EnemyBase";
 
+        string Shovel = "Shovel";
+
+        float ShovelX = 50;
+
+        float TowerX = 70;
+
+        string IntroFinished = "introFinished";
+
+        string ShovelCollected = "ShovelCollected";
+
+		public Level1_7() : base() { }
 
 		public override void Initialize()
 		{
             base.Initialize();
 
-            // propId is reused for every prop; each removal must come before it is reassigned, or
-            // the old prop stays on screen.
-            int propId;
+            SetTimedSpawnsFromCsv();
+            
+            // Everything up to the next If runs together at time zero, which is before the intro
+            // dialog pauses the game.
+            If.AtTime(0.0);
+            Do.CreateEnemyBuilding("MediumTower", "tower", TowerX);
 
-            If.True();
-            {
-                // START setup cinematic
-                Do.SetSandwichClosed();
-                Do.Audio.PlaySong(GameScreen.Nora);
-                Do.SpawnPlayerCreep("Nora", "Nora", 20);
-                Do.AnimateCreep("Nora", "IdleRight");
-                Do.TransitionSandwichOpen();
+            Do.FinishEnemyBuildingConstruction("MediumTower");
+            // Frames 1 and 2 get disabled again below, so removing this pair alone leaves them
+            // disabled.
+            Do.BuildMenu.DisableBuildingFrameInstance(1);
+            Do.BuildMenu.DisableBuildingFrameInstance(2);
 
-                // The camera moves while the sandwich opens, so the scene pans in during the
-                // transition.
-                Do.Camera.MoveTo(30, 1.5f);
-                AfterTime(startLevelTransitionTime);
+            Do.Camera.MoveTo(10, 0);
 
-                AfterTime(.25f);
-                Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Normal);
-                Do.Camera.Shake(2, 2, 0.05f);
-                Do.DialogBox.ShowDialogTop("1", "T_1-7Pre_1");
-                AfterThat();
+            Do.AwardEnergy(25);
+            
+            // Barracks stay capped at four rooms until the shovel has been collected and the
+            // upgrade tutorial starts.
+            Do.BuildMenu.SetUpgradingPast4RoomsAllowed(false);
+            Do.BuildMenu.DisableBuildingFrameInstance(1);
+            Do.BuildMenu.DisableBuildingFrameInstance(2);
 
-                propId = Do.Props.ShowProp("SpeechBubble", 3f, 6, "Nora");
-                Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Normal);
-                Do.DialogBox.ShowDialogTop("2", "T_1-7Pre_2");
-                AfterThat();
+            // The shovel is spawned as an enemy creep named Shovel, so its death is what triggers
+            // the collection step.
+            Do.SpawnEnemyCreep("MagicShovel", Shovel, ShovelX);
 
-                Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Emphasize);
-                Do.DialogBox.ShowDialogTop("3", "T_1-7Pre_3");
-                AfterThat();
-                Do.Props.RemoveProp(propId);
-
-                // Baron and Smartlee spawn off to the left only after Nora's first lines, then the
-                // camera pans to them.
-                Do.SpawnPlayerCreep("Baron", "Baron", -10);
-                Do.AnimateCreep("Baron", "IdleRight");
-                Do.SpawnPlayerCreep("Smartlee", "Smartlee", -15);
-                Do.AnimateCreep("Smartlee", "IdleRight");
-
-                Do.Camera.MoveTo(0, 1.5f);
-                AfterThat();
-
-                Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Normal);
-                Do.DialogBox.ShowDialogTop("4", "T_1-7Pre_4");
-
-                propId = Do.Props.ShowProp("SpeechBubble", 3f, 6, "Baron");
-                Do.AnimateCreep("Baron", "CelebrateRight");
-                AfterThat();
+            
 
 
-                Do.WalkTo("Baron", 14);
-                // The named raw delay lets Smartlee start walking 0.25 seconds after Baron without
-                // blocking the dialog that follows.
-                Do.Time.RawDelay("smartleeWalkDelay", .25);
+            // This is offset from time zero so the first dialog shows after the setup block has
+            // run.
+            If.AtTime(0.1);
 
-                // The surprise prop replaces Baron's bubble id still held in propId.
-                propId = Do.PlayCharacterSurprise("Nora", propId);
-                Do.AnimateCreep("Nora", "RunLeft", CreepBase.Weapons);
-                Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Emphasize);
-                Do.DialogBox.ShowDialogTop("5", "T_1-7Pre_5");
-                // The chain waits on the delay by its name, which must match the name set above.
-                If.Time.RawDelayExpired("smartleeWalkDelay");
-                Do.WalkTo("Smartlee", 8);
-                Do.Camera.MoveTo(18, 2);
-                // Text color and bubble are reset only after dialog "5" is dismissed.
-                If.DismissedDialog("5");
-                Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Normal);
-                Do.Props.RemoveProp(propId);
+            Do.DialogBox.ShowDialogTop("intro1", "T_1-7_1");
+            Do.PauseGame();
 
-                propId = Do.Props.ShowProp("SpeechBubble", 3f, 6, "Nora");
-                Do.AnimateCreep("Nora", "TalkLeft");
-                // The persistent dialog stays up until dismissed by code, so it is cleared
-                // explicitly after the group.
-                Do.DialogBox.ShowPersistentDialogTop("T_1-7Pre_6");
-                // All conditions in the group must hold, Baron at x 14 and dialog "5" dismissed,
-                // then a further 0.4 seconds pass.
-                If.AndGroup();
-                   If.HasReachedPosition(14, null, "Baron");
-                   If.DismissedDialog("5");
-                   AfterTime(.4f);
-                If.EndGroup();
-            }
-            Do.Props.RemoveProp(propId);
-            Do.DialogBox.DismissPersistentDialog();
-            propId = Do.Props.ShowProp("ExclamationPoint", 3f, 6, "Nora");
-            Do.AnimateCreep("Smartlee", "IdleRight");
-            Do.AnimateCreep("Baron", "IdleRight");
-            // The ding plays with Nora's exclamation; the bubble replaces it after 0.65 seconds.
-            Do.Audio.PlaySound(GlobalContent.DingInstance);
-            AfterTime(.65f);
-            Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Emphasize);
-            Do.Props.RemoveProp(propId);
-            propId = Do.Props.ShowProp("SpeechBubble", 3f, 6, "Nora");
-            Do.AnimateCreep("Nora", "TalkLeft");
-            Do.DialogBox.ShowDialogTop("7", "T_1-7Pre_7");
+            If.DismissedDialog("intro1");
+            Do.DialogBox.ShowDialogTop("intro2", "T_1-7_2", "T_1-7_3", "T_1-7_4");
+            // Frames the shovel: with ShovelX at 50 the camera goes to 40 over half a second.
+            Do.Camera.MoveTo(ShovelX - 10, 0.5f);
 
-            AfterThat();
+            If.DismissedDialog("intro2");
+            Do.Camera.MoveTo(0, 0.25f);
+
+            Do.SpawnEnemyCreep("WoodenGuyWhite", "slk", 76);
+
+            Do.SpawnEnemyCreep("WoodenGuyWhite", "slk", 40);
+						            
+            Do.Hud.SetCanBuildUnits(true);
+            Do.Hud.SetCanCastAbilities(true);
+
+            Do.UnpauseGame();
+            ShowAllHud();
+            
+            Do.Camera.EnableCameraScroll();
+            
+
+            // This state is set here but no shown step checks it.
+            Do.EnableState(IntroFinished);
+
+            // Pausing straight away freezes combat while the camera pans to the collected shovel.
+            If.EnemyCreepIsDead(Shovel);
+            
+            Do.PauseGame();
+
+            Do.Camera.MoveTo(ShovelX + 5, 1);
+            Do.EnableState(ShovelCollected);
+
+
+            string  decipherBoxName = "decipher";
+            // The condition holds as soon as the state above is enabled, so the decipher dialog
+            // follows the pan immediately.
+            If.IsStateEnabled(ShovelCollected);
+            Do.DialogBox.ShowDialogTop(decipherBoxName, "T_1-7_5", "T_1-7_6", "T_1-7_7", "T_1-7_8", "T_1-7_9", "T_1-7_10");
+            double decipherDelay = 5;
+            If.DismissedDialog(decipherBoxName);
+
+            string timerName = "delayWhileDeciphering";
+            // The delay starts when the dialog is dismissed, so the reward comes five seconds
+            // after play resumes.
+            Do.Time.Delay(timerName, decipherDelay);
+            
+
+            Do.UnpauseGame();
+
            
-            Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Normal);
-            Do.DialogBox.ShowDialogTop("8", "T_1-7Pre_8");
-            AfterThat();
 
-            Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Normal);
-            Do.Props.RemoveProp(propId);
-            propId = Do.Props.ShowProp("SpeechBubble", 3f, 6, "Baron");
-            Do.AnimateCreep("Baron", "TalkRight");
-            Do.AnimateCreep("Nora", "IdleLeft");
-            Do.DialogBox.ShowDialogTop("9", "T_1-7Pre_9");
-            AfterThat();
-            Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Normal);
-            //Nora talks again
-            Do.Props.RemoveProp(propId);
-            propId = Do.Props.ShowProp("SpeechBubble", 3f, 6, "Nora");
-            Do.AnimateCreep("Baron", "IdleRight");
-            Do.AnimateCreep("Nora", "TalkLeft");
-            Do.DialogBox.ShowDialogTop("10", "T_1-7Pre_10");
-            AfterThat();
-            // The song changes to Smartlee's theme at the moment Smartlee reacts.
-            Do.Audio.PlaySong(GameScreen.Smartlee2);
-            Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Emphasize);
-            Do.Props.RemoveProp(propId);
-            propId = Do.PlayCharacterSurprise("Smartlee", propId);
-            Do.AnimateCreep("Baron", "IdleRight");
-            Do.AnimateCreep("Nora", "IdleLeft");
-            Do.AnimateCreep("Smartlee", "RunRight", CreepBase.Tools);
-            Do.DialogBox.ShowDialogTop("11", "T_1-7Pre_11");
-            AfterThat();
-            Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Normal);
-            Do.Props.RemoveProp(propId);
-            propId = Do.Props.ShowProp("SpeechBubble", 3f, 6, "Baron");
-            Do.AnimateCreep("Baron", "TalkLeft");
-            Do.AnimateCreep("Nora", "IdleLeft");
-            Do.AnimateCreep("Smartlee", "IdleRight");
-            Do.DialogBox.ShowDialogTop("12", "T_1-7Pre_12");
-            AfterThat();
-            Do.Props.RemoveProp(propId);
-            propId = Do.Props.ShowProp("SpeechBubble", 3f, 6, "Smartlee");
-            Do.AnimateCreep("Baron", "IdleLeft");
-            Do.AnimateCreep("Nora", "IdleLeft");
-            Do.AnimateCreep("Smartlee", "TalkRight");
-            Do.DialogBox.ShowDialogTop("13", "T_1-7Pre_13");
-            AfterThat();
-            Do.DialogBox.ShowDialogTop("14", "T_1-7Pre_14");
-            AfterThat();
-            // The music switches back to Nora's theme when she speaks again.
-            Do.Audio.PlaySong(GameScreen.Nora);
-            Do.Props.RemoveProp(propId);
-            propId = Do.Props.ShowProp("SpeechBubble", 3f, 6, "Nora");
-            Do.AnimateCreep("Baron", "IdleRight");
-            Do.AnimateCreep("Nora", "TalkLeft");
-            // The Kraken layer is set during the run animation; the Tools layer is set back when
-            // Smartlee goes idle.
-            Do.AnimateCreep("Smartlee", "RunRight", CreepBase.Kraken);
-            // A separate id is kept so this exclamation can be removed while Nora's bubble stays.
-            int exclamationId = Do.Props.ShowProp("ExclamationPoint", 3f, 6, "Smartlee");
-            Do.DialogBox.ShowDialogTop("15", "T_1-7Pre_15");
-            AfterThat();
-            Do.Props.RemoveProp(exclamationId);
-            Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Emphasize); 
-            Do.AnimateCreep("Smartlee", "IdleRight", CreepBase.Tools);
-            Do.DialogBox.ShowDialogTop("16", "T_1-7Pre_16");
-            AfterThat();
-            Do.Props.RemoveProp(propId);
-            Do.AnimateCreep("Nora", "IdleLeft");
+            // Every condition in the group must hold together; the shovel state keeps the reward
+            // from firing before collection.
+            If.AndGroup();
+            If.IsStateEnabled(ShovelCollected);
+            If.Time.DelayExpired(timerName);
+            If.EndGroup();
 
 
+            // MORE AWESOME BARRACKS!
+            Do.AwardMoney(GlobalContent.BuildingInfo["Barracks"].ExpansionCost);
+            Do.BuildMenu.SetUpgradingPast4RoomsAllowed(true);
+                        
+            Do.EnableTutorial(LevelActions.TutorialType.UpgradeShovelToLevel7);
+            Do.DialogBox.ShowDialogBottom("upgradeBuildingsTutorial", "T_1-7_11", "T_1-7_12", "T_1-7_13", "T_1-7_14", "T_1-7_15", "T_1-7_16", "T_1-7_17");
+            Do.TutorialArrow.ShowHudLayerTutorialArrow(-330, 190);
+            // The build menu button stays hidden while the tutorial dialog is open and comes back
+            // once it is dismissed.
+            Do.BuildMenu.HideBuildMenuButton();
+            Do.PauseGame();
 
-            {
+            If.DismissedDialog("upgradeBuildingsTutorial");
 
-                Do.Audio.FadeMusicOut(2);
-                Do.TransitionSandwichClose();
-                AfterTime(endLevelTransitionTime);
+            Do.UnpauseGame();
 
-            }
-            Do.EndCinematic();
+            Do.BuildMenu.ShowBuildMenuButton();
 
-		}
-    }
+            // Once a level 4 Barracks upgrade starts, the 30-second reminder below is suppressed.
+            If.IsUpgradingBuilding("Barracks", 4);
+            Do.EnableState("SkipBarracksReminder");
 
-    /// <summary>
-    /// Post-level cutscene for 1-7: Norab speaks, then walks off to the right.
-    /// </summary>
-    class Level1_7Post : GameScreenScriptEngine
-    {
-        public override void Initialize()
-        {
-            base.Initialize();
+            // The reminder fires only when all three hold: 30 seconds have passed, there is no
+            // level 4 Barracks, and no upgrade has started.
+            If.AndGroup();
+            If.AtTime(30);
+            If.DoesntHaveBuilding("Barracks", 4);
+            If.IsStateDisabled("SkipBarracksReminder");
+            If.EndGroup();
+            
+            // MORE AWESOME BARRACKS:
+            
+            Do.EnableState("BarracksReminder");
 
+            Do.DialogBox.ShowPersistentDialogTop("T_DemoLevel4_13");
+            // Finishing any pending Barracks construction lets the build menu offer the expansion
+            // right away.
+            Do.FinishPlayerBuildingConstruction("Barracks");
 
-            If.True();
-            {
-                // START setup cinematic
-                Do.SetSandwichClosed();
-                Do.Audio.PlaySong(GameScreen.Norab);
-                Do.Camera.MoveTo(30, 0);
-                Do.SpawnEnemyCreep("Norab", "Norab", 37);
-                Do.AnimateCreep("Norab", "IdleLeft");
-                Do.TransitionSandwichOpen();
+            Do.EnableTutorial(LevelActions.TutorialType.BringUpBuildMenu);
+            Do.BuildMenu.ShowBuildMenuButton();
 
-                AfterTime(startLevelTransitionTime);
+            Do.TutorialArrow.ShowTutorialArrow(2, -340, -190);
 
-                Do.AnimateCreep("Norab", "TalkLeft");
-                int propId = Do.Props.ShowProp("SpeechBubble", 3f, 6, "Norab");
-                Do.DialogBox.ShowDialogTop("1", "T_1-7Post_1");
-                AfterThat();
-                Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Angry);
-                Do.DialogBox.ShowDialogTop("2", "T_1-7Post_2");
-                // The walk starts only after dialog "2" is dismissed, and the bubble is removed
-                // once the walk begins.
-                If.DismissedDialog("2");
+            // This is a second expansion payment, given only on the reminder path.
+            Do.AwardMoney(GlobalContent.BuildingInfo["Barracks"].ExpansionCost);
 
-                //End setup cinematic
-                Do.WalkTo("Norab", 80);
-                Do.Props.RemoveProp(propId);
-                // Norab walks for one second before the fade starts, so he is still on screen as
-                // it closes.
-                AfterTime(1);
-                Do.Audio.FadeMusicOut(2);
-                Do.TransitionSandwichClose();
-                AfterTime(endLevelTransitionTime);
-            }
+            Do.PauseGame();
 
-            Do.EndCinematic();
+            // The BarracksReminder state keeps this step tied to the reminder branch, since the
+            // tutorial could also finish some other way.
+            If.AndGroup();
+            If.IsTutorialFinished(LevelActions.TutorialType.BringUpBuildMenu);
+            If.IsStateEnabled("BarracksReminder");
+            If.EndGroup();
+
+            Do.DialogBox.DismissPersistentDialog();
+            Do.TutorialArrow.HideTutorialArrow(2);
+            // The same arrow slot 2 gets reused: it is hidden and then shown again at the
+            // close-menu position.
+            Do.TutorialArrow.ShowTutorialArrow(2, 290, 90);
+            Do.EnableTutorial(LevelActions.TutorialType.CloseBuildMenu);
+
+            If.IsTutorialFinished(LevelActions.TutorialType.CloseBuildMenu);
+            Do.UnpauseGame();
+                Do.TutorialArrow.HideTutorialArrow(2);
+
+            // The 40-second shovel reminder counts from collection, and it fires only when the
+            // player is still below level 7.
+            If.IsStateEnabled(ShovelCollected);
+            Do.Time.Delay("shovelReminder", 40);
+            
+            If.AndGroup();
+            If.Time.DelayExpired("shovelReminder");
+            If.Player.HasNotUpgradedToLevel(7);
+            If.EndGroup();
+
+            Do.PauseGame();
+            Do.DialogBox.ShowDialogBottom("upgradeSHOVEL", "T_1-7_18", "T_1-7_19");
+
+            If.DismissedDialog("upgradeSHOVEL");
+            Do.UnpauseGame();
+            
+
+            If.IsTutorialFinished(LevelActions.TutorialType.UpgradeShovelToLevel7);
+            
+
+            // The HUD arrow from the upgrade tutorial stays up until the shovel has reached level
+            // 7.
+            Do.TutorialArrow.HideHudLayerTutorialArrow();
+
+            // BuildingOrder[0] is the enemy's main building; destroying it wins the level and
+            // unlocks the shovel in the profile.
+            If.EnemyBuildingIsDead(BuildingInfo.BuildingOrder[0]);
+            Do.Profile.EnableState("UnlockedMagicShovel");
+            Do.EndLevelWin();
         }
-    }
+		
+	}
 }

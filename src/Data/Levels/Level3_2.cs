@@ -1,453 +1,388 @@
-#define WindowsPhone
 using System;
-using NewBaron;
 using FlatRedBall;
-
-#region Level 3_2 Prelevel
-
-namespace NewBaron.Data.Levels
-{
-    using System;
-    using FlatRedBall;
-    using FlatRedBall.Gui;
-    using FlatRedBall.Localization;
-    using Microsoft.Xna.Framework;
-    using NewBaron.ScreenScripting;
-
-    /// <summary>
-    /// Pre-level cinematic for 3-2: a swarm of egg creeps is placed before the banter between
-    /// Baron, Nora and Smartlee.
-    /// </summary>
-    class Level3_2Pre : NewBaron.ScreenScripting.GameScreenScriptEngine
-    {
-        #region Wave1
-        /// <summary>
-        /// Spawns 20 CinemaEgg creeps named wave_0 to wave_19 from x 22 onward, spread at random.
-        /// </summary>
-        public void Wave1()
-        {
-            int swarmMembers = 20;
-            float swarmXOffset = 22f;
-            int numExtraCreeps = 3;
-
-            for (int i = 0; i < swarmMembers; i++)
-            {
-                // Creep i lands somewhere between 22 and 22 + i, so later eggs can spread out
-                // more; egg 10 falls in [22, 32).
-                Do.SpawnEnemyCreep("CinemaEgg", "wave_" + i, swarmXOffset + i * (float)FlatRedBall.FlatRedBallServices.Random.NextDouble());
-            }
-
-            // This loop has an empty body, so numExtraCreeps spawns nothing.
-            for (int i = 0; i < numExtraCreeps; i++)
-            {
-            }
-        }
-        #endregion Wave1
-
-        public override void Initialize()
-        {
-            base.Initialize();
-
-            If.True();
-
-            //Do settings
-            Wave1();
-            Do.SetSandwichClosed();
-
-            Do.Audio.PlayDefaultSong();
-
-            Do.SpawnEnemyCreep("Crate", "crate", 135f);
-
-            Do.SpawnPlayerCreep("Baron", "Baron", -10f);
-            Do.AnimateCreep("Baron", "UpsetLeft");
-
-            Do.SpawnPlayerCreep("Smartlee", "Smartlee", 0f);
-			Do.AnimateCreep("Smartlee", "IdleLeft");
-
-            Do.SpawnEnemyCreep("Nora", "Nora", 5f);
-            Do.AnimateCreep("Nora", "IdleLeft");
-
-            Do.Camera.MoveTo(0, 0);
-
-            Do.TransitionSandwichOpen();
-            AfterTime(startLevelTransitionTime);
-			
-			// Do some banter
-			int sb1 = Do.ShowExclamationBubble("Baron");
-
-			Do.DialogBox
-				.SetTextStyle(TextStyle.Normal);
-			Do.DialogBox
-				.ShowDialogTop("1", "T_3-2Pre_1");
-			AfterThat();
-
-			Do.DialogBox
-				.SetTextStyle(TextStyle.Normal);
-			Do.WalkTo("Nora", 10);
-
-			// The handle of the previous bubble goes back in, so the old bubble is swapped out
-			// instead of left on screen.
-			sb1 = Do.ShowSpeechBubble("Baron", sb1);
-			Do.AnimateCreep("Baron", "TalkRight");
-
-			Do.DialogBox
-				.ShowDialogTop("2", "T_3-2Pre_2");
-			Do.Camera.MoveTo(10, 1);
-			AfterThat();
-
-			sb1 = Do.ShowExclamationBubble("Nora", sb1);
-			Do.Audio.PlaySound(GlobalContent.Ding);
-
-			AfterTime(1.5f);
-
-			Do.DialogBox
-				.SetTextStyle(TextStyle.Emphasized);
-			sb1 = Do.ShowSpeechBubble("Nora", sb1);
-
-			Do.DialogBox
-				.ShowDialogTop("3", "T_3-2Pre_3");
-			AfterThat();
-
-			// The camera pans to the crate at 135 and comes back to 5 before Baron's second line.
-			Do.Camera.MoveTo(135, .5f);
-
-			AfterThat();
-
-			AfterTime(1);
-
-			Do.DialogBox
-				.SetTextStyle(TextStyle.Normal);
-
-			Do.Audio.PlaySound(GlobalContent.Ding);
-
-			sb1 = Do.ShowSpeechBubble("Baron", sb1);
-			Do.AnimateCreep("Baron", "TalkRight");
-
-			Do.DialogBox
-				.ShowDialogTop("4", "T_3-2Pre_4");
-			AfterThat();
-
-			Do.Camera.MoveTo(5, .5f);
-			AfterThat();
-			Do.DialogBox
-				.ShowDialogTop("5", "T_3-2Pre_5");
-			AfterThat();
-
-			Do.AnimateCreep("Baron", "IdleRight");
-
-			Do.Props.RemoveProp(sb1);
-
-
-			// Do close transition
-
-            Do.TransitionSandwichClose();
-            AfterTime(endLevelTransitionTime);
-
-            Do.EndCinematic();
-        }
-    }
-}
-#endregion Level 3_2 Prelevel
-
-#region Level 3_2 Postlevel
+using FlatRedBall.Input;
+using NewBaron.Actions.LevelActions;
+using NewBaron.DataTypes;
+using NewBaron.Performance;
+using NewBaron.Screens;
+using NewBaron.ScreenScripting;
+using FlatRedBall.Graphics.Particle;
+using Microsoft.Xna.Framework;
+using Vector2 = Microsoft.Xna.Framework.Vector2;
 
 namespace NewBaron.Data.Levels
 {
-	using System;
-	using FlatRedBall;
-	using FlatRedBall.Gui;
-	using FlatRedBall.Localization;
-	using Microsoft.Xna.Framework;
-	using FlatRedBall.Glue.StateInterpolation;
-	using NewBaron.Entities.GeneralGui;
-	using NewBaron.ScreenScripting;
-	using NewBaron.Screens;
-using Microsoft.Xna.Framework.Audio;
+	/// <summary>
+	/// Scripted tutorial level: an intro with a hatching egg, four timed waves of eggs with mines,
+	/// then a fifth wave that ends on defending and healing a crate.
+	/// </summary>
+	class Level3_2 : GameScreenScriptEngine
+	{
+		float GoalX = 150;
+		float HiddenPlayerBaseStart = -100;
+		float VisiblePlayerBaseStart;
+		float CrateX = 135;
+		float FirstEggX = 15;
 
-    /// <summary>
-    /// Post-level cinematic for 3-2: alternating lines between Nora, Baron and Smartlee, with the
-    /// songs switching to suit each speaker.
-    /// </summary>
-    class Level3_2Post : NewBaron.ScreenScripting.GameScreenScriptEngine
-    {
-        public override void Initialize()
-        {
-            base.Initialize();
+		string Crate = "crate";
+		string FirstEgg = "firstEgg";
 
-            If.True();
+		int NumWave1Creeps = 5;
+		int NumWave2Creeps = 6;
+		int NumWave3Creeps = 6;
+		int NumWave4Creeps = 6;
+		int NumWave5Creeps = 12;
 
-            //Do settings
+		string Wave1Name = "wave1_";
+		string Wave2Name = "wave2_";
+		string Wave3Name = "wave3_";
+		string Wave4Name = "wave4_";
+		string Wave5Name = "wave5_";
 
-            Do.SetSandwichClosed();
-            Do.Audio.PlaySong(GameScreen.Nora);
+		string Wave1CreepType = "HatcheryEgg";
+		string Wave2CreepType = "HatcheryEggMediumTimer";
+		string Wave3CreepType = "HatcheryEggLongTimer";
+		string Wave4CreepType = "HatcheryEggVeryLongTimer";
+		string Wave5CreepType = "HatcheryEggMegaTimer";
 
-			Do.SpawnPlayerCreep("Baron", "Baron", 58f);
-			Do.AnimateCreep("Baron", "IdleLeft");
+		string Wave1CreepTypeHatched = "SlugBlue";
+		string Wave2CreepTypeHatched = "SlugWhite";
+		string Wave3CreepTypeHatched = "SlugGreen";
+		string Wave4CreepTypeHatched = "SlugRed";
+		string Wave5CreepTypeHatched = "SlugBlack";
 
-			Do.SpawnPlayerCreep("Smartlee", "Smartlee", 52f);
-			Do.AnimateCreep("Smartlee", "IdleRight");
+		/// <summary>
+		/// Each If call opens a step that waits for its condition; the Do calls after it run once
+		/// that condition holds, so the order of calls here is the order of play.
+		/// </summary>
+		public override void Initialize()
+		{
+			base.Initialize();
 
-            Do.SpawnEnemyCreep("Nora", "Nora", 65);
-			Do.AnimateCreep("Nora", "IdleRight");
+			If.AtTime(0);
 
-			Do.Camera.MoveTo(60, 0);
+			Do.BuildMenu.ClearAllBuildings();
+			AddUntisAndAbilities();
 
-            Do.TransitionSandwichOpen();
-            AfterTime(startLevelTransitionTime);
+			Do.PauseGame();
 
-            // Do banter here
+			Do.Camera.MoveTo(10, 0);
+
+			Do.Camera.SetBounds(0, GoalX + 40);
+
+			Do.Hud.SetCanBuildUnits(false);
+			Do.Hud.SetCanCastAbilities(false);
+
+			HideAllHud();
+
+			Do.AwardMoney(GlobalContent.EnemyInfo["WoodenGuyRed"].BaseCost * 2);
+
+			// The start X must be set before CreatePlayerBuilding, since the building is placed
+			// from it.
+			Do.GameScreen.PlayerBuildingStartX = PlayerBaseX;
+			Do.CreatePlayerBuilding("CaveBase");
+			Do.FinishPlayerBuildingConstruction("CaveBase");
+			Do.AddRoomToBuilding("CaveBase");
+			Do.FinishPlayerBuildingConstruction("CaveBase");
+
+			// Each building is finished, given a room, then finished again so the added room is
+			// also built before play starts.
+			Do.CreatePlayerBuilding(BuildingInfo.BuildingOrder[1]);
+			Do.FinishPlayerBuildingConstruction(BuildingInfo.BuildingOrder[1]);
+			Do.AddRoomToBuilding(BuildingInfo.BuildingOrder[1]);
+			Do.FinishPlayerBuildingConstruction(BuildingInfo.BuildingOrder[1]);
+
+			Do.CreatePlayerBuilding(BuildingInfo.BuildingOrder[2]);
+			Do.FinishPlayerBuildingConstruction(BuildingInfo.BuildingOrder[2]);
+
+			//create a crate
+			Do.SpawnEnemyCreep("Crate", Crate, CrateX);
+
+			Do.SpawnEnemyCreep("HatcheryEggShortTimer", FirstEgg, FirstEggX);
+
+			// All waves are spawned up front at time zero; KillIntroCreeps later removes waves 2
+			// to 5 so that only wave 1 remains once the intro ends.
+			Wave1();
+			Wave2();
+			Wave3();
+			Wave4();
+			Wave5();
+
+			// A 3 second camera move is paired with a 3 second raw delay, so the dialog only opens
+			// after the camera reaches the crate.
+			Do.Camera.MoveTo(CrateX, 3);
+
+			Do.Time.RawDelay("waitForCam", 3);
+			If.Time.RawDelayExpired("waitForCam");
+
+			Do.DialogBox.ShowDialogTop("intro1", "T_3-2_1");
+			If.DismissedDialog("intro1");
 
 
-			#region (1) - Nora starts the conversation
+			Do.Camera.MoveTo(FirstEggX, .5f);
 
-			int sb1 = Do.ShowSpeechBubble("Nora");
-			Do.AnimateCreep("Nora", "TalkRight");
-			Do.DialogBox
-				.SetTextStyle(TextStyle.Normal);
-			Do.DialogBox
-				.ShowDialogTop("1", "T_3-2Post_1");
-			AfterThat();
+
+			Do.UnpauseGame();
+
+			//wait for egg to hatch
+			Do.Time.Delay("firstEggDelay", 1.9);
+			If.Time.DelayExpired("firstEggDelay");
+
+			Do.PauseGame();
+
+			Do.DialogBox.ShowDialogTop("intro2", "T_3-2_2");
+			If.DismissedDialog("intro2");
+
+
+			Do.UnpauseGame();
+
+			Do.Hud.SetCanBuildUnits(true);
+			Do.Hud.SetCanCastAbilities(true);
+
+			ShowAllHud();
+
+			//kill all intro creeps
+			KillIntroCreeps();
+
+			Do.ShowFogOfWar();
+
+			//enable that the intro is complete
+			//do not enable wave 2 just yet
+			Do.EnableState("introComplete");
+
+			//wait until dead and intro complete
+			If.AndGroup();
+			// Both the egg type and its hatched slug must reach zero, otherwise a wave counts as
+			// cleared while unhatched eggs or live slugs remain.
+			If.Enemy.OwnsExactlyNumberOfUnits(0, Wave1CreepType);
+			If.Enemy.OwnsExactlyNumberOfUnits(0, Wave1CreepTypeHatched);
+			// Waiting on the intro state stops this group from passing while the game is still
+			// paused in the intro.
+			If.IsStateEnabled("introComplete");
+			If.EndGroup();
+
+			//send next wave
+			Wave2();
+			Do.EnableState("wave2");
+
+			//wait until wave 2 is dead
+			If.AndGroup();
+			If.Enemy.OwnsExactlyNumberOfUnits(0, Wave2CreepType);
+			If.Enemy.OwnsExactlyNumberOfUnits(0, Wave2CreepTypeHatched);
+			If.IsStateEnabled("wave2");
+
+			//send next wave
+			Wave3();
+			Do.EnableState("wave3");
+
+			//wait until wave 3 is dead
+			If.AndGroup();
+			If.Enemy.OwnsExactlyNumberOfUnits(0, Wave3CreepType);
+			If.Enemy.OwnsExactlyNumberOfUnits(0, Wave3CreepTypeHatched);
+			If.IsStateEnabled("wave3");
+			If.EndGroup();
+
+			//send next wave
+			Wave4();
+			Do.EnableState("wave4");
+
+			//wait until wave 4 is dead
+			If.AndGroup();
+			If.Enemy.OwnsExactlyNumberOfUnits(0, Wave4CreepType);
+			If.Enemy.OwnsExactlyNumberOfUnits(0, Wave4CreepTypeHatched);
+			If.IsStateEnabled("wave4");
+			If.EndGroup();
+
+			//enable wave 5
+			Do.EnableState("wave5");
+			Wave5();
+
+			//wait until the crate is less than its max hp
+			If.EnemyHealthLessThan(Crate, GlobalContent.EnemyInfo["Crate"].BaseMaxHP);
+
+			Do.Camera.MoveTo(CrateX, 0.5f);
+
+			//wait for crate to be dead
+			If.EnemyCreepIsDead(Crate);
+
+
+			Do.PauseGame();
+
+			Do.BuildMenu.AddAbilityToBuilding("Plant");
 			
-			#endregion (1) - Nora starts the conversation
+			//add an ability to heal him and show a little tutorial on using the heal ability
+			Do.EnableTutorial(TutorialType.BringUpBuildMenu);
 
-			#region (2) - Baron talks back
+			Do.DialogBox.ShowDialogTop("recovered", "T_3-2_3", "T_3-2_4", "T_3-2_5", "T_3-2_6", "T_3-2_7");
+			If.DismissedDialog("recovered");
 
-			sb1 = Do.ShowSpeechBubble("Baron", sb1);
-			Do.AnimateCreep("Nora", "IdleRight");
-			Do.AnimateCreep("Baron", "TalkRight");
-			Do.DialogBox
-				.ShowDialogTop("2", "T_3-2Post_2");
-			AfterThat();
+			// The arrow's screen offsets point at the build menu button for the BringUpBuildMenu
+			// tutorial.
+			Do.TutorialArrow.ShowTutorialArrow(1, -340, -190);
 
-			#endregion (2) - Baron talks back
-
-			#region (3) - Nora answers
-
-			sb1 = Do.ShowSpeechBubble("Nora", sb1);
-			Do.AnimateCreep("Nora", "TalkLeft");
-			Do.AnimateCreep("Baron", "IdleRight");
-			Do.DialogBox
-				.ShowDialogTop("3", "T_3-2Post_3");
-			AfterThat();
-
-			#endregion (3) - Nora answers
-
-			#region (4) - Baron answers while the music fades out
-
-			sb1 = Do.ShowSpeechBubble("Baron", sb1);
-			Do.AnimateCreep("Nora", "IdleLeft");
-
-			Do.AnimateCreep("Baron", "TalkRight");
-			Do.Audio.FadeMusicOut(1);
-			Do.DialogBox
-				.ShowDialogTop("4", "T_3-2Post_4");
-			AfterThat();
-			Do.AnimateCreep("Baron", "IdleRight");
-			Do.Props.RemoveProp(sb1);
+			Do.UnpauseGame();
 
 
-			AfterTime(1);
+			If.IsTutorialFinished(TutorialType.BringUpBuildMenu);
 
-			#endregion (4) - Baron answers while the music fades out
-
-			#region (5) - Baron celebrates
-			Do.Audio.PlaySong(GameScreen.Baron);
-
-			sb1 = Do.ShowExclamationBubble("Baron", sb1);
-
-			Do.AnimateCreep("Baron", "CelebrateRight");
-			Do.DialogBox
-				.ShowDialogTop("5", "T_3-2Post_5", "T_3-2Post_6");
-			AfterThat();
-
-			#endregion (5) - Baron celebrates
-
-			#region (6) - Baron speaks up
-
-			Do.DialogBox
-				.SetTextStyle(TextStyle.Emphasized);
-			Do.DialogBox
-				.ShowDialogTop("7", "T_3-2Post_7");
-			AfterThat();
-
-			#endregion (6) - Baron speaks up
-
-			#region (7) - Smartlee talks
-
-			Do.DialogBox
-				.SetTextStyle(TextStyle.Normal);
-			sb1 = Do.ShowExclamationBubble("Smartlee", sb1);
-			Do.AnimateCreep("Baron", "IdleRight");
-			Do.AnimateCreep("Smartlee", "TalkRight");
-			Do.DialogBox
-				.ShowDialogTop("8", "T_3-2Post_8");
-			AfterThat();
-
-			#endregion (7) - Smartlee talks
-
-			#region (8) - Nora talks while the music fades out
-
-			Do.Audio.FadeMusicOut(1);
-			Do.AnimateCreep("Nora", "TalkRight");
-			Do.AnimateCreep("Smartlee", "IdleRight");
-			sb1 = Do.ShowSpeechBubble("Nora", sb1);
-			Do.DialogBox
-				.ShowDialogTop("9", "T_3-2Post_9");
-			AfterThat();
-			
-			#endregion (8) - Nora talks while the music fades out
-
-			#region (9) - Baron and Smartlee are surprised, Nora talks
-
-			Do.Audio.PlaySound(GlobalContent.Ding);
-
-			Do.AnimateCreep("Nora", "IdleRight");
-
-			sb1 = Do.ShowExclamationBubble("Baron", sb1);
-
-			// Passing -1 gives this bubble no bubble to replace, so it shows beside Baron's and
-			// needs its own removal.
-			int sb2 = Do.ShowExclamationBubble("Smartlee", -1);
-
-			AfterTime(1.5f);
-
-			sb1 = Do.ShowSpeechBubble("Nora", sb1);
-			Do.Props.RemoveProp(sb2);
-			Do.AnimateCreep("Nora", "TalkRight");
-			Do.DialogBox
-				.ShowDialogTop("10", "T_3-2Post_10");
-			AfterThat();
-			Do.AnimateCreep("Nora", "IdleRight");
-			Do.Props.RemoveProp(sb1);
-			
-			#endregion (9) - Baron and Smartlee are surprised, Nora talks
-
-			#region (10) - Nora panics
-
-			AfterTime(1.5f);
-
-			Do.DialogBox
-				.SetTextStyle(TextStyle.Emphasized);
-			// -1 is passed because sb1 was already removed above, so there is no bubble left to
-			// replace.
-			sb1 = Do.ShowSpeechBubble("Nora", -1);
-			Do.DialogBox
-				.ShowDialogTop("11", "T_3-2Post_11");
-			AfterThat();
-
-			#endregion (10) - Nora panics
-
-			#region (11) - Baron and Smartlee run right, Nora talks
-			// Play surprise
-			sb2 = Do.ShowExclamationBubble("Smartlee", -1);
-			sb1 = Do.PlayCharacterSurprise("Baron", sb1);
-			// The extra argument differs between Baron and Smartlee, 1 and 2, in the same run
-			// animation.
-			Do.AnimateCreep("Baron", "RunRight", 1);
-			Do.AnimateCreep("Smartlee", "RunRight", 2);
-			Do.AnimateCreep("Nora", "IdleRight");
+			Do.TutorialArrow.HideTutorialArrow(1);
 
 
-			AfterTime(1);
-			Do.Audio.PlaySong(GameScreen.Nora);
-			Do.AnimateCreep("Nora", "TalkLeft");
-			Do.AnimateCreep("Smartlee", "IdleRight");
-			Do.AnimateCreep("Baron", "IdleRight");
-			Do.Props.RemoveProp(sb2);
+			Do.EnableTutorial(TutorialType.CloseBuildMenu);
 
-			sb1 = Do.ShowSpeechBubble("Nora", sb1);
+			Do.TutorialArrow.ShowTutorialArrow(1,90,-165);
 
-			Do.DialogBox
-				.SetTextStyle(TextStyle.Normal);
+			If.IsTutorialFinished(TutorialType.CloseBuildMenu);
 
-			Do.DialogBox
-				.ShowDialogTop("12", "T_3-2Post_12", "T_3-2Post_13");
-			AfterThat();
+			Do.TutorialArrow.HideTutorialArrow(1);
 
-			#endregion (11) - Baron and Smartlee run right, Nora talks
+			//wait until all creeps are dead and the crate is healed
+			If.AndGroup();
+			// The count of zero has no type argument, so every enemy unit must be gone and not
+			// only one wave's creeps.
+			If.Enemy.OwnsExactlyNumberOfUnits(0);
+			If.EnemyCreepIsDead(Crate);
+			If.EndGroup();
 
-			#region (12) - Smartlee talks
+			Do.Profile.UnlockAbility("Plant");
 
-			Do.Audio.FadeMusicOut(1);
-			Do.AnimateCreep("Nora", "IdleLeft");
-			Do.AnimateCreep("Smartlee", "TalkRight");
-			Do.AnimateCreep("Baron", "IdleLeft");
-			sb1 = Do.ShowSpeechBubble("Smartlee", sb1);
-			Do.DialogBox
-				.ShowDialogTop("14", "T_3-2Post_14");
-			AfterThat();
-			AfterTime(1);
+			Do.EndLevelWin();
+		}
 
-			#endregion (12) - Smartlee talks
-			Do.Audio.PlaySong(GameScreen.Baron);
-			sb1 = Do.PlayCharacterSurprise("Baron", sb1);
-			Do.AnimateCreep("Smartlee", "RunRight", 2);
-			Do.AnimateCreep("Baron", "CelebrateRight");
+		/// <summary>
+		/// Sets the fixed build menu for this level; ClearAllBuildings must run first or these
+		/// would add to an earlier menu.
+		/// </summary>
+		public void AddUntisAndAbilities()
+		{
 
-			Do.DialogBox
-				.SetTextStyle(TextStyle.Emphasized);
-			Do.DialogBox
-				.ShowDialogTop("15", "T_3-2Post_15");
-			AfterThat();
+			Do.BuildMenu.AddUnitToBuilding("WoodenGuyGreen");
+			Do.BuildMenu.AddUnitToBuilding("WoodenGuyRed");
+			Do.BuildMenu.AddUnitToBuilding("WoodenGuyBlack");
+			Do.BuildMenu.AddUnitToBuilding("WoodenGuyBlue");
+			Do.BuildMenu.AddUnitToBuilding("ClawstrichWhite");
+			Do.BuildMenu.AddAbilityToBuilding("Catapult");
+			Do.BuildMenu.AddUnitToBuilding("PorcupineBlue");
+		}
 
-			#region (14) - Nora talks
+		public void Wave1()
+		{
+			float spawnStart = 30;
+			int numMines = 3;
 
-			Do.Audio.FadeMusicOut(.25f);
-			// The 0.26-second wait runs just past the 0.25-second fade, so the next song starts
-			// after the old one has gone quiet.
-			AfterTime(.26f);
-			Do.Audio.PlaySong(GameScreen.Nora);
-			sb1 = Do.ShowSpeechBubble("Nora", sb1);
-			Do.AnimateCreep("Smartlee", "IdleRight");
-			Do.AnimateCreep("Baron", "IdleRight");
+			for (int i = 0; i < NumWave1Creeps; i++)
+			{
+				// Each creep goes at spawnStart plus i times a random value in [0, 1), so creep i
+				// lands somewhere in [spawnStart, spawnStart + i). For example, with spawnStart
+				// 30, creep 4 lands between 30 and 34.
+				Do.SpawnEnemyCreep(Wave1CreepType, Wave1Name + i.ToString(), spawnStart + i * (float) FlatRedBallServices.Random.NextDouble());
+			}
 
-			Do.DialogBox
-				.SetTextStyle(TextStyle.Normal);
-			Do.DialogBox
-				.ShowDialogTop("16", "T_3-2Post_16", "T_3-2Post_17", "T_3-2Post_18");
-			AfterThat();
+			//add 3 mines
+			for (int i = 0; i < numMines; i++)
+			{
+				// Mines start just past the furthest creep and are spaced 5 apart: 35, 40 and 45
+				// for wave 1.
+				Do.CreateEnemyMine(spawnStart + NumWave1Creeps + i * 5);
+			}
 
-			#endregion (14) - Nora talks
+		}
 
-			#region (15) - Baron celebrates
-			// The same fade and wait of just over 0.25 seconds as above swaps Nora's song back to
-			// Baron's.
-			Do.Audio.FadeMusicOut(.25f);
-			AfterTime(.26f);
-			Do.Audio.PlaySong(GameScreen.Baron);
+		public void Wave2()
+		{
+			float spawnStart = 60;
+			int numMines = 3;
 
-			Do.AnimateCreep("Nora", "IdleRight");
+			for (int i = 0; i < NumWave2Creeps; i++)
+			{
+				Do.SpawnEnemyCreep(Wave2CreepType, Wave2Name + i.ToString(), spawnStart + i * (float)FlatRedBallServices.Random.NextDouble());
+			}
 
-			Do.AnimateCreep("Baron", "CelebrateLeft");
-			sb1 = Do.ShowSpeechBubble("Baron", sb1);
 
-			Do.DialogBox
-				.SetTextStyle(TextStyle.Emphasized);
-			Do.DialogBox
-				.ShowDialogTop("19", "T_3-2Post_19");
-			AfterThat();
 
-			#endregion (15) - Baron celebrates
+			//add 3 mines
+			for (int i = 0; i < numMines; i++)
+			{
+				Do.CreateEnemyMine(spawnStart + NumWave2Creeps + i * 5);
+			}
+		}
 
-			#region (16) - Smartlee answers
 
-			Do.AnimateCreep("Smartlee", "IdleLeft");
-			sb1 = Do.ShowSpeechBubble("Smartlee", sb1);
-			Do.DialogBox
-				.SetTextStyle(TextStyle.Normal);
-			Do.DialogBox
-				.ShowDialogTop("20", "T_3-2Post_20");
-			AfterThat();
-			// Removes the last bubble before the close so no prop is left on screen when the
-			// cinematic ends.
-			Do.Props.RemoveProp(sb1);
-			#endregion (16) - Smartlee answers
-			
-			Do.TransitionSandwichClose();
-            AfterTime(endLevelTransitionTime);
+		public void Wave3()
+		{
+			float spawnStart = 90;
+			int numMines = 3;
 
-            Do.EndCinematic();
-        }
-    }
+			for (int i = 0; i < NumWave3Creeps; i++)
+			{
+				Do.SpawnEnemyCreep(Wave3CreepType, Wave3Name + i.ToString(), spawnStart + i * (float)FlatRedBallServices.Random.NextDouble());
+			}
+
+
+			//add 3 mines
+			for (int i = 0; i < numMines; i++)
+			{
+				Do.CreateEnemyMine(spawnStart + NumWave3Creeps + i * 5);
+			}
+		}
+
+		public void Wave4()
+		{
+			float spawnStart = 120;
+			int numMines = 3;
+
+			for (int i = 0; i < NumWave4Creeps; i++)
+			{
+				Do.SpawnEnemyCreep(Wave4CreepType, Wave4Name + i.ToString(), spawnStart + i * (float)FlatRedBallServices.Random.NextDouble());
+			}
+
+
+
+			//add 3 mines
+			for (int i = 0; i < numMines; i++)
+			{
+				// The extra 13 puts this wave's mines at 139, 144 and 149.
+				Do.CreateEnemyMine(spawnStart + 13+ NumWave4Creeps + i * 5);
+			}
+		}
+
+		public void Wave5()
+		{
+			// Wave 5 has no mines and starts past GoalX (150).
+			float spawnStart = 160;
+
+			for (int i = 0; i < NumWave5Creeps; i++)
+			{
+				Do.SpawnEnemyCreep(Wave5CreepType, Wave5Name + i.ToString(), spawnStart + i * (float)FlatRedBallServices.Random.NextDouble());
+			}
+
+
+		}
+
+		/// <summary>
+		/// Wave 1 is left out on purpose, so it stays as the first wave the player actually fights.
+		/// </summary>
+		public void KillIntroCreeps()
+		{
+			for (int i = 0; i < NumWave2Creeps; i++)
+			{
+				Do.KillCreep(Wave2Name + i.ToString());
+			}
+
+			for (int i = 0; i < NumWave3Creeps; i++)
+			{
+				Do.KillCreep(Wave3Name + i.ToString());
+			}
+
+			for (int i = 0; i < NumWave4Creeps; i++)
+			{
+				Do.KillCreep(Wave4Name + i.ToString());
+			}
+
+			for (int i = 0; i < NumWave5Creeps; i++)
+			{
+				Do.KillCreep(Wave5Name + i.ToString());
+			}
+		}
+	}
 }
-#endregion Level 3_2 Postlevel
