@@ -142,13 +142,13 @@ namespace NewBaron.Data.Levels
             Do.DialogBox.DismissCurrentDialog();
           
             // The cost is passed in so the translated text shows the real price.
-            var t = // Text
+            var text =
                 FlatRedBall.Localization.LocalizationManager.Translate("T_Level1_SpawnTut8", woodGuyCost); 
 
             Do.DialogBox.SetTextColor(ColorCategory.Emphasize);
-            // A second copy of the same text in language 1 goes to the dialog box alongside it.
-            var ft = FlatRedBall.Localization.LocalizationManager.TranslateForLanguage("T_Level1_SpawnTut8", 1);
-            Do.DialogBox.ShowPreTranslatedPersistentDialogBottom(new[] { t }, new[] { ft });
+            // Language index 1 is the speaker column, which names the portrait for that text.
+            var speaker = FlatRedBall.Localization.LocalizationManager.TranslateForLanguage("T_Level1_SpawnTut8", 1);
+            Do.DialogBox.ShowPreTranslatedPersistentDialogBottom(new[] { text }, new[] { speaker });
 
             Do.TutorialArrow.ShowTutorialArrow(1, 0, 182);
             If.HasSpawnedCreature("WoodenGuyRed");

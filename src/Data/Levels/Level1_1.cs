@@ -106,12 +106,12 @@ namespace NewBaron.Data.Levels
             Do.StopGoldEarning();
             Do.DialogBox.DismissCurrentDialog();
             const string goldIsTooHighText = "T-1-1_12";
-            // The English text is built with the cost filled in, while the Japanese text comes
-            // from language index 1 without the cost argument.
+            // The English text is built with the cost filled in; language index 1 is the speaker
+            // column, which names the portrait for that text.
             var goldIsTooHighTextEnglish = LocalizationManager.Translate(goldIsTooHighText, woodenGuyRedCost);
             Do.DialogBox.SetTextColor(TextAlphaBeta.ColorCategory.Emphasize);
-            var goldIsTooHighTextJapanese = LocalizationManager.TranslateForLanguage(goldIsTooHighText, 1);
-            Do.DialogBox.ShowPreTranslatedPersistentDialogBottom(new []{goldIsTooHighTextEnglish}, new []{goldIsTooHighTextJapanese});
+            var goldIsTooHighTextSpeaker = LocalizationManager.TranslateForLanguage(goldIsTooHighText, 1);
+            Do.DialogBox.ShowPreTranslatedPersistentDialogBottom(new []{goldIsTooHighTextEnglish}, new []{goldIsTooHighTextSpeaker});
             Do.TutorialArrow.ShowTutorialArrow(1, 0, 182);
 
             If.HasSpawnedCreature(EnemyNames.WoodenGuyRed);
