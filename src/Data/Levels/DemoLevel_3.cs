@@ -430,11 +430,11 @@ namespace NewBaron.Data.Levels
 
             // Stagger the defenders' creations
             const string cspStaggerDelay = "cspStaggerDelay";
-            const string cspStaggerDealy1 = "cspStaggerDealy1";
+            const string cspStaggerDelay1 = "cspStaggerDelay1";
             // The 10-second and 5-second delays both start now, which staggers the two defender
             // spawners.
             Do.Time.Delay(cspStaggerDelay, 10);
-            Do.Time.Delay(cspStaggerDealy1,5);
+            Do.Time.Delay(cspStaggerDelay1,5);
             // Spawners keep running even after the enemy base is gone; no enemy building is ever
             // created in this level.
             Do.SetShouldSpawnEvenIfNoEnemyBase(true);
@@ -443,7 +443,7 @@ namespace NewBaron.Data.Levels
             Do.AddContinuousSpawnPeriod(defender2Spawner);
             
             // Waits on the second stagger delay started above.
-            If.Time.DelayExpired(cspStaggerDealy1);
+            If.Time.DelayExpired(cspStaggerDelay1);
             Do.AddContinuousSpawnPeriod(defender1Spawner);
 
             // Wait for the required moai guys to be dead
