@@ -19,8 +19,7 @@ namespace NewBaron.DataTypes.EnemyInfoTypes
         {
             if (owner != null && source == null) //null condition for source is used for building attacks that aren't from creeps.
             {
-                // Refunds the whole hit at 100%, else the share that is reduced; the line follows the
-                // formula as written.
+                // Refunds the share that is reduced, the whole hit at 100%.
                 var amountHealed = PercentToReduce == 1 ? amount : amount * this.PercentToReduce;
 
                 owner.CurrentHealth += amountHealed;

@@ -1,8 +1,8 @@
 namespace NewBaron.DataTypes.EnemyInfoTypes
 {
     /// <summary>
-    /// Spawns only when the owner's side has this building upgraded to four rooms, or when the unit
-    /// involved faces left.
+    /// Spawns only when the owner's side has this building upgraded to four rooms, or when the owner
+    /// faces left.
     /// </summary>
     public class SpawnsUnitsIfBuildingIsComplete : SpawnsUnits
     {
@@ -27,7 +27,7 @@ namespace NewBaron.DataTypes.EnemyInfoTypes
 
         public override void OnOwnerDeath(Entities.GameScreen.CreepBase abilityOwner)
         {
-            // Same gate as OnKill, but tested against the dying owner's own direction.
+            // Same gate as OnKill.
             if (GetHasUpgradedBuilding(abilityOwner) || abilityOwner.Direction == Entities.GameScreen.Direction.Left)
             {
                 base.OnOwnerDeath(abilityOwner);
