@@ -347,6 +347,8 @@ namespace NewBaron.Tests
             Assert.False(pre.PlayerStatHudInstance.Visible);
 
             Battle.ClickOn(mGame, pre.SkipButton, pre, "DialogBoxLayer");
+            // The bars close fast on a skip, and the battle follows once they have.
+            Assert.True(mGame.RunUntil(() => mGame.CurrentScreen != pre, 1), "The skip waited as long as a normal close");
             var battle = Flow.Next<GameScreen>(mGame, pre);
             Assert.Equal(CutsceneMode.Gameplay, GlobalData.LevelDataManager.CutsceneMode);
             Assert.Equal("Level2_1", Flow.Script(battle));
