@@ -356,6 +356,19 @@ namespace NewBaron.Tests
             Assert.True(battle.PauseButton.Visible);
         }
 
+        [Fact]
+        public void ACutsceneDialogStaysUntilItIsTapped()
+        {
+            var post = Battle.Start(mGame, "2_1", cutscene: CutsceneMode.Post);
+            Assert.Equal("Level2_1Post", Flow.Script(post));
+            Battle.Dismiss(mGame, post, "1");
+            Assert.True(mGame.RunUntil(() => post.DialogBoxInstance.Visible && post.DialogBoxInstance.IdForMessages == "2", 10), "No dialog 2");
+            mGame.Frames(180);
+            Assert.Equal("2", post.DialogBoxInstance.IdForMessages);
+            Battle.Dismiss(mGame, post, "2");
+            Battle.Dismiss(mGame, post, "3");
+        }
+
         [Theory]
         [InlineData(0, "Level3_10Post")]
         [InlineData(1, "Level3_10SilverPost")]
