@@ -40,8 +40,9 @@ namespace NewBaron.DataTypes.EnemyInfoTypes
 
         public override void OnAttack(CreepBase attacker, BuildingBase victim, float baseDamage, ref float modification)
         {
-            // Only when Stacks is true is the same instance added to the building on every attack.
-            var shouldApplyToTarget = Stacks;
+            // When Stacks is true the same instance is added to the building on every attack;
+            // otherwise only once.
+            var shouldApplyToTarget = Stacks || !victim.HasAbilityOnThis(this);
 
             if(shouldApplyToTarget)
             {
@@ -49,7 +50,7 @@ namespace NewBaron.DataTypes.EnemyInfoTypes
             }
         }
 
-        public override void OnTimedApplyToTarget(CreepBase whoToApplyTo)
+        public override void OnTimedApplyToTarget(BuildingBase whoToApplyTo)
         {
             // Amount is scaled by frame length, so -6 over a 0.25 second frame deals 1.5.
             if (Amount > 0)

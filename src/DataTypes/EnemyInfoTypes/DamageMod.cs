@@ -37,8 +37,8 @@ namespace NewBaron.DataTypes.EnemyInfoTypes
         {
             if(AppliesToCreeps)
             {
-                // NoColors acts as a wildcard matching every victim colour.
-                if (victim.EnemyInfo.Color == TargetColor.ToString() || TargetColor == CreepColor.NoColors)
+                // AllColors (the default) and NoColors both match every victim colour.
+                if (victim.EnemyInfo.Color == TargetColor.ToString() || TargetColor == CreepColor.NoColors || TargetColor == CreepColor.AllColors)
                 {
                     // Assigns, so the last ability to run wins over earlier modifications.
                     modification = Amount;

@@ -11,11 +11,13 @@ namespace NewBaron.DataTypes.EnemyInfoTypes
 
         public override void OnReceiveSpell(Entities.GameScreen.CreepBase abilityOwner)
         {
-            // Neither AppliesToCreeps nor AppliesToBuildings is set, so both stay false.
             var damageMod = new DamageMod();
             damageMod.Owner = abilityOwner;
             damageMod.SecondsLasting = DamageModSecondsLasting;
             damageMod.Amount = Amount;
+            // As DamageModOnSpellCast's, the modifier applies to both buildings and creeps.
+            damageMod.AppliesToBuildings = true;
+            damageMod.AppliesToCreeps = true;
             abilityOwner.CreepAbilitiesPlacedOnThis.Add(damageMod);
         }
     }

@@ -1,7 +1,7 @@
 namespace NewBaron.DataTypes.EnemyInfoTypes
 {
     /// <summary>
-    /// On a spell cast within Radius of the world origin, gives the owner a timed DamageMod once.
+    /// On a spell cast within Radius of the owner, gives the owner a timed DamageMod once.
     /// </summary>
     public class DamageModOnSpellCast : CreepAbility
     {
@@ -11,9 +11,10 @@ namespace NewBaron.DataTypes.EnemyInfoTypes
 
         public override void OnSpellCast(Entities.GameScreen.CreepBase abilityOwner, float worldX, float worldY)
         {
-            // Compares squared distances to skip a square root; measured from (0,0), not from the
-            // owner.
-            var isInRangeSquared = (worldX * worldX + worldY * worldY < Radius * Radius);
+            // Compares squared distances to skip a square root.
+            var dx = worldX - abilityOwner.X;
+            var dy = worldY - abilityOwner.Y;
+            var isInRangeSquared = (dx * dx + dy * dy < Radius * Radius);
 
             if (isInRangeSquared)
             {

@@ -166,10 +166,10 @@ namespace NewBaron.DataTypes.EnemyInfoTypes
 
         public override void OnApply(CreepBase owner)
         {
-            // Example: max 100, reduce 0.3 gives expectedHP 70 and newHp 30.
+            // Example: max 100, reduce 0.3 gives expectedHP 70, the new maximum.
             float expectedHP = (1 - MaxHealthPercentageReduce) * Owner.MaximumHealth;
 
-            float newHp = Owner.MaximumHealth - expectedHP;
+            float newHp = expectedHP;
 
             // mHpRemoved is recorded only when current health is above the new maximum, so
             // OnRemoval restores current health by at most what was cut off.

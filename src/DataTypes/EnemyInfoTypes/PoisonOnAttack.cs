@@ -5,7 +5,8 @@ using NewBaron.Screens;
 namespace NewBaron.DataTypes.EnemyInfoTypes
 {
     /// <summary>
-    /// Each attack places a new Poison on the victim, stronger on bonus colours.
+    /// Each attack places a new Poison on the victim (one at a time unless Stacks), stronger on
+    /// bonus colours.
     /// </summary>
     public class PoisonOnAttack : CreepAbility
     {
@@ -26,9 +27,14 @@ namespace NewBaron.DataTypes.EnemyInfoTypes
                 poisonAbility.Amount = this.BonusAmount;
             }
             poisonAbility.Duration = this.Duration;
+            poisonAbility.ID = "PoisonOnAttack";
 
-            // A new instance each hit, so poisons pile up; Stacks is not read here.
-            victim.AddAbilityToThis(poisonAbility);
+            // A new instance each hit, so with Stacks poisons pile up; without it a victim keeps
+            // one at a time.
+            if (Stacks || !victim.HasAbilityById(poisonAbility.ID))
+            {
+                victim.AddAbilityToThis(poisonAbility);
+            }
         }
     }
 }

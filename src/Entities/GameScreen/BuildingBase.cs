@@ -494,6 +494,14 @@ namespace NewBaron.Entities.GameScreen
         }
 
         /// <summary>
+        /// Raises the health, at most to MaximumHealth.
+        /// </summary>
+        public void ReceiveHealing(float healing)
+        {
+            CurrentHealth += healing;
+        }
+
+        /// <summary>
         /// The building falls into rubble: it is Broken, leaves the screen's building lists through
         /// Dying, and is destroyed (rubble and all) TimeToShowRubble seconds later. With
         /// awardMoneyAndKill, an enemy building pays its KillReward.
@@ -595,6 +603,14 @@ namespace NewBaron.Entities.GameScreen
         public void AddAbilityToThis(CreepAbility creepAbility)
         {
             mCreepAbilitiesPlacedOnThis.Add(creepAbility);
+        }
+
+        /// <summary>
+        /// Whether this same ability instance is on the building.
+        /// </summary>
+        public bool HasAbilityOnThis(CreepAbility creepAbility)
+        {
+            return mCreepAbilitiesPlacedOnThis.Contains(creepAbility);
         }
 
         /// <summary>

@@ -436,9 +436,10 @@ namespace NewBaron.Entities.GameScreen
 
         public void OnReceiveSpell()
         {
-            foreach (var ability in CreepAbilitiesPlacedOnThis)
+            // Backwards by index, as an ability may add another to the list (DamageModOnReceiveSpell).
+            for (int i = CreepAbilitiesPlacedOnThis.Count - 1; i > -1; i--)
             {
-                ability.OnReceiveSpell(this);
+                CreepAbilitiesPlacedOnThis[i].OnReceiveSpell(this);
             }
         }
 
