@@ -195,13 +195,14 @@ namespace NewBaron.Entities.GameScreen
             }
             if (this.Direction == Direction.Right)
             {
-                // Abs keeps the angle between -pi/2 and pi/2, and the sign is flipped to match
-                // facing. For example, equal X and Y speeds give pi/4.
-                this.RotationZ = -(float)System.Math.Atan2(this.YVelocity, System.Math.Abs(this.XVelocity));
+                // Abs keeps the angle between -pi/2 and pi/2, and the sign is flipped for the
+                // left-facing sprite. For example, equal X and Y speeds rising to the right give
+                // pi/4.
+                this.RotationZ = (float)System.Math.Atan2(this.YVelocity, System.Math.Abs(this.XVelocity));
             }
             else
             {
-                this.RotationZ = (float)System.Math.Atan2(this.YVelocity, System.Math.Abs(this.XVelocity));
+                this.RotationZ = -(float)System.Math.Atan2(this.YVelocity, System.Math.Abs(this.XVelocity));
 
             }
         }
