@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using NewBaron.DataTypes.EnemyInfoTypes;
 using NewBaron.Entities.GameScreen;
 using NewBaron.Entities.GeneralGui;
 using NewBaron.Screens;
@@ -114,6 +117,67 @@ namespace NewBaron.Tests
             Assert.True(unit.CurrentHealth > unit.MaximumHealth - 50);
             Assert.True(near.CurrentHealth < near.MaximumHealth - 50);
             Assert.Equal(far.MaximumHealth, far.CurrentHealth);
+        }
+
+        [Fact]
+        public void ARangedUnitsShotsTiltAlongTheirFlightOnBothSides()
+        {
+            var screen = Battle.Start(mGame, "2_5");
+            var unit = screen.SpawnCreep("SlugRed", Direction.Right, ActionSource.PlayerInitiated);
+            var enemy = screen.SpawnCreep("SlugGreen", Direction.Left, ActionSource.Script);
+            enemy.X = 25;
+            var tilted = new HashSet<Direction>();
+            Assert.True(mGame.RunUntil(() =>
+            {
+                foreach (var shot in screen.ProjectileList)
+                {
+                    // Rising to the right turns anticlockwise; to the left, clockwise.
+                    var turn = shot.RotationZ * shot.YVelocity * (shot.Direction == Direction.Right ? 1 : -1);
+                    Assert.True(turn >= 0, shot.Direction + " shot tilts against its flight");
+                    if (turn > 0) tilted.Add(shot.Direction);
+                }
+                return tilted.Count == 2;
+            }, 10), "No shots");
+        }
+
+        [Fact]
+        public void AbilitiesFromSpellsAttacksAndWeakeningChangeDamageAndHealthAsTheySay()
+        {
+            var screen = Battle.Start(mGame, "2_5");
+            var unit = screen.SpawnCreep("WoodenGuyRed", Direction.Right, ActionSource.PlayerInitiated);
+            var enemy = screen.SpawnCreep("CrocBlue", Direction.Left, ActionSource.Script);
+            enemy.X = 60;
+
+            // A spell received, and one cast near the owner (not near the origin), raise its damage.
+            unit.CreepAbilitiesPlacedOnThis.Add(new DamageModOnReceiveSpell { Amount = 7, DamageModSecondsLasting = 10 });
+            screen.PerformAbility(GlobalContent.AbilityInfo["HoTSpell"], unit, ActionSource.Script, unit.X);
+            var onCast = new DamageModOnSpellCast { Amount = 5, DamageModSecondsLasting = 10, Radius = 3 };
+            enemy.CreepAbilitiesPlacedOnThis.Add(onCast);
+            onCast.OnSpellCast(enemy, enemy.X + 1, enemy.Y);
+            unit.GetDamageToOtherCreep(enemy, out _, out var unitModification);
+            enemy.GetDamageToOtherCreep(unit, out _, out var enemyModification);
+            Assert.Equal(7, unitModification);
+            Assert.Equal(5, enemyModification);
+
+            // Weakening takes that share of the maximum health.
+            var maximum = enemy.MaximumHealth;
+            enemy.AddAbilityToThis(new Weaken { Owner = enemy, MaxHealthPercentageReduce = 0.3f });
+            Assert.Equal(maximum * 0.7f, enemy.MaximumHealth, 0.01);
+
+            // Poison and a building's damage over time that do not stack are placed once.
+            var tower = screen.EnemyBuildings[0];
+            var poison = new PoisonOnAttack { Amount = 1 };
+            var dot = new BuildingHealthDot { Amount = -10, SecondsLasting = float.PositiveInfinity };
+            for (int i = 0; i < 2; i++)
+            {
+                float modification = 0;
+                poison.OnAttack(unit, enemy, 0, ref modification);
+                dot.OnAttack(unit, tower, 0, ref modification);
+            }
+            Assert.Single(enemy.CreepAbilitiesPlacedOnThis.OfType<Poison>());
+            var health = tower.CurrentHealth;
+            mGame.Frames(30);
+            Assert.Equal(health - 10, tower.CurrentHealth, 0.5);
         }
     }
 }
