@@ -316,18 +316,22 @@ namespace NewBaron.Screens
                 wasSuccessful = this.UnzipFiles();
             }
 
-            if (wasSuccessful)
+            // This runs on the download's thread, so the screen is changed on the main one.
+            FlatRedBall.Instructions.InstructionManager.AddSafe(new FlatRedBall.Instructions.DelegateInstruction(() =>
             {
-                this.MoveToScreen(typeof(TitleScreen));
-            }
-            else
-            {
-                // The dialog asks whether to try again, so its OK starts another download.
-                hasTriedDownload = false;
-                this.OkCancelWindowInstance.MessageDisplayText = FlatRedBall.Localization.LocalizationManager.Translate("T_DownloadFailed");
-                this.OkCancelWindowInstance.Visible = true;
-                this.DownloadPercentageDisplay.Visible = false;
-            }
+                if (wasSuccessful)
+                {
+                    this.MoveToScreen(typeof(TitleScreen));
+                }
+                else
+                {
+                    // The dialog asks whether to try again, so its OK starts another download.
+                    hasTriedDownload = false;
+                    this.OkCancelWindowInstance.MessageDisplayText = FlatRedBall.Localization.LocalizationManager.Translate("T_DownloadFailed");
+                    this.OkCancelWindowInstance.Visible = true;
+                    this.DownloadPercentageDisplay.Visible = false;
+                }
+            }));
         }
 
         bool StartDownload()
@@ -335,7 +339,7 @@ namespace NewBaron.Screens
             bool wasSuccessful = true;
             try
             {
-                this.DownloadPercentageDisplay.DisplayText = FlatRedBall.Localization.LocalizationManager.Translate("T_StartingDownload");
+                this.UpdateStatus(FlatRedBall.Localization.LocalizationManager.Translate("T_StartingDownload"));
 
                 string url = "http://downloads.example/media/encrypted.enc";
                 string filePath = System.IO.Path.Combine(DownloadFolder, "BaronMusic.zip");
@@ -343,9 +347,9 @@ namespace NewBaron.Screens
                 Uri givenUrl = new Uri(url);
                 var request = (HttpWebRequest)System.Net.HttpWebRequest.Create(givenUrl);
                 var resp = (System.Net.HttpWebResponse)request.GetResponse();
-                resp.Close();
-
+                // Read before Close, as a closed response throws on .NET.
                 long expectedListSize = resp.ContentLength;
+                resp.Close();
 
                 using (var webClient = new WebClient())
                 {
@@ -354,7 +358,8 @@ namespace NewBaron.Screens
                         using (var fileStream = System.IO.File.Open(filePath, FileMode.Create))
                         {
                             EncryptionManager em = new EncryptionManager();
-                            var cntBytes = new byte[webStream.Length];
+                            // A network stream has no Length, so the buffer takes the response's.
+                            var cntBytes = new byte[expectedListSize];
                             var compressedStream = new MemoryStream(cntBytes);
 
                             this.ReadAllBytes(webStream, compressedStream, new byte[1024 * 16]);
@@ -417,7 +422,8 @@ namespace NewBaron.Screens
         int ReadAllBytes(Stream webStream, Stream fileStream, byte[] byteBuffer)
         {
             var dtStart = System.DateTime.Now;
-            long totalExpectedLength = webStream.Length;
+            // The destination is sized to the response's length; the network stream has none.
+            long totalExpectedLength = fileStream.Length;
             int totalBytes = 0;
             int count;
             while ((count = webStream.Read(byteBuffer, 0, byteBuffer.Length)) > 0)
