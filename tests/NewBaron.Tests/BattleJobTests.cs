@@ -257,6 +257,15 @@ namespace NewBaron.Tests
             var (x, y) = Battle.ScreenPoint(screen.MiniMapInstance, screen.HudLayer);
             Battle.Drag(mGame, x, y, 40);
             Assert.Equal(controller.MaximumX - 20, Camera.Main.X, 1);
+
+            // A late-game level's camera can show the player's base and the strong tower.
+            screen = Battle.Start(mGame, "LateGameLevel10WBR");
+            controller = screen.CameraControllerInstance;
+            var halfWidth = Camera.Main.OrthogonalWidth / 2;
+            foreach (var building in new[] { screen.PlayerBuildings[0], screen.EnemyBuildings.FindByName("enemyStrongTower") })
+            {
+                Assert.InRange(building.X, controller.MinimumX - halfWidth, controller.MaximumX + halfWidth);
+            }
         }
 
         [Fact]

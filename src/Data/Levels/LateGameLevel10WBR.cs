@@ -60,7 +60,8 @@ namespace NewBaron.Data.Levels
             #endregion
 
             Do.Camera.MoveTo(0,0);
-            Do.Camera.SetBounds(-40, 80);
+            // The bounds reach the player's base at -60 and every tower.
+            Do.Camera.SetBounds(-63, 241);
             Do.AwardMoney(150);
             
             Do.Time.Delay(phase1Timer, phase1Seconds);

@@ -48,7 +48,7 @@ namespace NewBaron.Data.Levels
 				Do.CreateEnemyBuilding("StrongTower", strongTowerName);
 				Do.FinishEnemyBuildingConstruction("StrongTower");
 			Do.Camera.MoveTo(0, 0);
-			Do.Camera.SetBounds(0, 80);
+			Do.Camera.SetBounds(-3, 241);
 			Do.AwardMoney(150);
 			Do.Time.Delay (phase1TimerName, phase1Length);
 			ContinuousSpawnPeriod phase1FrequentSpawner = new ContinuousSpawnPeriod(); // This spawner will spawn frequently for a short period.

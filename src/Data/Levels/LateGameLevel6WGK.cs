@@ -54,9 +54,8 @@ namespace NewBaron.Data.Levels
             Do.CreateEnemyBuilding("StrongTower", phase3String);
             Do.FinishEnemyBuildingConstruction("StrongTower");
             Do.Camera.MoveTo(0, 0);
-            // The camera stops at 80, which is the weak tower's X. Towers at 190 and 240 lie past
-            // the right bound at level start.
-            Do.Camera.SetBounds(0, 80);
+            // The bounds reach the player's base at -45 and every tower.
+            Do.Camera.SetBounds(-48, 241);
             // Starting money, granted once at time 0.
             Do.AwardMoney(150);
             // Phase 1 ends when this delay expires or the weak tower dies, whichever comes first
