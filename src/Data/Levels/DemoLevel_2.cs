@@ -188,10 +188,10 @@ namespace NewBaron.Data.Levels
 
             // Player gets road bonus
             If.HasBuilding(NewBaron.DataTypes.BuildingInfo.BuildingKeys.Barracks, 2);
-            // Award covers one WoodenGuyRed plus one WoodenGuyBlue, so the player can afford the
+            // Award covers one WoodenGuyRed plus one WoodenGuyGreen, so the player can afford the
             // two units the next dialogs ask for.
             var payout = GlobalContent.EnemyInfo["WoodenGuyRed"].BaseCost
-                + GlobalContent.EnemyInfo["WoodenGuyBlue"].BaseCost;
+                + GlobalContent.EnemyInfo["WoodenGuyGreen"].BaseCost;
             Do.AwardMoney(payout);
 
             // construction complete 1
